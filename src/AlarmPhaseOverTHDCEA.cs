@@ -1,0 +1,18 @@
+using System;
+
+
+namespace Norvavan.Tracking
+{
+  /// <summary>
+  /// Same alarm record for an EA device, with no success flag.
+  /// </summary>
+  public class AlarmPhaseOverTHDCEA : IAlarm
+  {
+    private DeviceEA _device; //Cible de l'alarm
+    private DateTime _dateTime; //Date et heure de l'alarm
+    private int _phaseOrder; //Phase sur laquelle se trouve l'anomalie  
+    private string _harmonicOrder; //Rang de l'harmonique dont l'anomalie  
+    private double _maxHarmonicRate; //Taux de l'harmonique maximum sur la phase considérée
+    private int _setRate; //Seuil de déclenchement de cette alarm UH Unique
+  }
+}

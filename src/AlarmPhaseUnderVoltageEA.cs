@@ -1,0 +1,35 @@
+using System;
+
+namespace Norvavan.Tracking
+{
+    /// <summary>
+    /// Report entry for one phase whose voltage fell below the set alarm value; _phaseOrder is
+    /// printed as the phase number.
+    /// </summary>
+    public class AlarmPhaseUnderVoltageEA : IAlarm
+    {
+        private DeviceEA _device;
+        private DateTime _dateTime;
+        private double _L1V;
+        private double _L2V;
+        private double _L3V;
+        private double _SetV;
+        private int _phaseOrder;
+        public string ToHtml()
+        {
+            string output = "";
+            if (_device == null)
+                return "";
+
+            
+            // With no device set, the method returns an empty string, so nothing is added to the
+            // report. The time uses a fixed 24-hour pattern, and every voltage is shown with two
+            // decimals, so 229.5 prints as "229.50 V".
+            output = output + "<BR>" + _dateTime.ToString("yyyy.MM.dd HH:mm:ss") + "<BR>" + Language.getInstance().GetString("PHESINIZ") + ";" + _phaseOrder + ") " + Language.getInstance().GetString("GERILIM_EKSIK_SALINIM") + "<BR>" + "L1_" + _L1V.ToString("0.00") + " V" + "  " + "L2_" + _L2V.ToString("0.00") + " V" + "  " +
+                           "L3_" + _L3V.ToString("0.00") + " V" + "  " + "Alarm Değeri:" + _SetV.ToString("0.00") + " V" + "<BR /><BR />";
+
+            return output;
+        }
+
+    }
+}

@@ -1,0 +1,246 @@
+using System;
+using System.Windows.Forms;
+
+namespace Norvavan.Tracking
+{
+    /// <summary>
+    /// Fills one grid row with the latest stored readings for an EA device. Both Run and
+    /// WaitCallbackRun set IsExecuted at the start and IsCompleted when they finish.
+    /// </summary>
+    public class Device2EA : IDevice2
+    {
+        RecordDeviceDetail0 _rdd0;
+        RecordDeviceDetail2 _rdd2;
+        RecordDeviceDatabaseFile _rddf;
+        DataGridViewRow _row;
+        public RecordDeviceDetail0 RDD0
+        {
+            get { return _rdd0; }
+        }
+        public DataGridViewRow Row
+        {
+            get { return _row; }
+        }
+        
+        DeviceCommunicationEA __deviceCommunication;
+        TableCurrentValuesEA __tableCurrentValues;
+        /// <summary>
+        /// Volatile because these flags are set on the worker thread and read from other threads.
+        /// </summary>
+        volatile Boolean _isExecuted;
+        public Boolean IsExecuted
+        {
+            get { return _isExecuted; }
+            set { _isExecuted = value; }
+        }
+        volatile Boolean _isCompleted;
+        public Boolean IsCompleted
+        {
+            get { return _isCompleted; }
+            set { _isCompleted = value; }
+        }
+        public Device2EA(RecordDeviceDetail0 rdd0, RecordDeviceDatabaseFile rddf, DataGridViewRow row)
+        {
+            _rdd0 = rdd0;
+            _rddf = rddf;
+            _row = row;
+            __deviceCommunication = new DeviceCommunicationEA(_rdd0);
+            __tableCurrentValues = new TableCurrentValuesEA(rddf.DatabaseName);
+        }
+        /// <summary>
+        /// When there is no row, nothing runs and IsCompleted is never set.
+        /// </summary>
+        public void Run()
+        {
+           
+
+            _isExecuted = true;
+            if (_row != null)
+            {
+                Int32[] values = ReadCurrentTable();
+                try
+                {
+                    if (values != null)
+                    {
+                        for (Int32 i = 0; i < values.Length; i++)
+                        {
+                            // These indices carry signed 16-bit values stored as unsigned. For
+                            // example, 65535 becomes -1 and 32768 becomes -32768.
+                            if ((i >= 9 && i <= 14) || (i >= 18 && i <= 25) || (i == 29) || (i == 32))
+                            {
+                                if (values[i] > 32767)//eksi değer
+                                {
+                                    values[i] = values[i] - 65536;
+                                }
+                            }
+                        }
+                    
+                        // values[0] is CT in tenths, so 50 means a ratio of 5.0. values[1] is the
+                        // PT ratio as it stands.
+                        Double CT = values[0] * 0.1;
+                        Double PT = values[1];
+                        Double multiplyCTandPT = PT * CT;
+                           
+                        // The powers are scaled by CT times PT and divided by 1000. For example, a
+                        // raw 2000 with CT 5 and PT 1 gives 10.
+                        _row.Cells[13].Value = Math.Round(values[28] * multiplyCTandPT * 0.001, 2);
+                        _row.Cells[14].Value = Math.Round(values[27] * multiplyCTandPT * 0.001, 2);
+                        _row.Cells[15].Value = Math.Round(values[26] * multiplyCTandPT * 0.001, 2);
+                        _row.Cells[16].Value = Math.Round(values[30] * multiplyCTandPT * 0.001, 2);
+
+                        // Currents are scaled by CT alone and voltages by PT alone. For example, a
+                        // raw current of 100 with CT 5 gives 50.
+                        _row.Cells[17].Value = Math.Round(values[3] * CT * 0.1, 2);
+                        _row.Cells[18].Value = Math.Round(values[4] * CT * 0.1, 2);
+                        _row.Cells[19].Value = Math.Round(values[5] * CT * 0.1, 2);
+                        _row.Cells[20].Value = Math.Round(values[6] * PT * 0.001, 2);
+                        _row.Cells[21].Value = Math.Round(values[7] * PT * 0.001, 2);
+                        _row.Cells[22].Value = Math.Round(values[8] * PT * 0.001, 2);
+
+                        // Cells 23-25 take indices 18-20 unscaled, apart from dividing by 1000,
+                        // and they have already been sign-corrected.
+                        _row.Cells[23].Value = Math.Round(values[18] * 0.001, 2);
+                        _row.Cells[24].Value = Math.Round(values[19] * 0.001, 2);
+                        _row.Cells[25].Value = Math.Round(values[20] * 0.001, 2);                                                                           
+                    }
+                }
+                catch (System.Threading.ThreadAbortException ee)
+                {
+                    Logger.getInstance().Warning(_rdd0.Id, "DeviceEA", "Run", ee.Message);
+                }
+                catch (Exception ex)
+                {
+                    Logger.getInstance().Error(_rdd0.Id, "DeviceEA", "Run", ex.Message);
+                }
+                finally
+                {
+                    // IsCompleted is set and the connection image refreshed even when reading
+                    // failed or the data was stale.
+                    _isCompleted = true;
+
+                    try
+                    {
+                        _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
+                        _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.getInstance().Error(_rdd0.Id, "DeviceEA", "Run.Finally", ex.Message);
+                        // If the details record cannot be read, the cell falls back to the
+                        // unknown-connection image.
+                        _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionUnknown;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Same body as Run, with the signature a thread-pool callback needs; the argument is
+        /// ignored. Any change has to be made in both methods.
+        /// </summary>
+        public void WaitCallbackRun(Object o)
+        {
+          
+
+            _isExecuted = true;
+            if (_row != null)
+            {
+                Int32[] values = ReadCurrentTable();
+                try
+                {
+                    if (values != null)
+                    {
+                        for (Int32 i = 0; i < values.Length; i++)
+                        {
+                            if ((i >= 9 && i <= 14) || (i >= 18 && i <= 25) || (i == 29) || (i == 32))
+                            {
+                                if (values[i] > 32767)//eksi değer
+                                {
+                                    values[i] = values[i] - 65536;
+                                }
+                            }
+                        }
+
+                        Double CT = values[0] * 0.1;
+                        Double PT = values[1];
+                        Double multiplyCTandPT = PT * CT;
+
+                        _row.Cells[13].Value = Math.Round(values[28] * multiplyCTandPT * 0.001, 2);
+                        _row.Cells[14].Value = Math.Round(values[27] * multiplyCTandPT * 0.001, 2);
+                        _row.Cells[15].Value = Math.Round(values[26] * multiplyCTandPT * 0.001, 2);
+                        _row.Cells[16].Value = Math.Round(values[30] * multiplyCTandPT * 0.001, 2);
+
+                        _row.Cells[17].Value = Math.Round(values[3] * CT * 0.1, 2);
+                        _row.Cells[18].Value = Math.Round(values[4] * CT * 0.1, 2);
+                        _row.Cells[19].Value = Math.Round(values[5] * CT * 0.1, 2);
+                        _row.Cells[20].Value = Math.Round(values[6] * PT * 0.001, 2);
+                        _row.Cells[21].Value = Math.Round(values[7] * PT * 0.001, 2);
+                        _row.Cells[22].Value = Math.Round(values[8] * PT * 0.001, 2);
+
+                        _row.Cells[23].Value = Math.Round(values[18] * 0.001, 2);
+                        _row.Cells[24].Value = Math.Round(values[19] * 0.001, 2);
+                        _row.Cells[25].Value = Math.Round(values[20] * 0.001, 2);
+                    }
+                }
+                catch (System.Threading.ThreadAbortException ee)
+                {
+                    Logger.getInstance().Warning(_rdd0.Id, "DeviceEA", "Run", ee.Message);
+                }
+                catch (Exception ex)
+                {
+                    Logger.getInstance().Error(_rdd0.Id, "DeviceEA", "Run", ex.Message);
+                }
+                finally
+                {
+                    _isCompleted = true;
+
+                    try
+                    {
+                        _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
+                        _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.getInstance().Error(_rdd0.Id, "DeviceEA", "Run.Finally", ex.Message);
+                        _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionUnknown;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Returns null when either host id is not positive, when there is no record, when the last
+        /// record is older than two minutes, or on an error. A thread abort is rethrown so the
+        /// caller's handler logs it.
+        /// </summary>
+        private Int32[] ReadCurrentTable()
+        {
+            Int32[] tableValues = null;
+            Int32 device1HostId = -1;
+            Int32 myHostId = -1;
+            try
+            {
+                device1HostId = DatabaseDeviceMaster.getInstance().tableHostDevice.GetHostId(_rdd0.Id);
+                myHostId = Utility.GetMyHostId();
+                if (device1HostId > 0 && myHostId > 0)
+                {
+                    RecordCurrentValuesEA r = __tableCurrentValues.GetLastRecord();
+                    if (r != null)
+                    {
+                        if (DateTime.Compare(r.Time, DateTime.Now.AddMinutes(-2)) > 0)
+                        {
+                            tableValues = r.Values32;
+                        }
+                    }
+                }
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                Logger.getInstance().Error(_rdd0.Id, "DeviceEA", "ReadCurrentTable", ex.Message);
+            }
+            return tableValues;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Norvavan.Tracking
+{
+    /// <summary>
+    /// No members.
+    /// </summary>
+    class DeviceDataM02
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+namespace Norvavan.Tracking.Gui
+{
+    public class AutoClosingMessageBox
+    {
+        const int WM_CLOSE = 0x0010;
+
+        System.Threading.Timer _timeoutTimer;
+
+        string _caption;
+
+        [DllImport("user32.dll", SetLastError = true)]
+        static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        static extern IntPtr SendMessage(IntPtr hWnd, UInt32 Msg, IntPtr wParam, IntPtr lParam);
+
+        AutoClosingMessageBox(string _text, string _caption, int timeout)
+        {
+            Debug.CheckDebugger();
+
+            this._caption = _caption;
+            
+            // Fires once after timeout milliseconds, on a thread-pool thread, because the period
+            // is Infinite.
+            _timeoutTimer = new System.Threading.Timer(OnTimerElapsed, null, timeout, System.Threading.Timeout.Infinite);
+
+            // Blocks until the box closes, so Show returns only after the user or the timer has
+            // closed it.
+            System.Windows.Forms.MessageBox.Show(_text, _caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning,
+            System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
+        }
+
+        public static void Show(string _text, string _caption, int timeout)
+        {
+            new AutoClosingMessageBox(_text, _caption, timeout);
+        }
+
+        void OnTimerElapsed(object obj)
+        {
+            // The box is found by its title alone, so any top-level window with the same caption
+            // can be closed in its place.
+            IntPtr mbWnd = FindWindow(null, _caption);
+            if (mbWnd != IntPtr.Zero) SendMessage(mbWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+            _timeoutTimer.Dispose();
+        }
+    }
+}
