@@ -39,7 +39,7 @@ namespace Norvavan.Tracking
             if (_device == null) { return ""; }
 
             // The phase number is printed after the letter L, so phase order 2 reads "L2".
-            retString = retString + _device.ToHtml() +
+            retString = retString +
 						"Date/Time: " + _dateTime.ToString(StringConstants.DATE_TIME_MILLISEC) + "<br>" +
                         "<table border='1' cellpadding='3' cellspacing='0'>" +
 

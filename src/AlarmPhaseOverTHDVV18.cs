@@ -19,5 +19,25 @@ namespace Norvavan.Tracking
     /// </summary>
     private int _setRate; //Seuil de déclenchement de cette alarm UH Unique
     private bool _succes; //Réception des informations lisibles des appareils connectée avec succès
+
+    /// <summary>
+    /// Laid out like AlarmPhaseOverTHDCV18, for the voltage; empty without a device or when the
+    /// values were not found.
+    /// </summary>
+    public string ToHtml()
+    {
+      string html = "";
+      if (_device == null || !_succes) return html;
+
+      html = html + "<dd>" + _dateTime.ToString("yyyy-MM-dd HH:mm:ss") + "<br />";
+      html = html + Language.getInstance().GetString("电网") + _phaseOrder + Language.getInstance().GetString("相电压总谐波畸变率超限");
+      html = html + "</dd>";
+
+      html = html + "<div><h2>" + Language.getInstance().GetString("损失最严重谐波") + "</h2>";
+      html = html + _harmonicOrder + "   ";
+      html = html + _maxHarmonicRate.ToString("F1") + "%" + "/" + _setRate + "%" + "</div>";
+
+      return html;
+    }
   }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Norvavan.SDCard;
 namespace Norvavan.Tracking
 {
     public class AlarmProtectedModbusEnteranceErrorV18 : IAlarm
@@ -33,7 +32,7 @@ namespace Norvavan.Tracking
 
             // The warning text ends with its own period inside the translated string, so none is
             // appended here.
-            return "<p>" + dateTime.ToString() + " " + (device.ListViewItem as ListViewItemSupportDisable).OriginalText + ",<span style='color:red;'>" + Language.getInstance().GetString("Protected modbus password error. Device changing will be removed.") + "</span></p>";
+            return "<p>" + dateTime.ToString() + " " + device.Info.rdd1.Description + ",<span style='color:red;'>" + Language.getInstance().GetString("Protected modbus password error. Device changing will be removed.") + "</span></p>";
         }
         #endregion
     }

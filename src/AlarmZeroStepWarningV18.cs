@@ -11,7 +11,7 @@ namespace Norvavan.Tracking
         /// A device that is not a DeviceV18 leaves device null, and ToHtml then returns an empty
         /// string instead of failing.
         /// </summary>
-        public AlarmZeroStepWarningV18(IDevice device, Norvavan.SDCard.RecordGlobalAlarmsV18 alarmRecord)
+        public AlarmZeroStepWarningV18(IDevice device, RecordGlobalAlarmsV18 alarmRecord)
         {
             this.device = device as DeviceV18;
             if (this.device == null)
@@ -29,8 +29,8 @@ namespace Norvavan.Tracking
                 return "";
             }
 
-            // The device name comes from the list view item's OriginalText.
-            return "<p>" + dateTime.ToString() + " " + (device.ListViewItem as ListViewItemSupportDisable).OriginalText + ",<span style='color:red;'>" + Language.getInstance().GetString("Meter step zero") + ".</span></p>";
+            // The device name comes from its description.
+            return "<p>" + dateTime.ToString() + " " + device.Info.rdd1.Description + ",<span style='color:red;'>" + Language.getInstance().GetString("Meter step zero") + ".</span></p>";
         }
         #endregion
     }

@@ -125,12 +125,12 @@ namespace Norvavan.Tracking
         /// </summary>
         /// <param name="sqlText"></param>
         /// <returns></returns>
-        SqlCommand GetSqlCommand(string sqlText)
+        SqlCommand GetSqlCommand(string sqlText, params SqlParameter[] parameters)
         {
-            // The SQL text runs as written, with no parameters, so any values must already be
-            // formatted into the text by the caller.
+            // Values either come as parameters or are already formatted into the text by the caller.
             SqlCommand cmd = new SqlCommand(sqlText, conn);
             cmd.CommandType = CommandType.Text;
+            cmd.Parameters.AddRange(parameters);
             return cmd;
         }
         /// <summary>
@@ -138,7 +138,7 @@ namespace Norvavan.Tracking
         /// </summary>
         /// <param name="sqlText"></param>
         /// <returns></returns>
-        public DataTable ExecuteReader(string sqlText)
+        public DataTable ExecuteReader(string sqlText, params SqlParameter[] parameters)
         {
             DataTable datatableObject = new DataTable("Records");
             SqlDataReader dataReader = null;
@@ -146,7 +146,7 @@ namespace Norvavan.Tracking
             try
             {
                 Open();
-                SqlCommand command = GetSqlCommand(sqlText);
+                SqlCommand command = GetSqlCommand(sqlText, parameters);
                 dataReader = command.ExecuteReader();
 
                 // Columns are unnamed and every value is converted to a string. A DBNull becomes
@@ -211,12 +211,12 @@ namespace Norvavan.Tracking
         /// Dataya gelen Insert, Update ve Delete yapýlamasý saðlanýr. 
         /// </summary>
         /// <param name="sqlText"></param>
-        public void ExecuteNonQuery(string sqlText)
+        public void ExecuteNonQuery(string sqlText, params SqlParameter[] parameters)
         {
             try
             {
                 Open();
-                SqlCommand command = GetSqlCommand(sqlText);
+                SqlCommand command = GetSqlCommand(sqlText, parameters);
                 command.ExecuteNonQuery();
             }
             catch (Exception)
@@ -234,13 +234,13 @@ namespace Norvavan.Tracking
         /// </summary>
         /// <param name="sqlText"></param>
         /// <returns></returns>
-        public object ExecuteScaler(string sqlText)
+        public object ExecuteScaler(string sqlText, params SqlParameter[] parameters)
         {
             object res = null ;
             try
             {
                 Open();
-                SqlCommand command = GetSqlCommand(sqlText);
+                SqlCommand command = GetSqlCommand(sqlText, parameters);
                 // ExecuteScalar returns the first column of the first row, null when there are no
                 // rows, and DBNull when that value is SQL NULL.
                 res = command.ExecuteScalar();
@@ -300,9 +300,7 @@ namespace Norvavan.Tracking
             try
             {
                 
-                // The first drop fails when no "test" database exists, so a clean server is
-                // reported as lacking permission.
-                ExecuteNonQuery("drop database test");
+                ExecuteNonQuery("IF EXISTS (SELECT name FROM sys.databases WHERE name = 'test') drop database test");
                 ExecuteNonQuery("create database test");
                 ExecuteNonQuery("drop database test");
                 isPermissionOk = true;

@@ -103,6 +103,12 @@ namespace Norvavan.Tracking
         internal TableEventChangesEA tableEventChanges
         { get { return _tableEventChanges; } }
         
+        public DatabaseDeviceEA(RecordDeviceDatabaseFile rddf)
+        {
+            dal = new DataAccessLayer(SettingDatabase.getInstance().ConnectionString(null));
+            SetDatabase(rddf);
+        }
+
         /// <summary>
         /// Every table object is built here from the database name. This must run before any
         /// Create, Exist or version method uses them.
@@ -808,7 +814,7 @@ namespace Norvavan.Tracking
             // Check if Column:: Modbus Version
             if (tableDevicesDetails0.Exist())
             {
-                if (tableDevicesDetails0.GetAllColumnsName().Contains("Modbus Version"))
+                if (tableDevicesDetails0.GetAllColumnsName().Contains("ModbusVersion"))
                 {
                     result = true;
                 }
@@ -845,13 +851,13 @@ namespace Norvavan.Tracking
             {
                 if (tableDevicesDetails0.Exist())
                 {
-                    if (!tableDevicesDetails0.GetAllColumnsName().Contains("Modbus Version"))
+                    if (!tableDevicesDetails0.GetAllColumnsName().Contains("ModbusVersion"))
                     {
                         // Add Modbus version to table device detail 0
                         tableDevicesDetails0.AddModbusVersionColumn();
 
                         // Copy modus version to table device details 0 in current
-                        TableDevicesDetails0 neww = new TableDevicesDetails0("DeviceManager2011");
+                        TableDevicesDetails0 neww = new TableDevicesDetails0(DatabaseDeviceMaster.getInstance().DatabaseName);
 
                         RecordDeviceDetail0 newRec = neww.GetRecord(_rddf.DeviceId);
                         RecordDeviceDetail0 currentRec = _tableDevicesDetails0.GetRecord(1);

@@ -118,6 +118,12 @@ namespace Norvavan.Tracking
             return (value ?? "").Replace("'", "''");
         }
 
+        public DatabaseDeviceM01(RecordDeviceDatabaseFile rddf)
+        {
+            dal = new DataAccessLayer(SettingDatabase.getInstance().ConnectionString(null));
+            SetDatabase(rddf);
+        }
+
         /// <summary>
         /// Must be called before any table method, because the table fields stay null until then.
         /// </summary>

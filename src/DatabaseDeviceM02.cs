@@ -59,7 +59,7 @@ namespace Norvavan.Tracking
 
         public DatabaseDeviceM02(RecordDeviceDatabaseFile d)
         {
-            dal = new DataAccessLayer(SettingDatabase.getInstance().ConnectionString());
+            dal = new DataAccessLayer(SettingDatabase.getInstance().ConnectionString(null));
             _rddf = d;
             _tableDevicesDetails0 = new TableDevicesDetails0(_rddf.DatabaseName);
             _tableDevicesDetails1 = new TableDevicesDetails1(_rddf.DatabaseName);

@@ -262,6 +262,12 @@ namespace Norvavan.Tracking
             return _lTable;
         }
 
+        public DatabaseDeviceV12(RecordDeviceDatabaseFile rddf)
+        {
+            _dal = new DataAccessLayer(SettingDatabase.getInstance().ConnectionString(null));
+            SetDatabase(rddf);
+        }
+
         /// <summary>
         /// Must run before any other member, since every table wrapper is created here. In debug
         /// mode they all stay null.
@@ -508,7 +514,7 @@ namespace Norvavan.Tracking
                         // in an exception and a false result.
                         tableDevicesDetails0.AddModbusVersionColumn();
                         //inizializzo campo ModbusVersion per questo dispositivo
-                        TableDevicesDetails0 tableDevicesDetails0Master = new TableDevicesDetails0("NGM_MASTER");
+                        TableDevicesDetails0 tableDevicesDetails0Master = new TableDevicesDetails0(DatabaseDeviceMaster.getInstance().DatabaseName);
                         RecordDeviceDetail0 detail0Master = tableDevicesDetails0Master.GetRecord(_rddf.DeviceId);
 
                         RecordDeviceDetail0 detail0 = _tableDevicesDetails0.GetRecord(1);

@@ -212,6 +212,12 @@ namespace Norvavan.Tracking
 			}
 		}
 
+		public DatabaseDeviceV18(RecordDeviceDatabaseFile rddf)
+		{
+			dal = new DataAccessLayer(SettingDatabase.getInstance().ConnectionString(null));
+			SetDatabase(rddf);
+		}
+
 		/// <summary>
 		/// Each table object is bound only to the database name, so calling this again points every
 		/// table at a new database.

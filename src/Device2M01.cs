@@ -1,4 +1,3 @@
-using Mitsubishi;
 using System;
 using System.Threading;
 using System.Windows.Forms;

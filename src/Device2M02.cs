@@ -55,7 +55,7 @@ namespace Norvavan.Tracking
 
         public void Run()       // Current
         {
-            if (Common.IsLicenseCorrect(4588) == false) return;
+            if (KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(4588) == false) return;
 
             _isExecuted = true;
             try
@@ -96,7 +96,7 @@ namespace Norvavan.Tracking
         public void WaitCallbackRun(object state)       // Current
         {
             // Unlike Run, this check is not negated, so it returns when the license check passes.
-            if (Common.IsLicenseCorrect(4592)) return;
+            if (KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(4592)) return;
 
             _isExecuted = true;
             try

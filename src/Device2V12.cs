@@ -1,10 +1,6 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using StrategyManagementComputer;
-using ApplicationStatusManagement;
-using RecorderDeviceProtocols;
-using DatabaseManagementComputer;
 using Norvavan.Tracking.Properties;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using Microsoft.SqlServer.Management.Smo;
 using System.Threading;
 
 
@@ -91,6 +90,16 @@ namespace Norvavan.Tracking
             
             _info = d;
             _dataEA = new DeviceDataEA();
+        }
+
+        /// <summary>
+        /// Loads the device's records from the master database and sets up its communication and
+        /// its database for the current year.
+        /// </summary>
+        public DeviceEA(int deviceId) : this(new DeviceInfo(deviceId))
+        {
+            _dcEA = new DeviceCommunicationEA(_info.rdd0);
+            _dbDeviceEA = new DatabaseDeviceEA(_info.rddf);
         }
 
 
@@ -833,8 +842,8 @@ namespace Norvavan.Tracking
 
         private void AlarmControl()
         {
-            // Alarms are checked only while flagDoEverything is set.
-            if (!EmptyStatic.flagDoEverything)
+            // Like the rest of the run, alarms are skipped while flagDoEverything is set.
+            if (EmptyStatic.flagDoEverything)
                 return;
 
             try

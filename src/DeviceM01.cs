@@ -1,4 +1,3 @@
-using Mitsubishi;
 using System;
 using System.Threading;
 
@@ -68,6 +67,16 @@ namespace Norvavan.Tracking
             _dataM01 = new DeviceDataM01();
         }
 
+        /// <summary>
+        /// Loads the device's records from the master database and sets up its communication and
+        /// its database for the current year.
+        /// </summary>
+        public DeviceM01(int deviceId) : this(new DeviceInfo(deviceId))
+        {
+            _dcM01 = new DeviceCommunicationM01(_info.rdd0);
+            _dbDeviceM01 = new DatabaseDeviceM01(_info.rddf);
+        }
+
 
 
         public void SetDeviceId(Int32 d)
@@ -82,7 +91,7 @@ namespace Norvavan.Tracking
         }
 
         // tp 서비스에서 DeviceReadController로 thread를 실행할 때 필요하다.
-        public void Run_(Object d)
+        public void Run(Object d)
         {
             DateTime currentTime = DateTime.Now;
             bool isSuccess = false;

@@ -69,7 +69,7 @@ namespace Norvavan.Tracking
 
         public void Run(object todo)
         {
-            if (Common.IsLicenseCorrect(4580) == false) return;
+            if (KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(4580) == false) return;
 
             try
             {
@@ -190,7 +190,7 @@ namespace Norvavan.Tracking
         /// </summary>
         public void Run()       // FreqHarmonics
         {
-            if (Common.IsLicenseCorrect(4584)) return;
+            if (KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(4584)) return;
 
             _isExecuted = true;
 

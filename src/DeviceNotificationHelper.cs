@@ -195,9 +195,9 @@ namespace Norvavan.Tracking
                 case (int)AlarmDefinitions.PhaseAlarms.OverHarmonicVoltage:
                     return Language.getInstance().GetString("High_voltage") + " Harmonic alarm";
                 case (int)AlarmDefinitions.PhaseAlarms.OverTHDCurrent:
-                    return Language.getInstance().GetString("High_voltage") + " Total Harmonic Distortion (THD) alarm";
+                    return Language.getInstance().GetString("High_current") + " Total Harmonic Distortion (THD) alarm";
                 case (int)AlarmDefinitions.PhaseAlarms.OverHarmonicCurrent:
-                    return Language.getInstance().GetString("High_voltage") + " Harmonic alarm";
+                    return Language.getInstance().GetString("High_current") + " Harmonic alarm";
                 default:
                     return Language.getInstance().GetString("Other");
             }
@@ -249,8 +249,7 @@ namespace Norvavan.Tracking
 
         private string alarmValueAsString(int d, RecordAlarmDefinitionEA e)
         {
-            // Every branch below overwrites this value. It only holds a value if the switch is
-            // changed so that some path no longer assigns one.
+            // Kept only for the active power loss alarm, which has no stored limit.
             string value = "N/A";
             switch (d)
             {
@@ -259,19 +258,18 @@ namespace Norvavan.Tracking
                     value = $"{e.SetOverVoltage} {Language.getInstance().GetString("UNIT_V")}";
                     break;
                 case (int)AlarmDefinitions.PhaseAlarms.VoltageUnderBound:
-                    value = $"{e.SetUnderVoltage} {Language.getInstance().GetString("UNIT_A")}";
+                    value = $"{e.SetUnderVoltage} {Language.getInstance().GetString("UNIT_V")}";
                     break;
                 case (int)AlarmDefinitions.PhaseAlarms.CurrentOverBound:
-                    value = $"{e.SetOverCurrent} {Language.getInstance().GetString("UNIT_V")}";
+                    value = $"{e.SetOverCurrent} {Language.getInstance().GetString("UNIT_A")}";
                     break;
                 case (int)AlarmDefinitions.PhaseAlarms.ActivePowerLossAlarm:
-                    value = $"{e.SetMaxCapacitiveBound}";
                     break;
                 case (int)AlarmDefinitions.PhaseAlarms.CapOutOfBounds:
-                    value = $"{e.SetMaxInductiveBound}";
+                    value = $"{e.SetMaxCapacitiveBound}";
                     break;
                 case (int)AlarmDefinitions.PhaseAlarms.InductOutOfBounds:
-                    value = Language.getInstance().GetString("Inductive_alarm");
+                    value = $"{e.SetMaxInductiveBound}";
                     break;
                 case (int)AlarmDefinitions.PhaseAlarms.OverTHDVoltage:
                     value = $"{e.SetOverTHDV} {Language.getInstance().GetString("UNIT_V")}";

@@ -40,6 +40,16 @@ namespace Norvavan.Tracking
             _dataV12 = new DeviceDataV12();
         }
 
+        /// <summary>
+        /// Loads the device's records from the master database and sets up its communication and
+        /// its database for the current year.
+        /// </summary>
+        public DeviceV12(int deviceId) : this(new DeviceInfo(deviceId))
+        {
+            _dcV12 = new DeviceCommunicationV12(_info.rdd0);
+            _dbDeviceV12 = new DatabaseDeviceV12(_info.rddf);
+        }
+
         public void SetDeviceId(int d)
         {
             // All detail records share one Id. rdd3 may be null, so it is set only when present.
@@ -129,17 +139,17 @@ namespace Norvavan.Tracking
                         // SetActiveRecords receives exactly the alarms found in this run.
                         foreach (var item in _alarms1)
                         {
-                            var _rdTemp = _dbDeviceV12.tablePhaseAlarms.FindRecord(item.PhaseOrder);
+                            var _rdTemp = ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).FindRecord(item.PhaseOrder);
                             if (_rdTemp == null)
                             {
-                                _dbDeviceV12.tablePhaseAlarms.AddRecord(item);
+                                ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).AddRecord(item);
                                 _activePhaseAlarms.Add(item);
                             }
                             else
                             {
                                 if (item.AlarmType != _rdTemp.AlarmType)
                                 {
-                                    _dbDeviceV12.tablePhaseAlarms.AddRecord(item);
+                                    ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).AddRecord(item);
                                     _activePhaseAlarms.Add(item);
                                 }
                                 else
@@ -148,7 +158,7 @@ namespace Norvavan.Tracking
                                 }
                             }
                         }
-                        _dbDeviceV12.tablePhaseAlarms.SetActiveRecords(_activePhaseAlarms);
+                        ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).SetActiveRecords(_activePhaseAlarms);
                         if (_info.rdd0.Id == 14)
                         {
                             _info.rdd0.Id = 14;
@@ -164,13 +174,13 @@ namespace Norvavan.Tracking
                                 if (_alarms2.AlarmType != _lp.AlarmType)
                                 {
                                     _lp.Active = 0;
-                                    _dbDeviceV12.tableGlobalAlarms.UpdateRecord(_lp);
-                                    _dbDeviceV12.tableGlobalAlarms.AddRecord(_alarms2);
+                                    ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).UpdateRecord(_lp);
+                                    ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).AddRecord(_alarms2);
                                 }
                             }
                             else
                             {
-                                _dbDeviceV12.tableGlobalAlarms.AddRecord(_alarms2);
+                                ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).AddRecord(_alarms2);
                             }
                         }
                         else
@@ -178,7 +188,7 @@ namespace Norvavan.Tracking
                             if (_lp != null)
                             {
                                 _lp.Active = 0;
-                                _dbDeviceV12.tableGlobalAlarms.UpdateRecord(_lp);
+                                ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).UpdateRecord(_lp);
                             }
                         }
 	                    // SetEnergies decides whether an energy record is written. It is given the
@@ -186,7 +196,7 @@ namespace Norvavan.Tracking
 	                    var _writeEnergy = _dataV12.Energies.SetEnergies(_dbDeviceV12.tableEnergies, _dbDeviceV12.tableLastEnergies);
                         if (_writeEnergy)
                         {
-                            _dbDeviceV12.tableEnergies.AddRecord(_dataV12.Energies);
+                            ((TableEnergiesV12)_dbDeviceV12.tableEnergies).AddRecord(_dataV12.Energies);
                         }
                         // Steps and parameters are appended only when Compare against the last
                         // stored record returns true.
@@ -410,17 +420,17 @@ namespace Norvavan.Tracking
                 List<RecordPhaseAlarmsV12> _activePhaseAlarms = new List<RecordPhaseAlarmsV12>();
                 foreach (var item in _alarms1)
                 {
-                    var _rdTemp = _dbDeviceV12.tablePhaseAlarms.FindRecord(item.PhaseOrder);
+                    var _rdTemp = ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).FindRecord(item.PhaseOrder);
                     if (_rdTemp == null)
                     {
-                        _dbDeviceV12.tablePhaseAlarms.AddRecord(item);
+                        ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).AddRecord(item);
                         _activePhaseAlarms.Add(item);
                     }
                     else
                     {
                         if (item.AlarmType != _rdTemp.AlarmType)
                         {
-                            _dbDeviceV12.tablePhaseAlarms.AddRecord(item);
+                            ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).AddRecord(item);
                             _activePhaseAlarms.Add(item);
                         }
                         else
@@ -429,7 +439,7 @@ namespace Norvavan.Tracking
                         }
                     }
                 }
-                _dbDeviceV12.tablePhaseAlarms.SetActiveRecords(_activePhaseAlarms);
+                ((TablePhaseAlarmsV12)_dbDeviceV12.tablePhaseAlarms).SetActiveRecords(_activePhaseAlarms);
                 if (_info.rdd0.Id == 14)
                 {
                     _info.rdd0.Id = 14;
@@ -443,13 +453,13 @@ namespace Norvavan.Tracking
                         if (_alarms2.AlarmType != _lp.AlarmType)
                         {
                             _lp.Active = 0;
-                            _dbDeviceV12.tableGlobalAlarms.UpdateRecord(_lp);
-                            _dbDeviceV12.tableGlobalAlarms.AddRecord(_alarms2);
+                            ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).UpdateRecord(_lp);
+                            ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).AddRecord(_alarms2);
                         }
                     }
                     else
                     {
-                        _dbDeviceV12.tableGlobalAlarms.AddRecord(_alarms2);
+                        ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).AddRecord(_alarms2);
                     }
                 }
                 else
@@ -457,13 +467,13 @@ namespace Norvavan.Tracking
                     if (_lp != null)
                     {
                         _lp.Active = 0;
-                        _dbDeviceV12.tableGlobalAlarms.UpdateRecord(_lp);
+                        ((TableGlobalAlarmsV12)_dbDeviceV12.tableGlobalAlarms).UpdateRecord(_lp);
                     }
                 }
                 var _writeEnergy = _dataV12.Energies.SetEnergies(_dbDeviceV12.tableEnergies, _dbDeviceV12.tableLastEnergies);
                 if (_writeEnergy)
                 {
-                    _dbDeviceV12.tableEnergies.AddRecord(_dataV12.Energies);
+                    ((TableEnergiesV12)_dbDeviceV12.tableEnergies).AddRecord(_dataV12.Energies);
                 }
                 if (_dataV12.Steps1.Compare(_dbDeviceV12.tableSteps1.GetLastRecord()))
                 {

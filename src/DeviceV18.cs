@@ -114,6 +114,16 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
+        /// Loads the device's records from the master database and sets up its communication and
+        /// its database for the current year.
+        /// </summary>
+        public DeviceV18(int deviceId) : this(new DeviceInfo(deviceId))
+        {
+            _dcV18 = new DeviceCommunicationV18(_info.rdd0);
+            _dbDeviceV18 = new DatabaseDeviceV18(_info.rddf);
+        }
+
+        /// <summary>
         /// Cihaz V18 deðiþkenindeki ID bilgisini girilen deðere eþitler
         /// </summary>
         /// <param name="d"></param>
@@ -481,6 +491,7 @@ namespace Norvavan.Tracking
             // _isExecuted is set before any work starts and _isCompleted is set in finally, so
             // callers can tell a running job from a finished one.
             _isExecuted = true;
+            lock (queryCounter) { int c; queryCounter.TryGetValue(_info.rdd0.Id, out c); queryCounter[_info.rdd0.Id] = c + 1; }
             bool isRead = false;
             try
             {

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Net;
 using System.Net.Mail;
 using System.Windows.Forms;
-using Norvavan.Security;
 
 namespace Norvavan.Tracking
 {
@@ -238,7 +237,7 @@ namespace Norvavan.Tracking
                 IRecordEnergies energy = item.DbDevice.tableEnergies.GetLastRecord();
                 // A device is listed only when its latest energy record has a total status of
                 // Warning. Devices with no energy record yet are skipped.
-                if (energy == null || energy.StatusTotal != (int)Status.Warning)
+                if (energy == null || energy.StatusTotal != (int)EnergiesStatus.State.Warning)
                     continue;
                 email += "<table width='100%' class='table1'><tr><td align='left' class='table-header COLUMN-MAX' colspan=2><img src=\"" + _imageUrl + "devices/" + item.ImageFile + "\" width=\"16\" height=\"16\" align=\"absmiddle\">" +
                         util.FindFullPath(item.Info.rdd1.FolderId) + item.Info.rdd1.Description + "<td align='right' class='COLUMN-MAX table-header' colspan=10>" + Language.getInstance().GetString("active_warnings") + "</td></tr>";

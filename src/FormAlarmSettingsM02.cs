@@ -61,22 +61,22 @@ namespace Norvavan.Tracking
 			comboBoxAlarmList.Items.AddRange(
 				new object[] { 
 
-					Language.getInstance().GetString(24530),
-					Language.getInstance().GetString(24572),
-					Language.getInstance().GetString(24616),
-					Language.getInstance().GetString(152020),
-					Language.getInstance().GetString(152064),
-					Language.getInstance().GetString(152100),
-					Language.getInstance().GetString(152134),
-					Language.getInstance().GetString(152170),
-					Language.getInstance().GetString(120262),
-					Language.getInstance().GetString(152204),
-					Language.getInstance().GetString(152244),
-					Language.getInstance().GetString(152284),
-					Language.getInstance().GetString(152334),
-					Language.getInstance().GetString(152364),
-					Language.getInstance().GetString(152394),
-					Language.getInstance().GetString(152444)
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(24530),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(24572),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(24616),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152020),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152064),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152100),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152134),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152170),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(120262),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152204),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152244),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152284),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152334),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152364),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152394),
+					KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(152444)
 				});
 		}
 		#endregion
@@ -105,7 +105,7 @@ namespace Norvavan.Tracking
 			}
 
 			// _alarmUnitList must hold at least sixteen entries, one per alarm index.
-			labelValue.Text = Language.getInstance().GetString(240944) + ": " + _alarmUnitList[comboBoxAlarmList.SelectedIndex];
+			labelValue.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(240944) + ": " + _alarmUnitList[comboBoxAlarmList.SelectedIndex];
 			
 			// Phase or public
 			_phaseorPublic = (ushort)(comboBoxAlarmList.SelectedIndex < 9 ? 1 : 0);
@@ -141,7 +141,7 @@ namespace Norvavan.Tracking
 			}
 			else
 			{
-				MessageBox.Show(Language.getInstance().GetString(240982), Language.getInstance().GetString(35174), MessageBoxButtons.OK);
+				MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(240982), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35174), MessageBoxButtons.OK);
 				Close();
 			}
 		}
@@ -192,7 +192,7 @@ namespace Norvavan.Tracking
 
 			if (!f)
 			{
-				MessageBox.Show(Language.getInstance().GetString(240982), Language.getInstance().GetString(35174), MessageBoxButtons.OK);
+				MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(240982), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35174), MessageBoxButtons.OK);
 				this.Close();
 			}
 		}
@@ -261,7 +261,7 @@ namespace Norvavan.Tracking
 
 			if (!f)
 			{
-				MessageBox.Show(Language.getInstance().GetString(240982), Language.getInstance().GetString(35174), MessageBoxButtons.OK);
+				MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(240982), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35174), MessageBoxButtons.OK);
 				this.Close();
 			}
 			
@@ -396,14 +396,14 @@ namespace Norvavan.Tracking
 		#region SetText
 		private void SetText()
 		{
-			labelRelay.Text = Language.getInstance().GetString(151696) + _relayOrder.ToString();
-			labelValue.Text = Language.getInstance().GetString(240944);
-			labelDelayTime.Text = Language.getInstance().GetString(241024);
-			labelReturnTime.Text = Language.getInstance().GetString(241052);
-			labelHysterysz.Text = Language.getInstance().GetString(241082);
-			labelRelayEnable.Text = Language.getInstance().GetString(241110);
-			labelLogEnable.Text = Language.getInstance().GetString(241142);
-			buttonAlarmApply.Text = Language.getInstance().GetString(2466);
+			labelRelay.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(151696) + _relayOrder.ToString();
+			labelValue.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(240944);
+			labelDelayTime.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(241024);
+			labelReturnTime.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(241052);
+			labelHysterysz.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(241082);
+			labelRelayEnable.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(241110);
+			labelLogEnable.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(241142);
+			buttonAlarmApply.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(2466);
 		}
 		#endregion
 		
@@ -472,7 +472,7 @@ namespace Norvavan.Tracking
 			}
 			else
 			{
-				MessageBox.Show(Language.getInstance().GetString(153470), Language.getInstance().GetString(35174), MessageBoxButtons.OK);
+				MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(153470), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35174), MessageBoxButtons.OK);
 				this.Close();
 			}
 		}
@@ -491,7 +491,7 @@ namespace Norvavan.Tracking
 			}
 			else
 			{
-				MessageBox.Show(Language.getInstance().GetString(153470), Language.getInstance().GetString(35174), MessageBoxButtons.OK);
+				MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(153470), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35174), MessageBoxButtons.OK);
 				this.Close();
 			}
 		}
@@ -514,7 +514,7 @@ namespace Norvavan.Tracking
 				}
 				else if (c.Values[0] == 6)
 				{
-					MessageBox.Show(Language.getInstance().GetString(153428), Language.getInstance().GetString(34952), MessageBoxButtons.OK);
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(153428), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(34952), MessageBoxButtons.OK);
 				}
                 else
                 {
@@ -524,7 +524,7 @@ namespace Norvavan.Tracking
 			else { f = false; }
 			if (!f)
 			{
-				MessageBox.Show(Language.getInstance().GetString(153470), Language.getInstance().GetString(35174), MessageBoxButtons.OK);
+				MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(153470), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35174), MessageBoxButtons.OK);
 				this.Close();
 			}
 		}

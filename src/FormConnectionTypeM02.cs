@@ -73,7 +73,7 @@ namespace Norvavan.Tracking
 
         private void SetText()
         {
-            buttonApply.Text = Language.getInstance().GetString(2466);
+            buttonApply.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(2466);
         }
 
         #region DISPOSED VARIABLES

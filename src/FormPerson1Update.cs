@@ -26,7 +26,7 @@ namespace Norvavan.Tracking
 		private System.Windows.Forms.Label labelEmail;
 		public FormPerson1Update(int _id)
 		{
-            Debug.CheckDebugger();
+            z8eIqhwlhGd8T1kqvt.YyfcvaLl3CtsLZruqw.SLV0fFIsptsZtjvFft17();
 			
             dbDeviceMaster = DatabaseDeviceMaster.getInstance();
 

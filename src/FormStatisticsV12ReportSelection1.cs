@@ -97,18 +97,18 @@ namespace Norvavan.Tracking
 				// The months list is filled only when device files exist. With no files, both the
 				// years and months lists stay empty, and the checks in buttonCreate_Click block
 				// every single-period report.
-				comboBoxMonths.Items.AddRange(new string[]{Language.getInstance().GetString(159902),
-															  Language.getInstance().GetString(159926),
-															  Language.getInstance().GetString(159952),
-															  Language.getInstance().GetString(159972),
-															  Language.getInstance().GetString(159992),
-															  Language.getInstance().GetString(160008),
-															  Language.getInstance().GetString(160026),
-															  Language.getInstance().GetString(160044),
-															  Language.getInstance().GetString(160066),
-															  Language.getInstance().GetString(160094),
-															  Language.getInstance().GetString(160118),
-															  Language.getInstance().GetString(160144)
+				comboBoxMonths.Items.AddRange(new string[]{KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159902),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159926),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159952),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159972),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159992),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160008),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160026),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160044),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160066),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160094),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160118),
+															  KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160144)
 														  });
 				}
 		}
@@ -207,8 +207,8 @@ namespace Norvavan.Tracking
 				// checked in the order year, month, day.
 				if(comboBoxYears.SelectedItem == null)
 				{
-					MessageBox.Show(Language.getInstance().GetString(237024),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237024),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 
@@ -220,8 +220,8 @@ namespace Norvavan.Tracking
 			{
 				if(comboBoxYears.SelectedItem == null)
 				{
-					MessageBox.Show(Language.getInstance().GetString(237024),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237024),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 					return;
@@ -229,8 +229,8 @@ namespace Norvavan.Tracking
 
 				if(comboBoxMonths.SelectedItem == null)
 				{
-					MessageBox.Show(Language.getInstance().GetString(237068),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237068),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 					return;
@@ -241,8 +241,8 @@ namespace Norvavan.Tracking
 			{
 				if(comboBoxYears.SelectedItem == null)
 				{
-					MessageBox.Show(Language.getInstance().GetString(237024),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237024),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 
@@ -251,16 +251,16 @@ namespace Norvavan.Tracking
 
 				if(comboBoxMonths.SelectedItem == null)
 				{
-					MessageBox.Show(Language.getInstance().GetString(237068),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237068),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 					return;
 				}
 				if(comboBoxDays.SelectedItem == null)
 				{
-					MessageBox.Show(Language.getInstance().GetString(237112),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237112),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 
@@ -274,8 +274,8 @@ namespace Norvavan.Tracking
 				// date pass the check.
 				if(dateTimePickerStartDate.Value > dateTimePickerEndDate.Value.AddSeconds(2))
 				{
-					MessageBox.Show(Language.getInstance().GetString(46898),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46898),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 					return;
@@ -284,8 +284,8 @@ namespace Norvavan.Tracking
                 // midnight are rejected here.
                 if (radioButtonOther.Checked && dateTimePickerStartTime.Value >= dateTimePickerEndTime.Value)
                 {
-                    MessageBox.Show(Language.getInstance().GetString(237156),
-                            Language.getInstance().GetString(35060),
+                    MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237156),
+                            KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
                     return;
@@ -318,8 +318,8 @@ namespace Norvavan.Tracking
 			{
 				if(dateTimePicker3TStart.Value > dateTimePicker3TEnd.Value.AddSeconds(2))
 				{
-					MessageBox.Show(Language.getInstance().GetString(46898),
-						Language.getInstance().GetString(35060),
+					MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46898),
+						KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 					return;
@@ -330,7 +330,7 @@ namespace Norvavan.Tracking
         }
 		private void FillForYears()
 		{
-			labelReportInfo1.Text = Language.getInstance().GetString(237200);
+			labelReportInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237200);
 			List<RecordDeviceDatabaseFile> files = _deviceV12.DbDeviceMaster.tableDevicesDatabaseFiles.GetRecords(_deviceV12.Info.rdd0.Id);
 			if(files == null)
 			{
@@ -361,8 +361,8 @@ namespace Norvavan.Tracking
 						float capacitive = ((re[1].Values64[3]*only2.Values32[0]-re[0].Values64[3]*only.Values32[0])/3600);
 						dataGridViewCompensation.Rows.Add(new string[]
 											  {
-											   file.Year.ToString()+":"+re[0].Time.ToString(Language.getInstance().GetString(237244))
-											 +"--"+re[1].Time.ToString(Language.getInstance().GetString(237244))+"]",
+											   file.Year.ToString()+":"+re[0].Time.ToString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237244))
+											 +"--"+re[1].Time.ToString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237244))+"]",
 											   ((float)active/1000).ToString("F2"),
 												((float)inductive/1000).ToString("F2"),
 												((float)capacitive/1000).ToString("F2"),
@@ -398,7 +398,7 @@ namespace Norvavan.Tracking
 		}
 		private void FillForYear()
 		{
-			labelReportInfo1.Text = Language.getInstance().GetString(237274).Replace("{*YEAR*}", comboBoxYears.SelectedItem.ToString());
+			labelReportInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237274).Replace("{*YEAR*}", comboBoxYears.SelectedItem.ToString());
 			// The year comes from the combo box text, which FillComboBoxes filled from file.Year,
 			// so int.Parse receives a number taken from the database.
 			RecordDeviceDatabaseFile file = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_deviceV12.Info.rdd0.Id, int.Parse(comboBoxYears.SelectedItem.ToString()));
@@ -421,8 +421,8 @@ namespace Norvavan.Tracking
 						float inductive = ((re[1].Values64[2]*only2.Values32[0]-re[0].Values64[2]*only.Values32[0])/3600);
 						float capacitive = ((re[1].Values64[3]*only2.Values32[0]-re[0].Values64[3]*only.Values32[0])/3600);
 						string period;
-						period = re[0].Time.ToString(Language.getInstance().GetString(237244))
-							+ "--" +re[1].Time.ToString(Language.getInstance().GetString(237244))
+						period = re[0].Time.ToString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237244))
+							+ "--" +re[1].Time.ToString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237244))
 							;
 						dataGridViewCompensation.Rows.Add(new string[]
 											  {
@@ -469,8 +469,8 @@ namespace Norvavan.Tracking
 									active = ((nextre.Values64[1]*only3.Values32[0]-re[1].Values64[1]*only2.Values32[0])/3600);
 									inductive = ((nextre.Values64[2]*only3.Values32[0]-re[1].Values64[2]*only2.Values32[0])/3600);
 									capacitive = ((nextre.Values64[3]*only3.Values32[0]-re[1].Values64[3]*only2.Values32[0])/3600);
-									period = re[1].Time.ToString(Language.getInstance().GetString(237244))
-											+ "--" +nextre.Time.ToString(Language.getInstance().GetString(237244))
+									period = re[1].Time.ToString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237244))
+											+ "--" +nextre.Time.ToString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237244))
 										;
 									dataGridViewCompensation.Rows.Add(new string[]
 													  {
@@ -510,7 +510,7 @@ namespace Norvavan.Tracking
 		}
 		private void FillForMonth()
 		{
-            labelReportInfo1.Text = Language.getInstance().GetString(237318).Replace("{*MONTH*}", GetMonth(comboBoxMonths.SelectedIndex + 1)).Replace("{*YEAR*}", comboBoxYears.SelectedItem.ToString());
+            labelReportInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237318).Replace("{*MONTH*}", GetMonth(comboBoxMonths.SelectedIndex + 1)).Replace("{*YEAR*}", comboBoxYears.SelectedItem.ToString());
 			RecordDeviceDatabaseFile file = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_deviceV12.Info.rdd0.Id, int.Parse(comboBoxYears.SelectedItem.ToString()));
 			if(file == null)
 			{
@@ -534,7 +534,7 @@ namespace Norvavan.Tracking
 						float capacitive = ((re[1].Values64[3]*only2.Values32[0]-re[0].Values64[3]*only.Values32[0])/3600);
 						string period;
 						period = re[0].Time.ToString("yyyy-M-d")
-                            + Language.getInstance().GetString(237362) +re[0].Time.ToString("MM:dd") +"--" +re[1].Time.ToString("MM:dd")
+                            + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237362) +re[0].Time.ToString("MM:dd") +"--" +re[1].Time.ToString("MM:dd")
 							+ "]";
 						dataGridViewCompensation.Rows.Add(new string[]
 											  {
@@ -620,7 +620,7 @@ namespace Norvavan.Tracking
 		}
 		private void FillForDay()
 		{
-			labelReportInfo1.Text = Language.getInstance().GetString(237370)
+			labelReportInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237370)
 				.Replace("{*DAY*}", (comboBoxDays.SelectedIndex + 1).ToString())
                 .Replace("{*MONTH*}", GetMonth(comboBoxMonths.SelectedIndex + 1))
 				.Replace("{*YEAR*}", comboBoxYears.SelectedItem.ToString());
@@ -717,7 +717,7 @@ namespace Norvavan.Tracking
         private void FillForDates()
         {
             float[] total = new float[] { 0, 0, 0 };
-            labelReportInfo1.Text = Language.getInstance().GetString(237440).Replace("{*START*}", dateTimePickerStartDate.Value.ToString("yyyy-M-d")).Replace("{*END*}", dateTimePickerEndDate.Value.ToString("yyyy-M-d")).Replace("{*START_TIME*}", dateTimePickerStartTime.Value.ToString("HH:mm")).Replace("{*END_TIME*}", dateTimePickerEndTime.Value.ToString("HH:mm"));
+            labelReportInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237440).Replace("{*START*}", dateTimePickerStartDate.Value.ToString("yyyy-M-d")).Replace("{*END*}", dateTimePickerEndDate.Value.ToString("yyyy-M-d")).Replace("{*START_TIME*}", dateTimePickerStartTime.Value.ToString("HH:mm")).Replace("{*END_TIME*}", dateTimePickerEndTime.Value.ToString("HH:mm"));
             // Visits each day from the start date to the end date, year file by year file. Years
             // with no database file are skipped entirely.
             for (int i = dateTimePickerStartDate.Value.Year; i <= dateTimePickerEndDate.Value.Year; i++) 
@@ -767,32 +767,32 @@ namespace Norvavan.Tracking
                                 float capacitive = ((rds[1].Values64[3] * only2.Values32[0] - rds[0].Values64[3] * only.Values32[0]) / 3600);
                                 dataGridViewCompensation.Rows.Add(new string[]
 								{
-									k.ToString()+Language.getInstance().GetString(36264)+GetMonth(j)+Language.getInstance().GetString(36264)+i,
+									k.ToString()+KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264)+GetMonth(j)+KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264)+i,
 									((float)active/1000).ToString("F2"),
 									((float)inductive/1000).ToString("F2"),
 									((float)capacitive/1000).ToString("F2"),
-									active == 0? Language.getInstance().GetString(158428):((float)((float)inductive/(float)active)*100).ToString("F2"),
-									active == 0? Language.getInstance().GetString(158428):((float)((float)capacitive/(float)active)*100).ToString("F2"),
+									active == 0? KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428):((float)((float)inductive/(float)active)*100).ToString("F2"),
+									active == 0? KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428):((float)((float)capacitive/(float)active)*100).ToString("F2"),
 								});
 
 								dataInductiveRate.Add(
-									k.ToString()+Language.getInstance().GetString(36264)+GetMonth(j)+Language.getInstance().GetString(36264)+i,
+									k.ToString()+KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264)+GetMonth(j)+KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264)+i,
 									((float)inductive / (float)active * 100)
 									);
 								dataCapacitiveRate.Add(
-									k.ToString()+Language.getInstance().GetString(36264)+GetMonth(j)+Language.getInstance().GetString(36264)+i,
+									k.ToString()+KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264)+GetMonth(j)+KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264)+i,
 									((float)capacitive / (float)active * 100)
 									);
                                 dataActive.Add(
-                                    k.ToString() + Language.getInstance().GetString(36264) + GetMonth(j) + Language.getInstance().GetString(36264) + i,
+                                    k.ToString() + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + GetMonth(j) + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + i,
                                     (float)active / 1000
                                     );
                                 dataInductive.Add(
-                                    k.ToString() + Language.getInstance().GetString(36264) + GetMonth(j) + Language.getInstance().GetString(36264) + i,
+                                    k.ToString() + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + GetMonth(j) + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + i,
                                     (float)inductive / 1000
                                     );
                                 dataCapacitive.Add(
-                                    k.ToString() + Language.getInstance().GetString(36264) + GetMonth(j) + Language.getInstance().GetString(36264) + i,
+                                    k.ToString() + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + GetMonth(j) + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + i,
                                     (float)capacitive / 1000
                                     );
                                 // The running totals use the values already divided by 1000, so
@@ -810,12 +810,12 @@ namespace Norvavan.Tracking
             // when the active total is 0.
             dataGridViewCompensation.Rows.Add(new string[]
 								{
-									Language.getInstance().GetString(121724),
+									KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(121724),
 									total[0].ToString("F2"),
 									total[1].ToString("F2"),
 									total[2].ToString("F2"),
-									total[0]==0?Language.getInstance().GetString(158428):((float)((float)total[1]/total[0])*100).ToString("F2"),
-									total[0]==0?Language.getInstance().GetString(158428):((float)((float)total[2]/total[0])*100).ToString("F2"),
+									total[0]==0?KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428):((float)((float)total[1]/total[0])*100).ToString("F2"),
+									total[0]==0?KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428):((float)((float)total[2]/total[0])*100).ToString("F2"),
 								});
         }
 		private void FillFor3Times()
@@ -823,7 +823,7 @@ namespace Norvavan.Tracking
 			// Rows 0–2 hold the totals for T1, T2 and T3, and row 3 holds their sum. Columns hold
 			// active, inductive and capacitive energy.
 			float[,] total = new float[4,3];
-			labelReportInfo1.Text = Language.getInstance().GetString(237522).Replace("{*Start*}", dateTimePicker3TStart.Value.ToString("yyyy-M-d")).Replace("{*End*}", dateTimePicker3TEnd.Value.ToString("yyyy-M-d"));
+			labelReportInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237522).Replace("{*Start*}", dateTimePicker3TStart.Value.ToString("yyyy-M-d")).Replace("{*End*}", dateTimePicker3TEnd.Value.ToString("yyyy-M-d"));
 			for(int i = dateTimePicker3TStart.Value.Year; i <= dateTimePicker3TEnd.Value.Year; i++)
 			{
 				RecordDeviceDatabaseFile file = _deviceV12.DbDeviceMaster.tableDevicesDatabaseFiles.GetRecord(_deviceV12.Info.rdd0.Id, i);
@@ -904,10 +904,10 @@ namespace Norvavan.Tracking
 									if(startFromT1) continue;
 									startTime = 6;
 									endTime = 17;
-									strTime = Language.getInstance().GetString(49314);
+									strTime = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(49314);
 									rds = ((TableEnergiesV12)(((DatabaseDeviceV12)_deviceV12.DbDevice).tableEnergies)).GetFirstLastRecords2(new DateTime(i, j, k, startTime, 0, 0),
 										new DateTime(i, j, k, endTime, 0, 0));
-									strdgvPeriod = dateTime.ToString("yyyy-M-d") + Language.getInstance().GetString(36264) + strTime;
+									strdgvPeriod = dateTime.ToString("yyyy-M-d") + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + strTime;
 								}
 								else if(m == 1)
 								{
@@ -918,10 +918,10 @@ namespace Norvavan.Tracking
 									}
 									startTime = 17;
 									endTime = 22;
-									strTime = Language.getInstance().GetString(49322);
+									strTime = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(49322);
 									rds = ((TableEnergiesV12)(((DatabaseDeviceV12)_deviceV12.DbDevice).tableEnergies)).GetFirstLastRecords2(new DateTime(i, j, k, startTime, 0, 0),
 										new DateTime(i, j, k, endTime, 0, 0));
-									strdgvPeriod = dateTime.ToString("yyyy-M-d") + Language.getInstance().GetString(36264) + strTime;
+									strdgvPeriod = dateTime.ToString("yyyy-M-d") + KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + strTime;
 								}
 								else
 								{
@@ -930,14 +930,14 @@ namespace Norvavan.Tracking
 									if(k == endDay){if(endAtT3) continue;}
 									startTime = 22;
 									endTime = 6;
-									strTime = Language.getInstance().GetString(49330);
+									strTime = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(49330);
 									// The night slot runs from 22:00 on day k to 06:00 on day k+1,
 									// and AddDays handles month and year ends. Its label shows
 									// both dates.
 									rds = ((TableEnergiesV12)(((DatabaseDeviceV12)_deviceV12.DbDevice).tableEnergies)).GetFirstLastRecords2(new DateTime(i, j, k, startTime, 0, 0),
 										new DateTime(i, j, k, endTime, 0, 0).AddDays(1));
 									strdgvPeriod = dateTime.ToString("yyyy-M-d") + "--" + dateTime.AddDays(1).ToString("yyyy-M-d") +
-										Language.getInstance().GetString(36264) + strTime;
+										KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36264) + strTime;
 								}
 
 								if(rds != null)
@@ -954,8 +954,8 @@ namespace Norvavan.Tracking
 										((float)active/1000).ToString("F2"),
 										((float)inductive/1000).ToString("F2"),
 										((float)capacitive/1000).ToString("F2"),
-										active == 0? Language.getInstance().GetString(158428):((float)((float)inductive/(float)active)*100).ToString("F2"),
-										active == 0? Language.getInstance().GetString(158428):((float)((float)capacitive/(float)active)*100).ToString("F2"),
+										active == 0? KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428):((float)((float)inductive/(float)active)*100).ToString("F2"),
+										active == 0? KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428):((float)((float)capacitive/(float)active)*100).ToString("F2"),
 									});
 									
 									dataInductiveRate.Add(
@@ -1000,22 +1000,22 @@ namespace Norvavan.Tracking
 			{
 				dataGridViewCompensation.Rows.Add(new string[]
 									{
-										Language.getInstance().GetString(237566)+(m+1),
+										KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237566)+(m+1),
 										total[m,0].ToString("F2"),
 										total[m,1].ToString("F2"),
 										total[m,2].ToString("F2"),
-										total[m,0]!=0?(total[m,1]/total[m,0]*100).ToString("F2"):Language.getInstance().GetString(158428),
-										total[m,0]!=0?(total[m,2]/total[m,0]*100).ToString("F2"):Language.getInstance().GetString(158428),
+										total[m,0]!=0?(total[m,1]/total[m,0]*100).ToString("F2"):KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428),
+										total[m,0]!=0?(total[m,2]/total[m,0]*100).ToString("F2"):KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428),
 									});
 			}
 			dataGridViewCompensation.Rows.Add(new string[]
 									{
-										Language.getInstance().GetString(237574),
+										KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237574),
 										total[3,0].ToString("F2"),
 										total[3,1].ToString("F2"),
 										total[3,2].ToString("F2"),
-										total[3,0]!=0?(total[3,1]/total[3,0]*100).ToString("F2"):Language.getInstance().GetString(158428),
-										total[3,0]!=0?(total[3,2]/total[3,0]*100).ToString("F2"):Language.getInstance().GetString(158428),
+										total[3,0]!=0?(total[3,1]/total[3,0]*100).ToString("F2"):KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428),
+										total[3,0]!=0?(total[3,2]/total[3,0]*100).ToString("F2"):KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(158428),
 									});
 		}
 		/// <summary>
@@ -1026,18 +1026,18 @@ namespace Norvavan.Tracking
 		{
 			switch(month)
 			{
-				case 1:return         Language.getInstance().GetString(159902);
-				case 2:return         Language.getInstance().GetString(159926);
-				case 3:return         Language.getInstance().GetString(159952);
-				case 4:return         Language.getInstance().GetString(159972);
-				case 5:return         Language.getInstance().GetString(159992);
-				case 6:return         Language.getInstance().GetString(160008);
-				case 7:return         Language.getInstance().GetString(160026);
-				case 8:return         Language.getInstance().GetString(160044);
-				case 9:return         Language.getInstance().GetString(160066);
-				case 10:return        Language.getInstance().GetString(160094);
-				case 11:return        Language.getInstance().GetString(160118);
-				case 12:return        Language.getInstance().GetString(160144);
+				case 1:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159902);
+				case 2:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159926);
+				case 3:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159952);
+				case 4:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159972);
+				case 5:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(159992);
+				case 6:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160008);
+				case 7:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160026);
+				case 8:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160044);
+				case 9:return         KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160066);
+				case 10:return        KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160094);
+				case 11:return        KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160118);
+				case 12:return        KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(160144);
 			}
 			return "";
 		}
@@ -1087,27 +1087,27 @@ namespace Norvavan.Tracking
         }
         private void SetText()
         {
-            this.Text = Language.getInstance().GetString(45074);
-            labelReportType.Text = Language.getInstance().GetString(47092);
+            this.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(45074);
+            labelReportType.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47092);
             comboBoxReports.Items.Clear();
-            comboBoxReports.Items.AddRange(new object[]{Language.getInstance().GetString(47122),
-														   Language.getInstance().GetString(237608),
-														   Language.getInstance().GetString(237644)});
+            comboBoxReports.Items.AddRange(new object[]{KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47122),
+														   KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237608),
+														   KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237644)});
 
-            labelEnergyReportSelectionInfo0.Text = Language.getInstance().GetString(237680);
-            radioButtonForYears.Text = Language.getInstance().GetString(237742);
-            radioButtonForYear.Text = Language.getInstance().GetString(237766);
-            radioButtonForMonth.Text = Language.getInstance().GetString(237788);
-            radioButtonForDay.Text = Language.getInstance().GetString(237812);
-            buttonCreate.Text = Language.getInstance().GetString(47290);
-            labelEnergyReportSelectionInfo1.Text = Language.getInstance().GetString(237832);
-            labelPrivateDateRange.Text = Language.getInstance().GetString(47262);
-            labelStartTime.Text = Language.getInstance().GetString(237894);
-            radioButtonOther.Text = Language.getInstance().GetString(142858);
-            labelEnergyReportSelectionInfo2.Text = Language.getInstance().GetString(237916);
-            labelDateRange.Text = Language.getInstance().GetString(47262);
-            labelInterval.Text = Language.getInstance().GetString(36960);
-            labelmm.Text = Language.getInstance().GetString(36986);
+            labelEnergyReportSelectionInfo0.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237680);
+            radioButtonForYears.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237742);
+            radioButtonForYear.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237766);
+            radioButtonForMonth.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237788);
+            radioButtonForDay.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237812);
+            buttonCreate.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47290);
+            labelEnergyReportSelectionInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237832);
+            labelPrivateDateRange.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47262);
+            labelStartTime.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237894);
+            radioButtonOther.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(142858);
+            labelEnergyReportSelectionInfo2.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(237916);
+            labelDateRange.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47262);
+            labelInterval.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36960);
+            labelmm.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(36986);
         }
         
         private void comboBoxYears_SelectedIndexChanged(object sender, EventArgs e)
@@ -1211,7 +1211,7 @@ namespace Norvavan.Tracking
 			this.groupBox1.Controls.Add(this.comboBoxReports);
 			this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
 			this.groupBox1.Location = new System.Drawing.Point(0, 0);
-			this.groupBox1.Name = Language.getInstance().GetString(11082);
+			this.groupBox1.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(11082);
 			this.groupBox1.Size = new System.Drawing.Size(659, 132);
 			this.groupBox1.TabIndex = 18;
 			this.groupBox1.TabStop = false;
@@ -1230,7 +1230,7 @@ namespace Norvavan.Tracking
             this.panelContent0.Controls.Add(this.radioButtonForDay);
             this.panelContent0.Controls.Add(this.labelEnergyReportSelectionInfo0);
             this.panelContent0.Location = new System.Drawing.Point(8, 36);
-            this.panelContent0.Name = Language.getInstance().GetString(46384);
+            this.panelContent0.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46384);
             this.panelContent0.Size = new System.Drawing.Size(650, 90);
 			this.panelContent0.TabIndex = 21;
 			// 
@@ -1247,7 +1247,7 @@ namespace Norvavan.Tracking
 			                                                            	0,
 			                                                            	0,
 			                                                            	0});
-			this.numericUpDownInterval.Name = Language.getInstance().GetString(263318);
+			this.numericUpDownInterval.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(263318);
 			this.numericUpDownInterval.Size = new System.Drawing.Size(44, 20);
 			this.numericUpDownInterval.TabIndex = 29;
 			this.numericUpDownInterval.Value = new decimal(new int[] {
@@ -1261,31 +1261,31 @@ namespace Norvavan.Tracking
 			// 
 			this.labelmm.AutoSize = true;
 			this.labelmm.Location = new System.Drawing.Point(375, 64);
-			this.labelmm.Name = Language.getInstance().GetString(263364);
+			this.labelmm.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(263364);
 			this.labelmm.Size = new System.Drawing.Size(19, 13);
 			this.labelmm.TabIndex = 28;
-			this.labelmm.Text = Language.getInstance().GetString(263382);
+			this.labelmm.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(263382);
 			this.labelmm.Visible = false;
 			// 
 			// labelInterval
 			// 
 			this.labelInterval.AutoSize = true;
 			this.labelInterval.Location = new System.Drawing.Point(322, 41);
-			this.labelInterval.Name = Language.getInstance().GetString(263390);
+			this.labelInterval.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(263390);
 			this.labelInterval.Size = new System.Drawing.Size(71, 13);
 			this.labelInterval.TabIndex = 27;
-			this.labelInterval.Text = Language.getInstance().GetString(38158);
+			this.labelInterval.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(38158);
 			this.labelInterval.Visible = false;
             // 
             // radioButtonForYears
             // 
             this.radioButtonForYears.AutoSize = true;
             this.radioButtonForYears.Location = new System.Drawing.Point(5, 37);
-            this.radioButtonForYears.Name = Language.getInstance().GetString(235384);
+            this.radioButtonForYears.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235384);
             this.radioButtonForYears.Size = new System.Drawing.Size(77, 17);
 			this.radioButtonForYears.TabIndex = 16;
 			this.radioButtonForYears.TabStop = true;
-            this.radioButtonForYears.Text = Language.getInstance().GetString(235426);
+            this.radioButtonForYears.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235426);
 			this.radioButtonForYears.UseVisualStyleBackColor = true;
 			this.radioButtonForYears.CheckedChanged += new System.EventHandler(this.radioButtonForYears_CheckedChanged);
 			// 
@@ -1294,7 +1294,7 @@ namespace Norvavan.Tracking
 			this.comboBoxDays.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxDays.FormattingEnabled = true;
             this.comboBoxDays.Location = new System.Drawing.Point(233, 59);
-            this.comboBoxDays.Name = Language.getInstance().GetString(235454);
+            this.comboBoxDays.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235454);
             this.comboBoxDays.Size = new System.Drawing.Size(66, 21);
 			this.comboBoxDays.TabIndex = 22;
 			// 
@@ -1302,11 +1302,11 @@ namespace Norvavan.Tracking
 			// 
             this.radioButtonForYear.AutoSize = true;
             this.radioButtonForYear.Location = new System.Drawing.Point(88, 37);
-            this.radioButtonForYear.Name = Language.getInstance().GetString(235482);
+            this.radioButtonForYear.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235482);
             this.radioButtonForYear.Size = new System.Drawing.Size(66, 17);
 			this.radioButtonForYear.TabIndex = 17;
 			this.radioButtonForYear.TabStop = true;
-            this.radioButtonForYear.Text = Language.getInstance().GetString(235522);
+            this.radioButtonForYear.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235522);
 			this.radioButtonForYear.UseVisualStyleBackColor = true;
 			this.radioButtonForYear.CheckedChanged += new System.EventHandler(this.radioButtonForYear_CheckedChanged);
 			// 
@@ -1315,7 +1315,7 @@ namespace Norvavan.Tracking
 			this.comboBoxYears.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxYears.FormattingEnabled = true;
             this.comboBoxYears.Location = new System.Drawing.Point(88, 59);
-            this.comboBoxYears.Name = Language.getInstance().GetString(235544);
+            this.comboBoxYears.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235544);
             this.comboBoxYears.Size = new System.Drawing.Size(66, 21);
 			this.comboBoxYears.TabIndex = 20;
             this.comboBoxYears.SelectedIndexChanged += new System.EventHandler(this.comboBoxYears_SelectedIndexChanged);
@@ -1324,11 +1324,11 @@ namespace Norvavan.Tracking
 			// 
             this.radioButtonForMonth.AutoSize = true;
             this.radioButtonForMonth.Location = new System.Drawing.Point(160, 37);
-            this.radioButtonForMonth.Name = Language.getInstance().GetString(235574);
+            this.radioButtonForMonth.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235574);
             this.radioButtonForMonth.Size = new System.Drawing.Size(67, 17);
 			this.radioButtonForMonth.TabIndex = 18;
 			this.radioButtonForMonth.TabStop = true;
-            this.radioButtonForMonth.Text = Language.getInstance().GetString(235616);
+            this.radioButtonForMonth.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235616);
 			this.radioButtonForMonth.UseVisualStyleBackColor = true;
 			this.radioButtonForMonth.CheckedChanged += new System.EventHandler(this.radioButtonForMonth_CheckedChanged);
 			// 
@@ -1337,7 +1337,7 @@ namespace Norvavan.Tracking
 			this.comboBoxMonths.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxMonths.FormattingEnabled = true;
             this.comboBoxMonths.Location = new System.Drawing.Point(160, 59);
-            this.comboBoxMonths.Name = Language.getInstance().GetString(235636);
+            this.comboBoxMonths.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235636);
             this.comboBoxMonths.Size = new System.Drawing.Size(66, 21);
 			this.comboBoxMonths.TabIndex = 21;
             this.comboBoxMonths.SelectedIndexChanged += new System.EventHandler(this.comboBoxMonths_SelectedIndexChanged);
@@ -1346,11 +1346,11 @@ namespace Norvavan.Tracking
 			// 
             this.radioButtonForDay.AutoSize = true;
             this.radioButtonForDay.Location = new System.Drawing.Point(233, 37);
-            this.radioButtonForDay.Name = Language.getInstance().GetString(235668);
+            this.radioButtonForDay.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235668);
             this.radioButtonForDay.Size = new System.Drawing.Size(75, 17);
 			this.radioButtonForDay.TabIndex = 19;
 			this.radioButtonForDay.TabStop = true;
-            this.radioButtonForDay.Text = Language.getInstance().GetString(235706);
+            this.radioButtonForDay.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235706);
 			this.radioButtonForDay.UseVisualStyleBackColor = true;
 			this.radioButtonForDay.CheckedChanged += new System.EventHandler(this.radioButtonForDay_CheckedChanged);
 			// 
@@ -1358,10 +1358,10 @@ namespace Norvavan.Tracking
 			// 
             this.labelEnergyReportSelectionInfo0.AutoSize = true;
             this.labelEnergyReportSelectionInfo0.Location = new System.Drawing.Point(2, 12);
-            this.labelEnergyReportSelectionInfo0.Name = Language.getInstance().GetString(263420);
+            this.labelEnergyReportSelectionInfo0.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(263420);
             this.labelEnergyReportSelectionInfo0.Size = new System.Drawing.Size(240, 13);
             this.labelEnergyReportSelectionInfo0.TabIndex = 15;
-            this.labelEnergyReportSelectionInfo0.Text = Language.getInstance().GetString(235752);
+            this.labelEnergyReportSelectionInfo0.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235752);
             // 
             // panelContent1
             // 
@@ -1379,7 +1379,7 @@ namespace Norvavan.Tracking
             this.panelContent1.Controls.Add(this.dateTimePickerEndTime);
             this.panelContent1.Controls.Add(this.labelEnergyReportSelectionInfo1);
             this.panelContent1.Location = new System.Drawing.Point(8, 36);
-            this.panelContent1.Name = Language.getInstance().GetString(45894);
+            this.panelContent1.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(45894);
             this.panelContent1.Size = new System.Drawing.Size(655, 90);
             this.panelContent1.TabIndex = 19;
             // 
@@ -1387,11 +1387,11 @@ namespace Norvavan.Tracking
             // 
             this.radioButtonOther.AutoSize = true;
             this.radioButtonOther.Location = new System.Drawing.Point(325, 65);
-            this.radioButtonOther.Name = Language.getInstance().GetString(236282);
+            this.radioButtonOther.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236282);
             this.radioButtonOther.Size = new System.Drawing.Size(50, 17);
             this.radioButtonOther.TabIndex = 32;
             this.radioButtonOther.TabStop = true;
-            this.radioButtonOther.Text = Language.getInstance().GetString(236318);
+            this.radioButtonOther.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236318);
             this.radioButtonOther.UseVisualStyleBackColor = true;
             this.radioButtonOther.CheckedChanged += new System.EventHandler(this.radioButtonOther_CheckedChanged);
             // 
@@ -1400,11 +1400,11 @@ namespace Norvavan.Tracking
             this.radioButtonT3.AutoSize = true;
             this.radioButtonT3.Enabled = false;
             this.radioButtonT3.Location = new System.Drawing.Point(545, 44);
-            this.radioButtonT3.Name = Language.getInstance().GetString(236332);
+            this.radioButtonT3.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236332);
             this.radioButtonT3.Size = new System.Drawing.Size(104, 17);
             this.radioButtonT3.TabIndex = 31;
             this.radioButtonT3.TabStop = true;
-            this.radioButtonT3.Text = Language.getInstance().GetString(236362);
+            this.radioButtonT3.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236362);
             this.radioButtonT3.UseVisualStyleBackColor = true;
             this.radioButtonT3.CheckedChanged += new System.EventHandler(this.radioButtonT3_CheckedChanged);
             // 
@@ -1412,11 +1412,11 @@ namespace Norvavan.Tracking
             // 
             this.radioButtonT2.AutoSize = true;
             this.radioButtonT2.Location = new System.Drawing.Point(435, 43);
-            this.radioButtonT2.Name = Language.getInstance().GetString(236398);
+            this.radioButtonT2.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236398);
             this.radioButtonT2.Size = new System.Drawing.Size(104, 17);
             this.radioButtonT2.TabIndex = 30;
             this.radioButtonT2.TabStop = true;
-            this.radioButtonT2.Text = Language.getInstance().GetString(236428);
+            this.radioButtonT2.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236428);
             this.radioButtonT2.UseVisualStyleBackColor = true;
             this.radioButtonT2.CheckedChanged += new System.EventHandler(this.radioButtonT2_CheckedChanged);
             // 
@@ -1424,11 +1424,11 @@ namespace Norvavan.Tracking
             // 
             this.radioButtonT1.AutoSize = true;
             this.radioButtonT1.Location = new System.Drawing.Point(325, 42);
-            this.radioButtonT1.Name = Language.getInstance().GetString(236464);
+            this.radioButtonT1.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236464);
             this.radioButtonT1.Size = new System.Drawing.Size(104, 17);
             this.radioButtonT1.TabIndex = 29;
             this.radioButtonT1.TabStop = true;
-            this.radioButtonT1.Text = Language.getInstance().GetString(236494);
+            this.radioButtonT1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236494);
             this.radioButtonT1.UseVisualStyleBackColor = true;
             this.radioButtonT1.CheckedChanged += new System.EventHandler(this.radioButtonT1_CheckedChanged);
             // 
@@ -1436,34 +1436,34 @@ namespace Norvavan.Tracking
             // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(457, 70);
-            this.label1.Name = Language.getInstance().GetString(21776);
+            this.label1.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(21776);
             this.label1.Size = new System.Drawing.Size(10, 13);
             this.label1.TabIndex = 24;
-            this.label1.Text = Language.getInstance().GetString(33252);
+            this.label1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(33252);
             // 
             // labelStartTime
             // 
             this.labelStartTime.AutoSize = true;
             this.labelStartTime.Location = new System.Drawing.Point(259, 47);
-            this.labelStartTime.Name = Language.getInstance().GetString(123128);
+            this.labelStartTime.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(123128);
             this.labelStartTime.Size = new System.Drawing.Size(60, 13);
             this.labelStartTime.TabIndex = 23;
-            this.labelStartTime.Text = Language.getInstance().GetString(236530);
+            this.labelStartTime.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236530);
             // 
             // labelPrivateSplit
             // 
             this.labelPrivateSplit.AutoSize = true;
             this.labelPrivateSplit.Location = new System.Drawing.Point(155, 47);
-            this.labelPrivateSplit.Name = Language.getInstance().GetString(236558);
+            this.labelPrivateSplit.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236558);
             this.labelPrivateSplit.Size = new System.Drawing.Size(10, 13);
             this.labelPrivateSplit.TabIndex = 22;
-            this.labelPrivateSplit.Text = Language.getInstance().GetString(33252);
+            this.labelPrivateSplit.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(33252);
             // 
             // dateTimePickerStartDate
             // 
             this.dateTimePickerStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerStartDate.Location = new System.Drawing.Point(66, 44);
-            this.dateTimePickerStartDate.Name = Language.getInstance().GetString(47848);
+            this.dateTimePickerStartDate.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47848);
             this.dateTimePickerStartDate.Size = new System.Drawing.Size(82, 20);
             this.dateTimePickerStartDate.TabIndex = 17;
             // 
@@ -1471,16 +1471,16 @@ namespace Norvavan.Tracking
             // 
             this.labelPrivateDateRange.AutoSize = true;
             this.labelPrivateDateRange.Location = new System.Drawing.Point(2, 47);
-            this.labelPrivateDateRange.Name = Language.getInstance().GetString(236596);
+            this.labelPrivateDateRange.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236596);
             this.labelPrivateDateRange.Size = new System.Drawing.Size(62, 13);
             this.labelPrivateDateRange.TabIndex = 21;
-            this.labelPrivateDateRange.Text = Language.getInstance().GetString(236206);
+            this.labelPrivateDateRange.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236206);
             // 
             // dateTimePickerEndDate
             // 
             this.dateTimePickerEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerEndDate.Location = new System.Drawing.Point(171, 44);
-            this.dateTimePickerEndDate.Name = Language.getInstance().GetString(47898);
+            this.dateTimePickerEndDate.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47898);
             this.dateTimePickerEndDate.Size = new System.Drawing.Size(82, 20);
             this.dateTimePickerEndDate.TabIndex = 18;
             // 
@@ -1488,7 +1488,7 @@ namespace Norvavan.Tracking
             // 
             this.dateTimePickerStartTime.Format = System.Windows.Forms.DateTimePickerFormat.Time;
             this.dateTimePickerStartTime.Location = new System.Drawing.Point(381, 67);
-            this.dateTimePickerStartTime.Name = Language.getInstance().GetString(38188);
+            this.dateTimePickerStartTime.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(38188);
             this.dateTimePickerStartTime.ShowUpDown = true;
             this.dateTimePickerStartTime.Size = new System.Drawing.Size(70, 20);
             this.dateTimePickerStartTime.TabIndex = 19;
@@ -1497,7 +1497,7 @@ namespace Norvavan.Tracking
             // 
             this.dateTimePickerEndTime.Format = System.Windows.Forms.DateTimePickerFormat.Time;
             this.dateTimePickerEndTime.Location = new System.Drawing.Point(473, 67);
-            this.dateTimePickerEndTime.Name = Language.getInstance().GetString(236642);
+            this.dateTimePickerEndTime.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236642);
             this.dateTimePickerEndTime.ShowUpDown = true;
             this.dateTimePickerEndTime.Size = new System.Drawing.Size(70, 20);
             this.dateTimePickerEndTime.TabIndex = 20;
@@ -1506,19 +1506,19 @@ namespace Norvavan.Tracking
             // 
             this.labelEnergyReportSelectionInfo1.AutoSize = true;
             this.labelEnergyReportSelectionInfo1.Location = new System.Drawing.Point(2, 12);
-            this.labelEnergyReportSelectionInfo1.Name = Language.getInstance().GetString(263552);
+            this.labelEnergyReportSelectionInfo1.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(263552);
             this.labelEnergyReportSelectionInfo1.Size = new System.Drawing.Size(415, 13);
             this.labelEnergyReportSelectionInfo1.TabIndex = 15;
-            this.labelEnergyReportSelectionInfo1.Text = Language.getInstance().GetString(236688);
+            this.labelEnergyReportSelectionInfo1.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236688);
             // 
             // labelReportType
             // 
             this.labelReportType.AutoSize = true;
             this.labelReportType.Location = new System.Drawing.Point(5, 14);
-            this.labelReportType.Name = Language.getInstance().GetString(46326);
+            this.labelReportType.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46326);
             this.labelReportType.Size = new System.Drawing.Size(61, 13);
             this.labelReportType.TabIndex = 14;
-            this.labelReportType.Text = Language.getInstance().GetString(46360);
+            this.labelReportType.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46360);
             // 
             // panelContent2
             // 
@@ -1528,7 +1528,7 @@ namespace Norvavan.Tracking
             this.panelContent2.Controls.Add(this.labelDateRange);
             this.panelContent2.Controls.Add(this.dateTimePicker3TStart);
             this.panelContent2.Location = new System.Drawing.Point(8, 36);
-            this.panelContent2.Name = Language.getInstance().GetString(235858);
+            this.panelContent2.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235858);
             this.panelContent2.Size = new System.Drawing.Size(655, 90);
             this.panelContent2.TabIndex = 20;
             // 
@@ -1536,17 +1536,17 @@ namespace Norvavan.Tracking
             // 
             this.labelEnergyReportSelectionInfo2.AutoSize = true;
             this.labelEnergyReportSelectionInfo2.Location = new System.Drawing.Point(2, 12);
-            this.labelEnergyReportSelectionInfo2.Name = Language.getInstance().GetString(263486);
+            this.labelEnergyReportSelectionInfo2.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(263486);
             this.labelEnergyReportSelectionInfo2.Size = new System.Drawing.Size(584, 13);
             this.labelEnergyReportSelectionInfo2.TabIndex = 14;
-            this.labelEnergyReportSelectionInfo2.Text = Language.getInstance().GetString(235912);
+            this.labelEnergyReportSelectionInfo2.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(235912);
             // 
             // dateTimePicker3TEnd
             // 
-            this.dateTimePicker3TEnd.CustomFormat = Language.getInstance().GetString(45924);
+            this.dateTimePicker3TEnd.CustomFormat = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(45924);
             this.dateTimePicker3TEnd.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePicker3TEnd.Location = new System.Drawing.Point(174, 38);
-            this.dateTimePicker3TEnd.Name = Language.getInstance().GetString(236164);
+            this.dateTimePicker3TEnd.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236164);
             this.dateTimePicker3TEnd.Size = new System.Drawing.Size(82, 20);
             this.dateTimePicker3TEnd.TabIndex = 10;
             // 
@@ -1554,26 +1554,26 @@ namespace Norvavan.Tracking
             // 
             this.labelSplit.AutoSize = true;
             this.labelSplit.Location = new System.Drawing.Point(158, 42);
-            this.labelSplit.Name = Language.getInstance().GetString(46772);
+            this.labelSplit.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46772);
             this.labelSplit.Size = new System.Drawing.Size(10, 13);
             this.labelSplit.TabIndex = 9;
-            this.labelSplit.Text = Language.getInstance().GetString(33252);
+            this.labelSplit.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(33252);
             // 
             // labelDateRange
             // 
             this.labelDateRange.AutoSize = true;
             this.labelDateRange.Location = new System.Drawing.Point(2, 41);
-            this.labelDateRange.Name = Language.getInstance().GetString(46796);
+            this.labelDateRange.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46796);
             this.labelDateRange.Size = new System.Drawing.Size(62, 13);
             this.labelDateRange.TabIndex = 8;
-            this.labelDateRange.Text = Language.getInstance().GetString(236206);
+            this.labelDateRange.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236206);
             // 
             // dateTimePicker3TStart
             // 
-            this.dateTimePicker3TStart.CustomFormat = Language.getInstance().GetString(45924);
+            this.dateTimePicker3TStart.CustomFormat = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(45924);
             this.dateTimePicker3TStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePicker3TStart.Location = new System.Drawing.Point(70, 37);
-            this.dateTimePicker3TStart.Name = Language.getInstance().GetString(236236);
+            this.dateTimePicker3TStart.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236236);
             this.dateTimePicker3TStart.Size = new System.Drawing.Size(82, 20);
             this.dateTimePicker3TStart.TabIndex = 7;
             // 
@@ -1582,11 +1582,11 @@ namespace Norvavan.Tracking
             this.comboBoxReports.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxReports.FormattingEnabled = true;
             this.comboBoxReports.Items.AddRange(new object[] {
-            Language.getInstance().GetString(46238),
-            Language.getInstance().GetString(236880),
-            Language.getInstance().GetString(236904)});
+            KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46238),
+            KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236880),
+            KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(236904)});
             this.comboBoxReports.Location = new System.Drawing.Point(81, 11);
-            this.comboBoxReports.Name = Language.getInstance().GetString(46292);
+            this.comboBoxReports.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46292);
             this.comboBoxReports.Size = new System.Drawing.Size(139, 21);
             this.comboBoxReports.TabIndex = 15;
             this.comboBoxReports.SelectedIndexChanged += new System.EventHandler(this.comboBoxReports_SelectedIndexChanged);
@@ -1594,10 +1594,10 @@ namespace Norvavan.Tracking
 			// buttonCreate
 			// 
 			this.buttonCreate.Location = new System.Drawing.Point(542, 138);
-            this.buttonCreate.Name = Language.getInstance().GetString(45848);
+            this.buttonCreate.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(45848);
             this.buttonCreate.Size = new System.Drawing.Size(116, 23);
 			this.buttonCreate.TabIndex = 19;
-            this.buttonCreate.Text = Language.getInstance().GetString(45876);
+            this.buttonCreate.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(45876);
 			this.buttonCreate.UseVisualStyleBackColor = true;
             this.buttonCreate.Click += new System.EventHandler(this.buttonCreate_Click);
 			// 
@@ -1611,10 +1611,10 @@ namespace Norvavan.Tracking
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.MaximizeBox = false;
 			this.MaximumSize = new System.Drawing.Size(665, 189);
-			this.Name = Language.getInstance().GetString(286306);
+			this.Name = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(286306);
 			this.ShowIcon = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = Language.getInstance().GetString(39840);
+			this.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(39840);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.panelContent0.ResumeLayout(false);

@@ -45,7 +45,7 @@ namespace Norvavan.Tracking
             // unchanged.
             if (dateTimePickerAStartDate.Value >= dateTimePickerAEndDate.Value)
             {
-                MessageBox.Show(Language.getInstance().GetString(46898), Language.getInstance().GetString(35060), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(46898), KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(35060), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -59,10 +59,10 @@ namespace Norvavan.Tracking
 
         private void SetText()
         {
-            Text = Language.getInstance().GetString(45074);
-            labelAlarmReportSelectionInfo0.Text = Language.getInstance().GetString(188272);
-            labelDateRange.Text = Language.getInstance().GetString(47262);
-            buttonCreate.Text = Language.getInstance().GetString(47290);
+            Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(45074);
+            labelAlarmReportSelectionInfo0.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(188272);
+            labelDateRange.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47262);
+            buttonCreate.Text = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(47290);
         }
 
         /// <summary>

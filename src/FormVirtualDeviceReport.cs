@@ -20,7 +20,7 @@ namespace Norvavan.Tracking
         {
             InitializeComponent();
             _virtualDeviceId = virtualDeviceId;
-            _recordVirtualDevice = DatabaseDeviceMaster.getInstance().TableVirtualDevices.GetRecord(_virtualDeviceId);
+            _recordVirtualDevice = DatabaseDeviceMaster.getInstance().TableVirtualDevice.GetRecord(_virtualDeviceId);
 
             _utility = new Utility();
             _deviceIdBehaviorList = new Dictionary<int, int>();

@@ -271,7 +271,7 @@ namespace Norvavan.Tracking
 
             // The start reading comes from the chosen file, but the end reading always comes from
             // the current device database.
-            startEnergies = dbDev.tableEnergies.GetLastRecord2(dateStart);
+            startEnergies = ((TableEnergiesEA)dbDev.tableEnergies).GetLastRecord2(dateStart);
             endEnergies = (RecordEnergiesEA)(dbDevice.tableEnergies.GetLastRecord());
 
             if (endEnergies != null && startEnergies != null)
@@ -337,7 +337,7 @@ namespace Norvavan.Tracking
                 dbDev = new DatabaseDeviceEA(d2);
             }
 
-            startEnergies = dbDev.tableEnergies.GetLastRecord2(dateStart);
+            startEnergies = ((TableEnergiesEA)dbDev.tableEnergies).GetLastRecord2(dateStart);
             endEnergies = (RecordEnergiesEA)(dbDevice.tableEnergies.GetLastRecord());
 
             if (endEnergies != null && startEnergies != null)
@@ -399,7 +399,7 @@ namespace Norvavan.Tracking
                 dbDev = new DatabaseDeviceEA(d2);
             }
 
-            startEnergies = dbDev.tableEnergies.GetLastRecord2(dateStart);
+            startEnergies = ((TableEnergiesEA)dbDev.tableEnergies).GetLastRecord2(dateStart);
             endEnergies = (RecordEnergiesEA)(dbDevice.tableEnergies.GetLastRecord());
 
             if (endEnergies != null && startEnergies != null)
@@ -486,7 +486,7 @@ namespace Norvavan.Tracking
 
             // The start reading comes from the file chosen above, but the end reading always comes
             // from the current device database.
-            startEnergies = dbDev.tableEnergies.GetLastRecord2(dateStart);
+            startEnergies = ((TableEnergiesEA)dbDev.tableEnergies).GetLastRecord2(dateStart);
             endEnergies = (RecordEnergiesEA)(dbDevice.tableEnergies.GetLastRecord());
 
             if (endEnergies != null && startEnergies != null)

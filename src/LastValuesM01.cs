@@ -198,7 +198,7 @@ namespace Norvavan.Tracking
 
             // The start reading comes from the file that covers dtOldTime. The end reading always
             // comes from the current device database.
-            oldRecord = (RecordEnergiesM01) db.tableEnergies.GetLastRecord2(dtOldTime);
+            oldRecord = (RecordEnergiesM01) ((TableEnergiesM01)db.tableEnergies).GetLastRecord2(dtOldTime);
             newRecord = (RecordEnergiesM01) dbDevice.tableEnergies.GetLastRecord();
             if (newRecord == null || oldRecord == null)
                 return;
@@ -235,7 +235,7 @@ namespace Norvavan.Tracking
                 db = new DatabaseDeviceM01(record);
             }
 
-            oldRecord = (RecordEnergiesM01)db.tableEnergies.GetLastRecord2(dtOldTime);
+            oldRecord = (RecordEnergiesM01)((TableEnergiesM01)db.tableEnergies).GetLastRecord2(dtOldTime);
             newRecord = (RecordEnergiesM01)dbDevice.tableEnergies.GetLastRecord();
             if (newRecord == null || oldRecord == null)
                 return;
@@ -269,7 +269,7 @@ namespace Norvavan.Tracking
                 db = new DatabaseDeviceM01(record);
             }
 
-            oldRecord = (RecordEnergiesM01)db.tableEnergies.GetLastRecord2(dtOldTime);
+            oldRecord = (RecordEnergiesM01)((TableEnergiesM01)db.tableEnergies).GetLastRecord2(dtOldTime);
             newRecord = (RecordEnergiesM01)dbDevice.tableEnergies.GetLastRecord();
             if (newRecord == null || oldRecord == null)
                 return;
@@ -319,7 +319,7 @@ namespace Norvavan.Tracking
                 db = new DatabaseDeviceM01(record);
             }
 
-            oldRecord = (RecordEnergiesM01)db.tableEnergies.GetLastRecord2(dtOldTime);
+            oldRecord = (RecordEnergiesM01)((TableEnergiesM01)db.tableEnergies).GetLastRecord2(dtOldTime);
             newRecord = (RecordEnergiesM01)dbDevice.tableEnergies.GetLastRecord();
             if (newRecord == null || oldRecord == null)
                 return;

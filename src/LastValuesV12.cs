@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using GK_Functions;
 using System.Drawing;
 
 namespace Norvavan.Tracking
@@ -205,7 +204,7 @@ namespace Norvavan.Tracking
             #region Check Enabled
 
             // If this feature is off, deviceImage stays null and DeviceStatus stays 0.
-            if (!Editions.CheckFeature(2340))
+            if (!KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2340))
                 return;
 
             #endregion            
@@ -299,7 +298,7 @@ namespace Norvavan.Tracking
 
             DatabaseDeviceV12 _database;
 
-            if (!Editions.CheckFeature(2344))
+            if (!KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2344))
                 return;
 
             #endregion
@@ -355,7 +354,7 @@ namespace Norvavan.Tracking
         private void SetImportTotalEnergies_Last_1_Week()
         {
             #region Check Edition
-            if (Editions.CheckFeature(2348))
+            if (KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2348))
                 return;
             #endregion
 
@@ -401,7 +400,7 @@ namespace Norvavan.Tracking
         private void SetImportTotalEnergies_Last_1_Month()
         {
            #region Check Editions
-            if (Editions.CheckFeature(2352))
+            if (KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2352))
                 return;
             #endregion
 
@@ -449,7 +448,7 @@ namespace Norvavan.Tracking
         {
             #region Check Edition
 
-            if (!Editions.CheckFeature(2356))
+            if (!KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2356))
                 return;
             #endregion
 
@@ -513,7 +512,7 @@ namespace Norvavan.Tracking
         {
             #region Check Edition
 
-            if (!Editions.CheckFeature(2360))
+            if (!KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2360))
                 return;
             #endregion
 
@@ -542,7 +541,7 @@ namespace Norvavan.Tracking
         private void SetTotalPowers()
         {
             #region Check Enabled
-            if (!Editions.CheckFeature(2364))
+            if (!KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2364))
                 return;
 
             #endregion
@@ -579,7 +578,7 @@ namespace Norvavan.Tracking
         private void SetVoltagesCurrents()
         {
             #region Check Enabled
-            if (Editions.CheckFeature(2368))
+            if (KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.FTont100d(2368))
                 return;
 
             #endregion

@@ -297,7 +297,7 @@ namespace Norvavan.Tracking
                         //Problem.
                         for (int j = i; j < response.Length; j++)
                         {
-                            response[i] = (byte)0;
+                            response[j] = (byte)0;
                         }
 
                         return false;
@@ -463,7 +463,7 @@ namespace Norvavan.Tracking
                                                 //Problem.
                                                 for (int k = j; k < response.Length; k++)
                                                 {
-                                                    response[j] = (byte)0;
+                                                    response[k] = (byte)0;
                                                 }
                                                 throw new Exception("CRC Problem");
                                             }
@@ -653,7 +653,7 @@ namespace Norvavan.Tracking
                                             {
                                                 //Problem.
                                                 for (int j = i; j < Receivebyte.Length; j++)
-                                                    Receivebyte[i] = (byte)0;
+                                                    Receivebyte[j] = (byte)0;
                                                 throw new Exception("CRC Problem");
                                             }
                                         }
@@ -834,7 +834,7 @@ namespace Norvavan.Tracking
                                             {
                                                 //Problem.
                                                 for (int j = i; j < Receivebyte.Length; j++)
-                                                    Receivebyte[i] = (byte)0;
+                                                    Receivebyte[j] = (byte)0;
                                                 throw new Exception("CRC Problem");
                                             }
                                         }
@@ -921,9 +921,8 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Sends a caller-built frame as is, with no CRC added or checked. Response always has 8
-        /// bytes, so the length test cannot fail; success only means the write and the reads threw
-        /// no exception.
+        /// Sends a caller-built frame as is, with no CRC added or checked. Success means a full
+        /// 8-byte reply came back (serial: one that is not a 5-byte exception frame).
         /// </summary>
         public bool DummySendFc6(byte[] message, string ConnectionType)
         {
@@ -940,10 +939,7 @@ namespace Norvavan.Tracking
                     {
                         //Send Modbus message      
                         sp.Write(message, 0, message.Length);
-                        // The return value is ignored, so an early exception reply still counts as
-                        // success here.
-                        GetResponse(ref Response);
-                        if (Response.Length == 8)
+                        if (GetResponse(ref Response))
                         {
                             result = true;
                         }
@@ -1009,7 +1005,7 @@ namespace Norvavan.Tracking
                                     }
                                 } while (NetworkStream.DataAvailable);
                             }
-                            if (Response.Length == 8)
+                            if (i == Response.Length)
                             {
                                 result = true;
                             }

@@ -2,6 +2,7 @@ namespace Norvavan.Tracking {
   using System;
   using System.Collections.Generic;
   using System.Data;
+  using System.Data.SqlClient;
   using System.Threading;
   using System.Web.Services;
   using System.Web.Services.Protocols;
@@ -49,10 +50,10 @@ namespace Norvavan.Tracking {
             int id = 0;
             try
             {
-                // The time is embedded as "dd/MM/yyyy HH:mm:ss", so the server has to read dates
-                // day-first; 03/04 means 3 April. The VALUES list follows column order after the
-                // identity: TIME, TYPE, PHASE_ORDER, HARMONIC_ORDER, ALARM, VALUE, ACTIVE.
-                id = Int32.Parse(dal.ExecuteScaler("INSERT INTO HARMONIC_EVENTS VALUES ('" + record.Time.ToString("dd/MM/yyyy HH:mm:ss") + "' , " + record.DataType + ", " + record.PhaseOrder + ", " + record.HarmonicOrder + ", " + record.AlarmBoundary + ", " + record.HarmonicValue + ", " + record.Active + ") SELECT SCOPE_IDENTITY()").ToString());
+                // The time is embedded as "yyyy-MM-dd HH:mm:ss". The VALUES list follows column
+                // order after the identity: TIME, TYPE, PHASE_ORDER, HARMONIC_ORDER, ALARM, VALUE,
+                // ACTIVE.
+                id = Int32.Parse(dal.ExecuteScaler("INSERT INTO HARMONIC_EVENTS VALUES ('" + record.Time.ToString("yyyy-MM-dd HH:mm:ss") + "' , " + record.DataType + ", " + record.PhaseOrder + ", " + record.HarmonicOrder + ", " + record.AlarmBoundary + ", " + record.HarmonicValue + ", " + record.Active + ") SELECT SCOPE_IDENTITY()").ToString());
                 // The new identity is written back to the caller's record as well as returned.
                 record.RecordId = id;
                 return id;
@@ -96,10 +97,9 @@ namespace Norvavan.Tracking {
             List<RecordHarmonicEvents> mylist = new List<RecordHarmonicEvents>();
             DataTable dt = null;
             // The day filter compares CONVERT(DATE, TIME) against the parsed date printed as
-            // "dd/MM/yyyy HH:mm:ss", so it only matches if the server reads day-first dates and
-            // the time part is midnight; a date string that DateTime.Parse rejects throws before
-            // any query runs.
-            string cmd = " WHERE CONVERT(DATE, TIME) = '" + DateTime.Parse(date).ToString("dd/MM/yyyy HH:mm:ss") + "'";
+            // "yyyy-MM-dd HH:mm:ss", so it only matches if the time part is midnight; a date
+            // string that DateTime.Parse rejects throws before any query runs.
+            string cmd = " WHERE CONVERT(DATE, TIME) = '" + DateTime.Parse(date).ToString("yyyy-MM-dd HH:mm:ss") + "'";
             int phase;
             // A phaseOrder that is not an integer returns null rather than an empty list, so
             // callers must handle both.
@@ -162,8 +162,8 @@ namespace Norvavan.Tracking {
             DataTable dt = null;
             try
             {
-                // Both bounds are inclusive and use the same day-first text format as AddRecord.
-                dt = dal.ExecuteReader("SELECT * FROM HARMONIC_EVENTS WHERE TIME >= '" + actualDate.ToString("dd/MM/yyyy HH:mm:ss") + "' AND TIME <= '" + dateTime.ToString("dd/MM/yyyy HH:mm:ss") + "'");
+                // Both bounds are inclusive and use the same text format as AddRecord.
+                dt = dal.ExecuteReader("SELECT * FROM HARMONIC_EVENTS WHERE TIME >= '" + actualDate.ToString("yyyy-MM-dd HH:mm:ss") + "' AND TIME <= '" + dateTime.ToString("yyyy-MM-dd HH:mm:ss") + "'");
             }
             catch (Exception ex)
             {
@@ -256,8 +256,16 @@ namespace Norvavan.Tracking {
                 return null;
             return new RecordHarmonicEvents(dt.Rows[0]);
         }
+        /// <summary>
+        /// Makes exactly the listed records active and every other record inactive.
+        /// </summary>
         public void SetActiveRecords(List<RecordHarmonicEvents> records)
         {
+            dal.ExecuteNonQuery("UPDATE HARMONIC_EVENTS SET ACTIVE = 0");
+            foreach (RecordHarmonicEvents record in records)
+            {
+                dal.ExecuteNonQuery("UPDATE HARMONIC_EVENTS SET ACTIVE = 1 WHERE ID = @id", new SqlParameter("@id", record.RecordId));
+            }
         }
     }
     /// <summary>
@@ -287,10 +295,8 @@ namespace Norvavan.Tracking {
 
             try
             {
-                // ExecuteScaler returns the first column of the first row, which is TABLE_CATALOG,
-                // not TABLE_NAME, so the comparison below only succeeds if that value equals
-                // "EMAILS_TO".
-                myobj = dal.ExecuteScaler("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'EMAILS_TO'");
+                // ExecuteScaler returns the first column of the first row, the table name.
+                myobj = dal.ExecuteScaler("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'EMAILS_TO'");
             }
             catch (Exception ex)
             {
@@ -412,6 +418,13 @@ namespace Norvavan.Tracking {
         }
         public void UpdateRecord(RecordEmailTo record)
         {
+            lock (this)
+            {
+                dal.ExecuteNonQuery("UPDATE EMAILS_TO SET NAME = @name, SURNAME = @surname, EMAIL = @email, PHONE = @phone WHERE ID = @id",
+                    new SqlParameter("@name", record.Name ?? ""), new SqlParameter("@surname", record.Surname ?? ""),
+                    new SqlParameter("@email", record.Email ?? ""), new SqlParameter("@phone", record.Phone ?? ""),
+                    new SqlParameter("@id", record.RecordId));
+            }
         }
     }
     /// <summary>
@@ -504,6 +517,23 @@ namespace Norvavan.Tracking {
         {
             get { return ssl; }
             set { ssl = value; }
+        }
+
+        /// <summary>
+        /// Reads an EmailsFrom row by position: RecordId, Name, Surname, Email, Password (stored
+        /// encrypted, kept as it is), SmtpServer, SmtpPort, Ssl (1 or 0).
+        /// </summary>
+        public RecordEmailFrom(DataRow row)
+        {
+            util = new Utility();
+            this.recordId = int.Parse(row[0].ToString());
+            this.name = row[1].ToString();
+            this.surname = row[2].ToString();
+            this.email = row[3].ToString();
+            this.password = row[4].ToString();
+            this.smtpServer = row[5].ToString();
+            this.smtpPort = int.Parse(row[6].ToString());
+            this.ssl = row[7].ToString() == "1";
         }
 
         public RecordEmailFrom(string name, string surname, string email, string password, string smtpServer, int smtpPort, bool ssl)

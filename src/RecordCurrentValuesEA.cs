@@ -41,6 +41,17 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
+        /// Copies the first 49 measurement values; a failed read (null) or a shorter array throws.
+        /// </summary>
+        public RecordCurrentValuesEA(DateTime time, int[] values)
+        {
+            _time = time;
+            _values32 = new int[49];
+            for (int i = 0; i < 49; i++)
+                _values32[i] = values[i];
+        }
+
+        /// <summary>
         /// Expects the row to carry the id in column 0, a time in column 1 and 49 integer columns
         /// after that, so at least 51 columns; any non-numeric cell throws.
         /// </summary>

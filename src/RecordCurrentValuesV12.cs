@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Norvavan.KA1;
 namespace Norvavan.Tracking
 {
     public class RecordCurrentValuesV12
@@ -27,6 +26,17 @@ namespace Norvavan.Tracking
         }
         #endregion
         #region Constructors
+        /// <summary>
+        /// Copies the first 60 measurement values; a failed read (null) or a shorter array throws.
+        /// </summary>
+        public RecordCurrentValuesV12(DateTime time, int[] values)
+        {
+            _time = time;
+            _values32 = new int[60];
+            for (int i = 0; i < 60; i++)
+                _values32[i] = values[i];
+        }
+
         /// <summary>
         /// Expects column 0 to hold the record id, column 1 the time, and columns 2–61 the 60
         /// values. Fewer columns, or text that does not parse, makes the constructor throw.

@@ -15,6 +15,17 @@ namespace Norvavan.Tracking
         public int[] Values32 { get { return _values32; } set { _values32 = value; } }
 
         /// <summary>
+        /// Copies the first 90 measurement values; a failed read (null) or a shorter array throws.
+        /// </summary>
+        public RecordCurrentValuesV18(DateTime time, int[] values)
+        {
+            _time = time;
+            _values32 = new int[90];
+            for (int i = 0; i < 90; i++)
+                _values32[i] = values[i];
+        }
+
+        /// <summary>
         /// The row needs at least 92 columns: id, time, then 90 integers. DateTime.Parse uses the
         /// current culture, and any null or non-numeric cell throws.
         /// </summary>

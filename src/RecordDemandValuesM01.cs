@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 
 namespace Norvavan.Tracking
 {
@@ -22,7 +23,6 @@ namespace Norvavan.Tracking
         private DateTime _time;
         public DateTime Time
         {
-            // There is no setter, so Time always keeps its default value.
             get
             {
                 return _time;
@@ -39,6 +39,29 @@ namespace Norvavan.Tracking
             {
                 _values32 = value;
             }
+        }
+
+        /// <summary>
+        /// Copies the first 29 demand values; a failed read (null) or a shorter array throws.
+        /// </summary>
+        public RecordDemandValuesM01(DateTime time, int[] values)
+        {
+            _time = time;
+            _values32 = new int[29];
+            for (int i = 0; i < 29; i++)
+                _values32[i] = values[i];
+        }
+
+        /// <summary>
+        /// Row: id, time, then the 29 values.
+        /// </summary>
+        public RecordDemandValuesM01(DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _time = DateTime.Parse(row[1].ToString());
+            _values32 = new int[29];
+            for (int i = 0; i < 29; i++)
+                _values32[i] = int.Parse(row[i + 2].ToString());
         }
     }
 }

@@ -65,5 +65,20 @@ namespace Norvavan.Tracking
             this.DeviceType = deviceType;
             ModbusVersion = modbusVersion;
         }
+        /// <summary>
+        /// Reads a DevicesDetails row by position: Id, IpSelection, ComAddress, IpAddress, Port,
+        /// BaudRate, DeviceOrder, DeviceType, ModbusVersion.
+        /// </summary>
+        public RecordDeviceDetail0(System.Data.DataRow row) {
+            Id = int.Parse(row[0].ToString());
+            IpSelection = byte.Parse(row[1].ToString());
+            ComAddress = row[2].ToString();
+            IpAddress = row[3].ToString();
+            Port = int.Parse(row[4].ToString());
+            BaudRate = int.Parse(row[5].ToString());
+            DeviceOrder = byte.Parse(row[6].ToString());
+            DeviceType = int.Parse(row[7].ToString());
+            ModbusVersion = int.Parse(row[8].ToString());
+        }
     }
 }

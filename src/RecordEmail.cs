@@ -61,6 +61,22 @@ namespace Norvavan.Tracking
         #endregion
 
         /// <summary>
+        /// Reads an Emails row by position: id, HostId, EmailToId, EmailFromId, Contents,
+        /// StartTime, Period, NextSendTime.
+        /// </summary>
+        public RecordEmail(System.Data.DataRow row)
+        {
+            this.recordId = int.Parse(row[0].ToString());
+            this.hostId = int.Parse(row[1].ToString());
+            this.emailToId = int.Parse(row[2].ToString());
+            this.emailFromId = int.Parse(row[3].ToString());
+            this.contents = byte.Parse(row[4].ToString());
+            this.startTime = DateTime.Parse(row[5].ToString());
+            this.period = int.Parse(row[6].ToString());
+            this.nextTime = DateTime.Parse(row[7].ToString());
+        }
+
+        /// <summary>
         /// RecordId is not set here and stays 0 until it is assigned.
         /// </summary>
         public RecordEmail(int hostId, int emailToId, int emailFromId, 

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Globalization;
 
 namespace Norvavan.Tracking
 {
@@ -114,6 +116,34 @@ namespace Norvavan.Tracking
             {
                 return ((double)_values64[5] / (Math.Pow(10, 6)));
             }
+        }
+
+        /// <summary>
+        /// Registers read at 0x4000: [0..1] the time counter (high word first), then five energies
+        /// of six three-digit groups each, joined by DataConvert2. A failed read (null) throws.
+        /// </summary>
+        public RecordEnergiesM01(DateTime time, int[] values)
+        {
+            _time = time;
+            _values64 = new long[6];
+            _values64[0] = ((long)(values[0] & 0xFFFF) << 16) | (long)(values[1] & 0xFFFF);
+            for (int i = 1; i < 6; i++)
+            {
+                int j = 2 + (i - 1) * 6;
+                _values64[i] = DataConvert2(values[j], values[j + 1], values[j + 2], values[j + 3], values[j + 4], values[j + 5]);
+            }
+        }
+
+        /// <summary>
+        /// Row of the Energies table: Id, Time, V64_1..V64_6 and the four status columns.
+        /// </summary>
+        public RecordEnergiesM01(DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _time = DateTime.Parse(row[1].ToString());
+            _values64 = new long[6];
+            for (int i = 0; i < 6; i++)
+                _values64[i] = (long)decimal.Parse(row[i + 2].ToString(), NumberStyles.Float);
         }
 
         private long DataConvert2(int energyEw, int energyEy, int energyCw, int energyCy, int powerW, int powerC)

@@ -39,6 +39,18 @@ namespace Norvavan.Tracking {
             get { return _complete; }
             set { _complete = value; }
         }
+        /// <summary>
+        /// Columns in kb_EVENTS order: RecordId, RuleId, M1Id, M2Id, M3Id, Complete (a bit, read
+        /// back as True/False).
+        /// </summary>
+        public RecordEvent_1_2_EA(System.Data.DataRow row) {
+            this._recordId = int.Parse(row[0].ToString());
+            this._ruleId = int.Parse(row[1].ToString());
+            this._m1Id = int.Parse(row[2].ToString());
+            this._m2Id = int.Parse(row[3].ToString());
+            this._m3Id = int.Parse(row[4].ToString());
+            this._complete = Convert.ToByte(Convert.ToBoolean(row[5].ToString()));
+        }
         public RecordEvent_1_2_EA(int d) {
             this._ruleId = d;
             this._m1Id = this._m2Id = this._m3Id = -1;

@@ -1,5 +1,4 @@
 using System;
-using Norvavan.KA1;
 namespace Norvavan.Tracking
 {
     /// <summary>
@@ -128,6 +127,23 @@ namespace Norvavan.Tracking
             _rule3 = rule3;
             _hysteresis = hysteresis;
             _active = active;
+        }
+        /// <summary>
+        /// Columns in Event_1_2_Rules order: RecordId, Time, Phase, Type, Unit, Rule1, Rule2, Rule3,
+        /// Hysteresis, Active (a bit, read back as True/False).
+        /// </summary>
+        public RecordEvent_1_2_RuleEA(System.Data.DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _time = DateTime.Parse(row[1].ToString());
+            _phase = byte.Parse(row[2].ToString());
+            _type = byte.Parse(row[3].ToString());
+            _unit = byte.Parse(row[4].ToString());
+            _rule1 = int.Parse(row[5].ToString());
+            _rule2 = int.Parse(row[6].ToString());
+            _rule3 = int.Parse(row[7].ToString());
+            _hysteresis = byte.Parse(row[8].ToString());
+            _active = Convert.ToByte(Convert.ToBoolean(row[9].ToString()));
         }
         #endregion
     }

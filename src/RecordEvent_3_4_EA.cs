@@ -1,5 +1,4 @@
 using System;
-using Norvavan.KA1;
 namespace Norvavan.Tracking
 {
     /// <summary>
@@ -68,6 +67,21 @@ namespace Norvavan.Tracking
         /// All four stage ids start at -1. EventControl relies on -1 to decide which stage the
         /// current reading is tested against.
         /// </summary>
+        /// <summary>
+        /// Columns in Events_3_4_EA order: recordId, ruleId, m1Id to m4Id, complete, timeStamp. The
+        /// rows AddRecord(ruleId) writes hold NULL ids, read as -1 like a new record, and a NULL
+        /// complete read as 0.
+        /// </summary>
+        public RecordEvent_3_4_EA(System.Data.DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _ruleId = int.Parse(row[1].ToString());
+            _m1Id = row[2].ToString() == "" ? -1 : int.Parse(row[2].ToString());
+            _m2Id = row[3].ToString() == "" ? -1 : int.Parse(row[3].ToString());
+            _m3Id = row[4].ToString() == "" ? -1 : int.Parse(row[4].ToString());
+            _m4Id = row[5].ToString() == "" ? -1 : int.Parse(row[5].ToString());
+            _complete = row[6].ToString() == "" ? (byte)0 : byte.Parse(row[6].ToString());
+        }
         public RecordEvent_3_4_EA(int ruleId)
         {
             _ruleId = ruleId;

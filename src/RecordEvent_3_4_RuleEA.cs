@@ -64,6 +64,26 @@ namespace Norvavan.Tracking
             _active = active;
         }
 
+        /// <summary>
+        /// Columns in Event_3_4_Rules order: Id, Time, Phase, Type, Unit, Rule1 to Rule5, Hysteresis,
+        /// Active.
+        /// </summary>
+        public RecordEvent_3_4_RuleEA(System.Data.DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _time = DateTime.Parse(row[1].ToString());
+            _phase = byte.Parse(row[2].ToString());
+            _type = byte.Parse(row[3].ToString());
+            _unit = byte.Parse(row[4].ToString());
+            _rule1 = int.Parse(row[5].ToString());
+            _rule2 = int.Parse(row[6].ToString());
+            _rule3 = int.Parse(row[7].ToString());
+            _rule4 = int.Parse(row[8].ToString());
+            _rule5 = int.Parse(row[9].ToString());
+            _hysteresis = byte.Parse(row[10].ToString());
+            _active = byte.Parse(row[11].ToString());
+        }
+
         #endregion
     }
 }

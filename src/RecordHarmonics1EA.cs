@@ -41,5 +41,19 @@ namespace Norvavan.Tracking
                 _values32[i] = int.Parse(data[i + 2].ToString());
             }
         }
+
+        /// <summary>
+        /// Keeps a copy of every value read from the device. A null array throws, so a failed
+        /// read is not stored.
+        /// </summary>
+        public RecordHarmonics1EA(DateTime time, int[] values)
+        {
+            if (values == null)
+            {
+                throw new NullReferenceException("Array Null");
+            }
+            _time = time;
+            _values32 = (int[])values.Clone();
+        }
     }
 }

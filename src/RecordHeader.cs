@@ -33,6 +33,23 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
+        /// v is the 8-register header: product code v[2]:v[3], program version v[5], user-defined
+        /// number v[6]:v[7]. A null header (device not answering) throws, like the other records.
+        /// </summary>
+        public RecordHeader(DateTime time, int[] v)
+        {
+            if (v == null)
+            {
+                throw new System.NullReferenceException("Array Null");
+            }
+            _time = time;
+            _values32 = v;
+            _producCode = (UInt32)((v[2] << 16) | v[3]);
+            _programVersion = (UInt16)v[5];
+            _userDefineNumber = (UInt32)((v[6] << 16) | v[7]);
+        }
+
+        /// <summary>
         /// Returns true only when the stored product code equals value exactly.
         /// </summary>
         public bool ChechProductCode(UInt32 value)

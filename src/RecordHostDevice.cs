@@ -39,6 +39,17 @@ namespace Norvavan.Tracking
             }
         }
         /// <summary>
+        /// Reads recordId, hostId, deviceId by position. An unreadable recordId gives -1, which
+        /// the table's readers treat as not found.
+        /// </summary>
+        public RecordHostDevice(System.Data.DataRow row)
+        {
+            if (!int.TryParse(row[0].ToString(), out _recordId))
+                _recordId = -1;
+            int.TryParse(row[1].ToString(), out _hostId);
+            int.TryParse(row[2].ToString(), out _deviceId);
+        }
+        /// <summary>
         /// RecordId stays 0 until it is assigned.
         /// </summary>
         public RecordHostDevice(int h, int d)

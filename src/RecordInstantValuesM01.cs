@@ -1,10 +1,10 @@
 using System;
+using System.Data;
 
 namespace Norvavan.Tracking
 {
     /// <summary>
-    /// Instant measurement record with a timestamp and 32-bit values. Time has no setter, so it
-    /// stays default(DateTime) unless set through the field.
+    /// Instant measurement record with a timestamp and 32-bit values.
     /// </summary>
     class RecordInstantValuesM01 : IRecordMeasurements
     {
@@ -34,5 +34,28 @@ namespace Norvavan.Tracking
             set { _values32 = value; }
         }
         #endregion
+
+        /// <summary>
+        /// Copies the first 33 instant values; a failed read (null) or a shorter array throws.
+        /// </summary>
+        public RecordInstantValuesM01(DateTime time, int[] values)
+        {
+            _time = time;
+            _values32 = new int[33];
+            for (int i = 0; i < 33; i++)
+                _values32[i] = values[i];
+        }
+
+        /// <summary>
+        /// Row: id, time, then the 33 values.
+        /// </summary>
+        public RecordInstantValuesM01(DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _time = DateTime.Parse(row[1].ToString());
+            _values32 = new int[33];
+            for (int i = 0; i < 33; i++)
+                _values32[i] = int.Parse(row[i + 2].ToString());
+        }
     }
 }

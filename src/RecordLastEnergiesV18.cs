@@ -13,15 +13,16 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Needs at least 17 columns of integer text; a shorter row throws on indexing and a null
-        /// or non-numeric cell throws in long.Parse.
+        /// Reads the single values64 column of LASTENERGIESV18, 17 numbers joined by "-"; fewer
+        /// numbers throw on indexing and a non-numeric part throws in long.Parse.
         /// </summary>
         public RecordLastEnergiesV18(DataRow row)
         {
             _values64 = new long[17];
+            string[] parts = row[0].ToString().Split('-');
 
             for (int i = 0; i < 17; i++)
-                _values64[i] = long.Parse(row[i].ToString());
+                _values64[i] = long.Parse(parts[i]);
         }
 
         /// <summary>

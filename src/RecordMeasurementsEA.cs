@@ -22,5 +22,35 @@ namespace Norvavan.Tracking {
             get { return _values32; }
             set { _values32 = value; }
         }
+
+        /// <summary>
+        /// Column 0 is the record id, column 1 the time and column 2 the values as a
+        /// comma-separated list.
+        /// </summary>
+        public RecordMeasurementsEA(System.Data.DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _time = DateTime.Parse(row[1].ToString());
+            string[] values = row[2].ToString().Split(',');
+            _values32 = new int[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                _values32[i] = int.Parse(values[i]);
+            }
+        }
+
+        /// <summary>
+        /// Keeps a copy of every value read from the device. A null array throws, so a failed
+        /// read is not stored.
+        /// </summary>
+        public RecordMeasurementsEA(DateTime time, int[] values)
+        {
+            if (values == null)
+            {
+                throw new NullReferenceException("Array Null");
+            }
+            _time = time;
+            _values32 = (int[])values.Clone();
+        }
     }
 }

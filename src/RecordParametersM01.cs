@@ -62,6 +62,20 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
+        /// Constructeur à partir d'une ligne de la table : RecordId, Time puis les sept valeurs.
+        /// </summary>
+        public RecordParametersM01(System.Data.DataRow row)
+        {
+            this._values32 = new int[7];
+            this._recordId = int.Parse(row[0].ToString());
+            this._time = DateTime.Parse(row[1].ToString());
+            for (int i = 0; i < 7; i++)
+            {
+                this._values32[i] = int.Parse(row[i + 2].ToString());
+            }
+        }
+
+        /// <summary>
         /// Compare deux instances de RecordParameters
         /// </summary>
         /// <param name="record">Record à comparer.</param>

@@ -54,5 +54,22 @@ namespace Norvavan.Tracking
             this.DeviceReset = deviceReset;
             this.ResetValue = resetValue;
         }
+        /// <summary>
+        /// Columns in supplies_controls order: day_of_month, current_period_date,
+        /// next_period_date, current_process_date, inductive_percentage, capacitive_percentage,
+        /// manual_or_device, device_reset, reset_value.
+        /// </summary>
+        public RecordPenaltyControlV18(System.Data.DataRow row)
+        {
+            this.DayOfMonth = int.Parse(row[0].ToString());
+            this.CurrentPeriodDate = DateTime.Parse(row[1].ToString());
+            this.NextPeriodDate = DateTime.Parse(row[2].ToString());
+            this.CurrentProcessDate = DateTime.Parse(row[3].ToString());
+            this.InductivePercentage = int.Parse(row[4].ToString());
+            this.CapacitivePercentage = int.Parse(row[5].ToString());
+            this.ManualOrDevice = int.Parse(row[6].ToString());
+            this.DeviceReset = int.Parse(row[7].ToString());
+            this.ResetValue = Int64.Parse(row[8].ToString());
+        }
     }
 }

@@ -32,6 +32,20 @@ namespace Norvavan.Tracking
             set { _time = value; }
         }
 
+        /// <summary>
+        /// Reads RecordID, DeviceID, ProgramID, RecordTime by position. An unreadable RecordID
+        /// gives -1, which the table's readers treat as an unreadable row; an empty RecordTime
+        /// (a table given the column later) leaves Time at DateTime.MinValue.
+        /// </summary>
+        public RecordProgramInfo(System.Data.DataRow row)
+        {
+            if (!int.TryParse(row[0].ToString(), out _recordId))
+                _recordId = -1;
+            int.TryParse(row[1].ToString(), out _hostId);
+            int.TryParse(row[2].ToString(), out _programId);
+            DateTime.TryParse(row[3].ToString(), out _time);
+        }
+
         public RecordProgramInfo(int hostId, int programId, DateTime time)
         {
             _hostId = hostId;

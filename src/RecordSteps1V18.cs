@@ -35,6 +35,18 @@ namespace Norvavan.Tracking
             }
         }
         /// <summary>
+        /// values must hold at least 72 entries (eight fixed registers and four per step for 16
+        /// steps); only the first 72 are kept. A null array throws.
+        /// </summary>
+        public RecordSteps1V18(DateTime time, int[] values) {
+            if (values == null) throw new NullReferenceException("Array Null");
+            _values32 = new int[72];
+            _time = time;
+            for (int i = 0; i < 72; ++i) {
+                _values32[i] = values[i];
+            }
+        }
+        /// <summary>
         /// Gives true when the readings differ, or when there is nothing to compare against (null).
         /// Both arrays must have the same length.
         /// </summary>

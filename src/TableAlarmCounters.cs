@@ -6,11 +6,11 @@ using System.Data;
 namespace Norvavan.Tracking
 {
     /// <summary>
-    /// Data access for tbAlarmCounters: one timestamp and 32 integer counters per row.
+    /// Data access for tbAlarmCounters: one timestamp and 33 integer counters per row.
     /// </summary>
     public class TableAlarmCounters : ITable
     {
-        private ADataAccessLayer dal;
+        private DataAccessLayer dal;
 
         public TableAlarmCounters(String db_name)
         {
@@ -24,7 +24,7 @@ namespace Norvavan.Tracking
             try
             {
                 // Column order matters: AddRecord inserts without a column list, so values must
-                // follow Time, Value0 to Value31 in this order.
+                // follow Time, Value0 to Value32 in this order.
                 dal.ExecuteNonQuery(
                     "create table tbAlarmCounters " +
                     "(RecordId int identity (1,1) not null, " + 
@@ -60,7 +60,8 @@ namespace Norvavan.Tracking
                     "Value28 int, " +
                     "Value29 int, " +
                     "Value30 int, " +
-                    "Value31 int) "
+                    "Value31 int, " +
+                    "Value32 int) "
                     );
             }
             catch (Exception e)
@@ -73,13 +74,12 @@ namespace Norvavan.Tracking
         /// 
         public void Delete()
         {
-            // Removes all rows and keeps the table.
             lock (this)
             {
                 try
                 {
                     dal.ExecuteNonQuery(
-                        "delete from tbAlarmCounters"
+                        "drop table tbAlarmCounters"
                         );
                 }
                 catch (Exception e)
@@ -120,10 +120,10 @@ namespace Norvavan.Tracking
         {
             int recordId = 0;
 
-            // For Time 2020-01-02 03:04:05.006 and counters 1,2,...,32 this gives "'2020-01-02
-            // 03:04:05.006', 1,2,...,32)". The closing parenthesis is added by the loop.
+            // For Time 2020-01-02 03:04:05.006 and counters 1,2,...,33 this gives "'2020-01-02
+            // 03:04:05.006', 1,2,...,33)". The closing parenthesis is added by the loop.
             String values = "'" + record.Time.ToString("yyyy-MM-dd HH:mm:ss.fff") + "', ";
-            // Values32 must hold exactly 32 entries to match the columns. With an empty array no
+            // Values32 must hold exactly 33 entries to match the columns. With an empty array no
             // ")" is added and the SQL is invalid.
             for (int i = 0; i < record.Values32.Length; i++)
             {

@@ -61,12 +61,14 @@ namespace Norvavan.Tracking
         {
             try
             {
-                 // Creates only the key and Time columns; AddRecord writes further columns, so
-                 // they must exist before any insert succeeds.
                  dal.ExecuteNonQuery(@"
 CREATE TABLE [dbo].[ALARM_DEFINITION](                                
 	[RecordId] [int] IDENTITY(1,1) NOT NULL,	 
 	[Time] [datetime] NOT NULL,
+	[PHASE_ALARMS] [smallint] NOT NULL, [GLOBAL_ALARMS] [smallint] NOT NULL,
+	[SET_OVER_VOLTAGE] [int] NOT NULL, [SET_UNDER_VOLTAGE] [int] NOT NULL, [SET_OVER_CURRENT] [int] NOT NULL,
+	[SET_MAX_CAPACITIVE_BOUND] [int] NOT NULL, [SET_MAX_INDUCTIVE_BOUND] [int] NOT NULL,
+	[SET_OVER_THDV] [int] NOT NULL, [SET_OVER_HDV] [int] NOT NULL, [SET_OVER_THDC] [int] NOT NULL, [SET_OVER_HDC] [int] NOT NULL,
      CONSTRAINT [PK_ALARM_DEFINITION] PRIMARY KEY CLUSTERED 
     (
 	   [RecordId] ASC
@@ -110,7 +112,7 @@ CREATE TABLE [dbo].[ALARM_DEFINITION](
                 int RT = 0;
                 // Values are joined into the SQL text in the same order as the column list below;
                 // both lists must change together.
-                string Command = " Values('" + Record.Time.ToString("yyyy-MM-dd HH:mm:ss")
+                string Command = " OUTPUT INSERTED.RecordId Values('" + Record.Time.ToString("yyyy-MM-dd HH:mm:ss")
                                  + "', '" + Record.PhaseAlarms + "', '" + Record.GlobalAlarms
                                  + "', '" + Record.SetOverVoltage + "', '" + Record.SetUnderVoltage
                                  + "', '" + Record.SetOverCurrent + "', '" + Record.SetMaxCapacitiveBound
@@ -120,11 +122,9 @@ CREATE TABLE [dbo].[ALARM_DEFINITION](
 
                 try
                 {
-                    // The outer query takes MAX(RecordId) over the inserted row to return the
-                    // identity that was generated; a null or non-numeric result makes int.Parse
-                    // throw.
-                    RT = int.Parse(dal.ExecuteScaler(@"select MAX(RecordId) as RecordID from
-                    (insert into [dbo].[ALARM_DEFINITION](
+                    // The OUTPUT clause returns the identity that was generated; a null or
+                    // non-numeric result makes int.Parse throw.
+                    RT = int.Parse(dal.ExecuteScaler(@"insert into [dbo].[ALARM_DEFINITION](
 [Time]
 ,[PHASE_ALARMS]
 ,[GLOBAL_ALARMS]
@@ -137,7 +137,7 @@ CREATE TABLE [dbo].[ALARM_DEFINITION](
 ,[SET_OVER_HDV]
 ,[SET_OVER_THDC]
 ,[SET_OVER_HDC]
-" + Command + " )as inputrow").ToString());
+)" + Command).ToString());
                     // The caller's record receives the new identity as well as the return value.
                     Record.RecordId = RT;
                 }
@@ -468,6 +468,26 @@ CREATE TABLE [dbo].[ALARM_DEFINITION](
             set { _setOverHDC = value; }
         }
         #endregion
+
+        /// <summary>
+        /// Constructeur à partir d'une ligne de ALARM_DEFINITION, colonnes dans l'ordre de la table.
+        /// </summary>
+        public RecordAlarmDefinitionEA(DataRow row)
+        {
+            _recordId = int.Parse(row[0].ToString());
+            _time = DateTime.Parse(row[1].ToString());
+            _phaseAlarms = short.Parse(row[2].ToString());
+            _globalAlarms = short.Parse(row[3].ToString());
+            _setOverVoltage = int.Parse(row[4].ToString());
+            _setUnderVoltage = int.Parse(row[5].ToString());
+            _setOverCurrent = int.Parse(row[6].ToString());
+            _setMaxCapacitiveBound = int.Parse(row[7].ToString());
+            _setMaxInductiveBound = int.Parse(row[8].ToString());
+            _setOverTHDV = int.Parse(row[9].ToString());
+            _setOverHDV = int.Parse(row[10].ToString());
+            _setOverTHDC = int.Parse(row[11].ToString());
+            _setOverHDC = int.Parse(row[12].ToString());
+        }
 
         /// <summary>
         /// Constructeur

@@ -5,7 +5,7 @@ namespace Norvavan.Tracking
 {
     /// <summary>
     /// Wraps the CurrentValuesM01 table in the database named at construction: a time column plus
-    /// 32 int value columns, one row per snapshot.
+    /// 33 int value columns, one row per snapshot.
     /// </summary>
     internal class TableCurrentValuesM01 : IDisposable
     {
@@ -60,7 +60,7 @@ namespace Norvavan.Tracking
 
         /// <summary>
         /// Column order matters: AddRecord inserts by position with no column list, so the record
-        /// must supply Time then exactly 32 values.
+        /// must supply Time then exactly 33 values.
         /// </summary>
         public void Create()
         {
@@ -78,7 +78,7 @@ namespace Norvavan.Tracking
                                     "Value18 int, Value19 int, Value20 int, Value21 int," +
                                     "Value22 int, Value23 int, Value24 int, Value25 int," +
                                     "Value26 int, Value27 int, Value28 int, Value29 int," +
-                                    "Value30 int, Value31 int, Value32 int)");
+                                    "Value30 int, Value31 int, Value32 int, Value33 int)");
             }
             catch (Exception ex)
             {
@@ -103,7 +103,7 @@ namespace Norvavan.Tracking
 
         /// <summary>
         /// Builds the row as "('time',v1,...,vN)". An empty Values32 leaves the closing parenthesis
-        /// off and the insert fails. Any length other than 32 fails against the table too.
+        /// off and the insert fails. Any length other than 33 fails against the table too.
         /// </summary>
         public int AddRecord(RecordCurrentValuesM01 record)
         {
@@ -248,7 +248,7 @@ namespace Norvavan.Tracking
                 }
                 if (dt == null) return null;
                 if (dt.Rows.Count != 1) return null;
-                // 35 columns are ID, Time and the 32 values; a row of any other shape gives null.
+                // 35 columns are ID, Time and the 33 values; a row of any other shape gives null.
                 if (dt.Rows[0].ItemArray.Length != 35) return null;
                 result = new RecordCurrentValuesM01(dt.Rows[0]);
             }

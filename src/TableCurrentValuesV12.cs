@@ -26,7 +26,7 @@ namespace Norvavan.Tracking {
         public bool Exist() {
             object o = "";
             try {
-                o = this.dal.ExecuteScaler("Select Exists (Select 1 From sysobjects Where type='U' and name = 'TableCurrentValues')");
+                o = this.dal.ExecuteScaler("Select Cast(Case When Exists (Select 1 From sysobjects Where type='U' and name = 'TableCurrentValues') Then 'True' Else 'False' End As varchar)");
             }
             catch (Exception e) {
                 throw e;
@@ -57,13 +57,12 @@ namespace Norvavan.Tracking {
 
 
                 this.dal.ExecuteNonQuery("CREATE TABLE [TableCurrentValues] ( " +
-                    " [ID] [int] IDENTITY (1, 1) NOT NULL , " +
-                    " [RecordId] [int] NOT NULL DEFAULT 0, " +
+                    " [RecordId] [int] IDENTITY (1, 1) NOT NULL , " +
                     " [UTC] [datetime] NOT NULL DEFAULT Getdate(), " +
                     valuesArray +
                     " CONSTRAINT [PK_TableCurrentValues] PRIMARY KEY CLUSTERED ( " +
-                    " [ID] ) ON [PRIMARY] , CONSTRAINT [IX_TableCurrentValues] UNIQUE NONCLUSTERED( " +
-                    " [ID] ) ON [PRIMARY] ) ON [PRIMARY] ");
+                    " [RecordId] ) ON [PRIMARY] , CONSTRAINT [IX_TableCurrentValues] UNIQUE NONCLUSTERED( " +
+                    " [RecordId] ) ON [PRIMARY] ) ON [PRIMARY] ");
             }
             catch (Exception e) {
                 throw e;
@@ -76,7 +75,7 @@ namespace Norvavan.Tracking {
         public void Delete() {
             lock (this.dal) {
                 try {
-                    this.dal.ExecuteNonQuery("Drop Table TableStatus");
+                    this.dal.ExecuteNonQuery("Drop Table TableCurrentValues");
                 }
                 catch (Exception e) {
                     throw e;
@@ -91,7 +90,7 @@ namespace Norvavan.Tracking {
             int idOfNewRecord = 0;
 
             // Rakennetaan arvot
-            string vals = "(" + record.Time.ToString("yyMMddHHmmss") + ",";
+            string vals = "('" + record.Time.ToString("yyyy-MM-dd HH:mm:ss") + "',";
             for (int i = 0; i < record.Values32.Length; i++) {
                 vals += record.Values32[i].ToString();
                 if (i != record.Values32.Length - 1) {
@@ -104,21 +103,21 @@ namespace Norvavan.Tracking {
 
             // Rakennetaan valuesArray
             string valuesArray = "";
-            // Builds the matching 60-name insert column list. The separator "]," is skipped after
-            // 04155 and the closing "]" is never added for the last name.
+            // Builds the matching 60-name insert column list. The separator "," is skipped after
+            // 04155.
             for (int i = 4096; i < 4156; i++) {
-                valuesArray += "[" + i.ToString("00000");
+                valuesArray += "[" + i.ToString("00000") + "]";
                 if (i != 4155) {
-                    valuesArray += "],";
+                    valuesArray += ",";
                 }
             }
 
             // Kyselyn suoritus
             try {
-                // The column list is RecordId, UTC and 60 value names, so vals needs the time
-                // token plus 60 Values32 entries to line up.
+                // The column list is UTC and 60 value names, so vals needs the time plus 60
+                // Values32 entries to line up.
                 idOfNewRecord = int.Parse(this.dal.ExecuteScaler("Insert into " + "TableCurrentValues" +
-                    " (RecordId,UTC," + valuesArray + ")" + " OUTPUT Inserted.ID" + " Values " + vals + ";").ToString());
+                    " (UTC," + valuesArray + ")" + " OUTPUT Inserted.RecordId" + " Values " + vals + ";").ToString());
                 record.RecordId = idOfNewRecord;
             }
             catch (Exception e) {
@@ -148,9 +147,8 @@ namespace Norvavan.Tracking {
         public void DeleteAllRecords() {
             lock (this) {
                 try {
-                    // MAX over an empty table returns NULL, and ToString on it gives an empty
-                    // string, which int.Parse rejects, so this throws.
-                    int maxOfIds = int.Parse(this.dal.ExecuteScaler("SELECT MAX(RecordId) FROM TableCurrentValues;").ToString());
+                    // An empty table gives 0 through ISNULL.
+                    int maxOfIds = int.Parse(this.dal.ExecuteScaler("SELECT ISNULL(MAX(RecordId), 0) FROM TableCurrentValues;").ToString());
                     // Keeps the rows whose RecordId is the maximum or one below it. For a maximum
                     // of 10, rows with RecordId under 9 are removed. With a maximum of 1 or less,
                     // nothing is deleted.
@@ -197,9 +195,8 @@ namespace Norvavan.Tracking {
             DataTable mDataTable = null;
 
             try {
-                // Unlike the demand table, this uses the two-digit year pattern, the same one
-                // AddRecord uses.
-                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableCurrentValues" + " WHERE UTC='" + time.ToString("yyMMddHHmmss") + "' ORDER BY RecordId ASC;");
+                // The same date pattern AddRecord uses.
+                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableCurrentValues" + " WHERE UTC='" + time.ToString("yyyy-MM-dd HH:mm:ss") + "' ORDER BY RecordId ASC;");
             }
             catch (Exception e) {
                 throw e;

@@ -35,7 +35,7 @@ namespace Norvavan.Tracking
             object count = "";
             try
             {
-                count = dal.ExecuteScaler("SELECT name FROM sqlite_master WHERE type='table' AND name='CurrentValues'");
+                count = dal.ExecuteScaler("SELECT name FROM sysobjects WHERE xtype='U' AND name='CurrentValues'");
             }
             catch (Exception e)
             {
@@ -69,7 +69,7 @@ namespace Norvavan.Tracking
             // The column order here has to match the order of Values32 that AddRecord writes.
             dal.ExecuteNonQuery("create table CurrentValues"+
                                 "( "+
-                                "RecordId integer PRIMARY KEY AUTOINCREMENT, "+
+                                "RecordId integer IDENTITY(1,1) PRIMARY KEY, "+
                                 "Time datetime, "+
                                     values +
                                                 "MAC integer, "+
@@ -105,7 +105,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    dal.ExecuteNonQuery("DROP TABLE 'CurrentValues'");
+                    dal.ExecuteNonQuery("DROP TABLE CurrentValues");
                 }
                 catch (Exception e)
                 {
@@ -120,9 +120,9 @@ namespace Norvavan.Tracking
         {
             int id = 0;
             // Values are inserted by position: Time first, then Values32 in order. The array must
-            // hold 90 counters plus the 14 named columns, 104 in total, or the insert fails.
+            // hold the 90 counters; the named columns after them are left NULL.
             string timevalue = "'" +
-                               d.Time.ToString("G") +
+                               d.Time.ToString("yyyy-MM-dd HH:mm:ss") +
                                "', ";
             int i;
             for (i = 0; i < d.Values32.Length; i++)
@@ -156,22 +156,8 @@ namespace Norvavan.Tracking
                                                    "( " + 
                                                     "Time, " +
                                                     keys +
-                                                    "," +
-                                                    "MAC, " +
-                                                    "Counter011a, " +
-                                                    "Counter011b, " +
-                                                    "Counter011c, " +
-                                                    "Counter011d, " +
-                                                    "Counter011e, " +
-                                                    "Counter011f, " +
-                                                    "DigitalIO00, " +
-                                                    "DigitalIO01, " +
-                                                    "DigitalInState, " +
-                                                    "DigitalOutState, " +
-                                                    "DigitalOut, " +
-                                                    "DigitalWrite" + 
                                                     ")" +
-                                                   " Values (" + timevalue + "); SELECT last_insert_rowid();").ToString());
+                                                   " Values (" + timevalue + "); SELECT SCOPE_IDENTITY();").ToString());
                 d.RecordId = id;
             }
             catch (Exception e)
@@ -256,9 +242,8 @@ namespace Norvavan.Tracking
             DataTable dt = null;
             try
             {
-                // Picks the newest row later than s; Time is compared as text in the "G" format,
-                // so the order follows the strings, not the real dates.
-                dt = dal.ExecuteReader("select * from CurrentValues where Time >" + "'" + s.ToString("G") + "'" + " order by Time Desc");
+                // Picks the newest row later than s.
+                dt = dal.ExecuteReader("select * from CurrentValues where Time >" + "'" + s.ToString("yyyy-MM-dd HH:mm:ss") + "'" + " order by Time Desc");
             }
             catch (Exception e)
             {

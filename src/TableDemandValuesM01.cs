@@ -33,7 +33,7 @@ namespace Norvavan.Tracking {
         public bool Exist() {
             object o = "";
             try {
-                o = this.dal.ExecuteScaler("Select Exists (Select 1 From sysobjects Where type='U' and name = 'TableDemandValuesM01')");
+                o = this.dal.ExecuteScaler("Select Cast(Case When Exists (Select 1 From sysobjects Where type='U' and name = 'TableDemandValuesM01') Then 'True' Else 'False' End As varchar)");
             }
             catch (Exception e) {
                 throw e;
@@ -55,12 +55,10 @@ namespace Norvavan.Tracking {
         /// </summary>
         public void Create() {
             try {
-                // Creates the table with ID as identity key, RecordId and UTC defaulting to 0 and
-                // the current time, and thirty-one int value columns Value01..Value31, each
-                // defaulting to 0.
+                // Creates the table with RecordId as identity key, UTC defaulting to the current
+                // time, and twenty-nine int value columns Value01..Value29, each defaulting to 0.
                 this.dal.ExecuteNonQuery("CREATE TABLE [TableDemandValuesM01] ( " +
-                " [ID] [int] IDENTITY (1, 1) NOT NULL , " +
-                " [RecordId] [int] NOT NULL DEFAULT 0, " +
+                " [RecordId] [int] IDENTITY (1, 1) NOT NULL , " +
                 " [UTC] [datetime] NOT NULL DEFAULT Getdate(), " +
 
                 " [Value01] [int] NOT NULL DEFAULT 0, " +
@@ -92,12 +90,10 @@ namespace Norvavan.Tracking {
                 " [Value27] [int] NOT NULL DEFAULT 0, " +
                 " [Value28] [int] NOT NULL DEFAULT 0, " +
                 " [Value29] [int] NOT NULL DEFAULT 0, " +
-                " [Value30] [int] NOT NULL DEFAULT 0, " +
-                " [Value31] [int] NOT NULL DEFAULT 0, " +
 
                 " CONSTRAINT [PK_TableDemandValuesM01] PRIMARY KEY CLUSTERED ( " +
-                " [ID] ) ON [PRIMARY] , CONSTRAINT [IX_TableDemandValuesM01] UNIQUE NONCLUSTERED( " +
-                " [ID] ) ON [PRIMARY] ) ON [PRIMARY] ");
+                " [RecordId] ) ON [PRIMARY] , CONSTRAINT [IX_TableDemandValuesM01] UNIQUE NONCLUSTERED( " +
+                " [RecordId] ) ON [PRIMARY] ) ON [PRIMARY] ");
             }
             catch (Exception e) {
                 throw e;
@@ -128,7 +124,7 @@ namespace Norvavan.Tracking {
 
 
             // Rakennetaan arvot
-            string vals = "(" + record.Time.ToString("yyMMddHHmmss") + ",";
+            string vals = "('" + record.Time.ToString("yyyy-MM-dd HH:mm:ss") + "',";
             // Each value is appended with a comma, and the last one closes the bracket. With an
             // empty Values32 the closing bracket is never added.
             for (int i = 0; i < record.Values32.Length; i++) {
@@ -143,14 +139,14 @@ namespace Norvavan.Tracking {
 
             // Kyselyn suoritus
             try {
-                // The insert names RecordId, UTC and Value01..Value31, 33 columns in all, so vals
-                // must hold the time token plus exactly 31 Values32 entries or the statement
-                // fails. OUTPUT Inserted.ID returns the identity, which is parsed as int.
-                idOfNewRecord = int.Parse(this.dal.ExecuteScaler("Insert into " + "TableDemandValuesM01" + " (RecordId,UTC," +
+                // The insert names UTC and Value01..Value29, 30 columns in all, so vals must hold
+                // the time plus exactly 29 Values32 entries or the statement fails. OUTPUT
+                // Inserted.RecordId returns the identity, which is parsed as int.
+                idOfNewRecord = int.Parse(this.dal.ExecuteScaler("Insert into " + "TableDemandValuesM01" + " (UTC," +
                     "Value01,Value02,Value03,Value04,Value05,Value06,Value07,Value08,Value09,Value10," +
                     "Value11,Value12,Value13,Value14,Value15,Value16,Value17,Value18,Value19,Value20," +
-                    "Value21,Value22,Value23,Value24,Value25,Value26,Value27,Value28,Value29,Value30," +
-                    "Value31) OUTPUT Inserted.ID VALUES " + vals + ";").ToString());
+                    "Value21,Value22,Value23,Value24,Value25,Value26,Value27,Value28," +
+                    "Value29) OUTPUT Inserted.RecordId VALUES " + vals + ";").ToString());
 
                 // The returned identity is written back into the record, so the caller's object
                 // carries the new ID after a successful insert.
@@ -213,8 +209,7 @@ namespace Norvavan.Tracking {
                 }
 
                 // Rows whose column count is not 31 are rejected rather than passed to the record
-                // constructor. The table as created has 34 columns, ID, RecordId, UTC and 31
-                // values.
+                // constructor. The table as created has 31 columns, RecordId, UTC and 29 values.
                 if (mDataTable.Rows[0].ItemArray.Length != 31) {
                     return null;
                 }
@@ -233,7 +228,7 @@ namespace Norvavan.Tracking {
                 // The time is rendered with a three-digit year pattern and compared as a string
                 // literal to the datetime column. Of several rows with that time, the one with the
                 // lowest RecordId is returned.
-                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableDemandValuesM01" + " WHERE UTC='" + time.ToString("yyyMMddHHmmss") + "' ORDER BY RecordId ASC;");
+                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableDemandValuesM01" + " WHERE UTC='" + time.ToString("yyyy-MM-dd HH:mm:ss") + "' ORDER BY RecordId ASC;");
             }
             catch (System.Threading.ThreadAbortException e) {
                 throw e;
@@ -273,7 +268,7 @@ namespace Norvavan.Tracking {
                 // highest RecordId. AVG over int columns yields an int result. If the table is
                 // empty, the subquery finds no time and the aggregate still returns one row of
                 // nulls.
-                mDataTable = this.dal.ExecuteReader("SELECT AVG(Value01) as Value01, AVG(Value02) as Value02, AVG(Value03) as Value03, AVG(Value04) as Value04, AVG(Value05) as Value05, AVG(Value06) as Value06, AVG(Value07) as Value07, AVG(Value08) as Value08, AVG(Value09) as Value09, AVG(Value10) as Value10, AVG(Value11) as Value11, AVG(Value12) as Value12, AVG(Value13) as Value13, AVG(Value14) as Value14, AVG(Value15) as Value15, AVG(Value16) as Value16, AVG(Value17) as Value17, AVG(Value18) as Value18, AVG(Value19) as Value19, AVG(Value20) as Value20, AVG(Value21) as Value21, AVG(Value22) as Value22, AVG(Value23) as Value23, AVG(Value24) as Value24, AVG(Value25) as Value25, AVG(Value26) as Value26, AVG(Value27) as Value27, AVG(Value28) as Value28, AVG(Value29) as Value29, AVG(Value30) as Value30, AVG(Value31) as Value31 FROM TableDemandValuesM01 WHERE UTC=(SELECT TOP(1) UTC FROM TableDemandValuesM01 ORDER BY RecordId DESC)");
+                mDataTable = this.dal.ExecuteReader("SELECT MAX(RecordId), MAX(UTC), AVG(Value01) as Value01, AVG(Value02) as Value02, AVG(Value03) as Value03, AVG(Value04) as Value04, AVG(Value05) as Value05, AVG(Value06) as Value06, AVG(Value07) as Value07, AVG(Value08) as Value08, AVG(Value09) as Value09, AVG(Value10) as Value10, AVG(Value11) as Value11, AVG(Value12) as Value12, AVG(Value13) as Value13, AVG(Value14) as Value14, AVG(Value15) as Value15, AVG(Value16) as Value16, AVG(Value17) as Value17, AVG(Value18) as Value18, AVG(Value19) as Value19, AVG(Value20) as Value20, AVG(Value21) as Value21, AVG(Value22) as Value22, AVG(Value23) as Value23, AVG(Value24) as Value24, AVG(Value25) as Value25, AVG(Value26) as Value26, AVG(Value27) as Value27, AVG(Value28) as Value28, AVG(Value29) as Value29 FROM TableDemandValuesM01 WHERE UTC=(SELECT TOP(1) UTC FROM TableDemandValuesM01 ORDER BY RecordId DESC)");
 
             }
             catch (System.Threading.ThreadAbortException e) {
@@ -291,8 +286,8 @@ namespace Norvavan.Tracking {
                 return null;
             }
 
-            // The averaged result has exactly 31 columns, so this check passes for it, unlike the
-            // SELECT * queries.
+            // The averaged result has 31 columns too: the last RecordId and UTC, then the 29
+            // averages.
             if (mDataTable.Rows[0].ItemArray.Length != 31) {
                 return null;
             }
@@ -310,7 +305,7 @@ namespace Norvavan.Tracking {
             try {
                 // Half-open range: rows with UTC equal to start are included, rows equal to end
                 // are not, ordered by RecordId.
-                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableDemandValuesM01" + " WHERE UTC>='" + start.ToString("yyyMMddHHmmss") + "' AND UTC<'" + end.ToString("yyyMMddHHmmss") + "' ORDER BY RecordId ASC;");
+                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableDemandValuesM01" + " WHERE UTC>='" + start.ToString("yyyy-MM-dd HH:mm:ss") + "' AND UTC<'" + end.ToString("yyyy-MM-dd HH:mm:ss") + "' ORDER BY RecordId ASC;");
             }
             catch (Exception e) {
                 mDataTable = null;
@@ -378,7 +373,7 @@ namespace Norvavan.Tracking {
 
             try {
                 // Unlike the other readers, a failure here is rethrown instead of logged.
-                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableDemandValuesM01" + " ORDER BY DATETIME ASC");
+                mDataTable = this.dal.ExecuteReader("SELECT * FROM " + "TableDemandValuesM01" + " ORDER BY UTC ASC");
             }
             catch (Exception e) {
                 throw e;

@@ -45,9 +45,8 @@ namespace Norvavan.Tracking
             }
             if (result == null)
                 return false;
-            // Only the exact text "1" counts as existing, so a table whose object id is any other
-            // number is reported as absent.
-            if (result.ToString() == "1")
+            // Any object id counts as existing.
+            if (result.ToString() != "")
                 return true;
             return false;
         }
@@ -58,16 +57,13 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // The foreign key needs the device table to exist first, and every inserted device
-                // value must match a device id.
                 dal.ExecuteNonQuery(@"
 CREATE TABLE [dbo].[device_request]
 (
     [id]     INT          NOT NULL  IDENTITY (1, 1), 
     [device] INT          NOT NULL, 
     [req]    TINYINT      NOT NULL, 
-    CONSTRAINT [PK_device_request] PRIMARY KEY([id]), 
-    CONSTRAINT [FK_device_request_device] FOREIGN KEY ([device]) REFERENCES [device]([id])
+    CONSTRAINT [PK_device_request] PRIMARY KEY([id])
 )
 ");
             }
@@ -391,8 +387,7 @@ order by id
             }
         }
         /// <summary>
-        /// Writes the req column of the device table, not device_request, so it leaves the request
-        /// rows unchanged.
+        /// Writes the req column of the request row with this id.
         /// </summary>
         public void SetRequest(int id, byte req)
         {
@@ -400,7 +395,7 @@ order by id
             {
                 try
                 {
-                    dal.ExecuteNonQuery(@"update device set req = " + req + " where id = " + id + @";");
+                    dal.ExecuteNonQuery(@"update device_request set req = " + req + " where id = " + id + @";");
                 }
                 catch (Exception ex)
                 {
@@ -416,9 +411,9 @@ order by id
                 int result = 0;
                 try
                 {
-                    // A missing device makes ExecuteScaler return null, and calling ToString on it
+                    // A missing row makes ExecuteScaler return null, and calling ToString on it
                     // throws, which is then rethrown. A DBNull req parses as 0.
-                    int.TryParse(dal.ExecuteScaler(@"select req from device where id = " + id + @";").ToString(),out result);
+                    int.TryParse(dal.ExecuteScaler(@"select req from device_request where id = " + id + @";").ToString(),out result);
                 }
                 catch (Exception ex)
                 {

@@ -41,7 +41,7 @@ namespace Norvavan.Tracking
             object count = "";
             try
             {
-                count = dal.ExecuteScaler("SELECT name FROM sqlite_master WHERE type='table' AND name='DevicesDatabaseFiles'");
+                count = dal.ExecuteScaler("SELECT name FROM sys.tables WHERE name='DevicesDatabaseFiles'");
             }
             catch (Exception e)
             {
@@ -68,10 +68,10 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // RecordId is filled by SQLite on insert; nothing here stops two rows from having
-                // the same DeviceId and Year.
+                // RecordId is filled by the identity on insert; nothing here stops two rows from
+                // having the same DeviceId and Year.
                 dal.ExecuteNonQuery("create table DevicesDatabaseFiles( "+
-                                    "RecordId integer PRIMARY KEY AUTOINCREMENT, " +
+                                    "RecordId integer IDENTITY(1,1) PRIMARY KEY, " +
                                     "DeviceId integer, " +
                                     "Year integer, " +
                                     "DatabaseFile ntext, " +
@@ -92,7 +92,7 @@ namespace Norvavan.Tracking
             try
             {
                 // Fails if the table is missing, and the error is passed on to the caller.
-                dal.ExecuteNonQuery("DROP TABLE 'DevicesDatabaseFiles'");
+                dal.ExecuteNonQuery("DROP TABLE DevicesDatabaseFiles");
             }
             catch (Exception e)
             {
@@ -106,14 +106,14 @@ namespace Norvavan.Tracking
         /// </summary>
         public int AddRecord(RecordDeviceDatabaseFile r)
         {
-            // Locking this instance keeps the insert and last_insert_rowid in step for callers
-            // sharing the object, but not against other instances on the same file.
+            // Locking this instance serialises inserts for callers sharing the object, but not
+            // against other instances on the same database.
             lock (this)
             {
                 int id = 0;
                 try
                 {
-                    // Both statements go in one call so last_insert_rowid reads the row just
+                    // Both statements go in one call so SCOPE_IDENTITY reads the row just
                     // added; doubling single quotes keeps the file name inside its literal, and a
                     // null name is stored as an empty string.
                     id = Int32.Parse(dal.ExecuteScaler("INSERT INTO DevicesDatabaseFiles " +
@@ -123,7 +123,7 @@ namespace Norvavan.Tracking
                                                         r.Year + ", " +
                                                         "'" + (r.DatabaseName ?? "").Replace("'", "''") + "', " +
                                                         "'" + r.CreateTime.ToString("G") + "'" +
-                                                        "); SELECT last_insert_rowid();").ToString());
+                                                        "); SELECT SCOPE_IDENTITY();").ToString());
                     // The caller's record gets the new key, so it can be passed to UpdateRecord or
                     // DeleteRecord later.
                     r.RecordId = id;
@@ -318,7 +318,7 @@ namespace Norvavan.Tracking
                 try
                 {
                     // DISTINCT lists each year once even when several files share it; the order is
-                    // whatever SQLite returns.
+                    // whatever the server returns.
                     string s = "select DISTINCT Year from DevicesDatabaseFiles where DeviceId=" + deviceId.ToString();
                     dt = dal.ExecuteReader(s);
                 }

@@ -68,7 +68,7 @@ namespace Norvavan.Tracking
             {
                 // Nine columns. The readers below accept only rows with exactly nine values, so
                 // adding a column here means changing those length checks too.
-                string str = @"CREATE TABLE [dbo].[DevicesDetails]([Id] INT IDENTITY (1, 1) NOT NULL, [IpSelection] TINYINT NOT NULL DEFAULT((0)), [ComAddress] SMALLINT NOT NULL DEFAULT ((1)), [IpAddress] VARCHAR (24) NOT NULL, [Port] INT NOT NULL, [BaudRate] INT NOT NULL DEFAULT ((9600)), [DeviceOrder] INT NOT NULL DEFAULT ((0)), [DeviceType] INT NOT NULL, [ModbusVersion] TINYINT NOT NULL DEFAULT((0)));";
+                string str = @"CREATE TABLE [dbo].[DevicesDetails]([Id] INT IDENTITY (1, 1) NOT NULL, [IpSelection] TINYINT NOT NULL DEFAULT((0)), [ComAddress] VARCHAR (24) NOT NULL DEFAULT ((1)), [IpAddress] VARCHAR (24) NOT NULL, [Port] INT NOT NULL, [BaudRate] INT NOT NULL DEFAULT ((9600)), [DeviceOrder] INT NOT NULL DEFAULT ((0)), [DeviceType] INT NOT NULL, [ModbusVersion] INT NOT NULL DEFAULT((0)));";
 
 
                 dal.ExecuteNonQuery(str);
@@ -202,7 +202,7 @@ namespace Norvavan.Tracking
                 return new RecordDeviceDetail0(record.Rows[0]);
             }
         }
-        public RecordDeviceDetail0 GetRecord(byte ipSelection, string comAddress, string ipAddress, int port, int modbusAdd, byte deviceType, int baudRate)
+        public RecordDeviceDetail0 GetRecord(byte ipSelection, string comAddress, string ipAddress, int port, int modbusAdd, int deviceType, int baudRate)
         {
             lock (this)
             {
@@ -214,11 +214,11 @@ namespace Norvavan.Tracking
                     // value matches by IP address and port.
                     if (ipSelection == 0)
                     {
-                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND ModbusAdd = " + modbusAdd + " AND DeviceType = " + deviceType + ";");
+                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND DeviceOrder = " + modbusAdd + " AND DeviceType = " + deviceType + ";");
                     }
                     else
                     {
-                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE IpAddress = '" + EscapeSql(ipAddress) + "' AND Port = " + port + " AND ModbusAdd = " + modbusAdd + " AND DeviceType = " + deviceType + ";");
+                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE IpAddress = '" + EscapeSql(ipAddress) + "' AND Port = " + port + " AND DeviceOrder = " + modbusAdd + " AND DeviceType = " + deviceType + ";");
                     }
                 }
                 catch (Exception e)
@@ -240,7 +240,7 @@ namespace Norvavan.Tracking
                 return new RecordDeviceDetail0(record.Rows[0]);
             }
         }
-        public List<RecordDeviceDetail0> GetRecords(byte ipSelection, string comAddress, string ipAddress, int port, int modbusAdd, byte deviceType, int baudRate)
+        public List<RecordDeviceDetail0> GetRecords(byte ipSelection, string comAddress, string ipAddress, int port, int modbusAdd, int deviceType, int baudRate)
         {
             lock (this)
             {
@@ -252,7 +252,7 @@ namespace Norvavan.Tracking
                 {
                     if (ipSelection == 0)
                     {
-                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND ModbusAdd = " + modbusAdd + " AND DeviceType = " + deviceType + " AND BaudRate = " + baudRate + ";");
+                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND DeviceOrder = " + modbusAdd + " AND DeviceType = " + deviceType + " AND BaudRate = " + baudRate + ";");
                     }
                 }
                 catch (Exception)
@@ -441,10 +441,9 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    // ComAddress is written unquoted as a number for the SMALLINT column. The
-                    // update matches on Id only, so an Id not in the table changes no row and
+                    // The update matches on Id only, so an Id not in the table changes no row and
                     // raises nothing.
-                    dal.ExecuteNonQuery("UPDATE DevicesDetails SET IpSelection = " + rc.IpSelection + ", ComAddress = " + rc.ComAddress + ", IpAddress = '" + EscapeSql(rc.IpAddress) + "', Port = " + rc.Port + ", BaudRate = " + rc.BaudRate + ", DeviceOrder = " + rc.DeviceOrder + ", DeviceType = " + rc.DeviceType + ", ModbusVersion = " + rc.ModbusVersion + " WHERE Id = " + rc.Id + ";");
+                    dal.ExecuteNonQuery("UPDATE DevicesDetails SET IpSelection = " + rc.IpSelection + ", ComAddress = '" + EscapeSql(rc.ComAddress) + "', IpAddress = '" + EscapeSql(rc.IpAddress) + "', Port = " + rc.Port + ", BaudRate = " + rc.BaudRate + ", DeviceOrder = " + rc.DeviceOrder + ", DeviceType = " + rc.DeviceType + ", ModbusVersion = " + rc.ModbusVersion + " WHERE Id = " + rc.Id + ";");
                 }
                 catch (Exception e)
                 {
@@ -551,7 +550,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    dal.ExecuteNonQuery("ALTER TABLE DevicesDetails ADD [ModbusVersion] TINYINT DEFAULT((0)) NOT NULL;");
+                    dal.ExecuteNonQuery("ALTER TABLE DevicesDetails ADD [ModbusVersion] INT DEFAULT((0)) NOT NULL;");
                 }
                 catch (Exception e)
                 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Norvavan.EditExp;
-using Norvavan.DataUtils;
 
 namespace Norvavan.Tracking
 {
@@ -259,7 +257,7 @@ namespace Norvavan.Tracking
                     {
                         // Quote doubling here matches AddRecord; as there, nothing is written
                         // unless the version is 3.
-                        dal.ExecuteNonQuery(StringRes.getInstance().UPDATE_nvarchar_SET_description__ + (record.Description ?? "").Replace("'", "''") + "', folderID=" + record.FolderId + ", deviceID=" + record.DeviceId + ")");
+                        dal.ExecuteNonQuery(StringRes.getInstance().UPDATE_nvarchar_SET_description__ + (record.Description ?? "").Replace("'", "''") + "', folderID=" + record.FolderId + " WHERE deviceID=" + record.DeviceId);
                     }
                     catch (Exception e)
                     {

@@ -63,9 +63,8 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // The table has no Id column, yet DeleteRecord and GetRecord filter on Id and the
-                // readers order by Id. Column order here matters because the readers test
-                // ItemArray.Length == 7, which matches these seven columns.
+                // Column order here matters because the readers test ItemArray.Length == 7,
+                // which matches these seven columns.
                 this.dal.ExecuteNonQuery(
                     "CREATE TABLE DevicesDetails2 " +
                     "(Interval int not null, " +
@@ -140,9 +139,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    // Deletion is keyed on Id, which must exist in the table for this statement to
-                    // succeed.
-                    this.dal.ExecuteNonQuery("DELETE FROM DevicesDetails2 WHERE Id=" + id);
+                    this.dal.ExecuteNonQuery("DELETE FROM DevicesDetails2 WHERE DeviceId=" + id);
                 }
                 catch (Exception) { throw; }
             }
@@ -162,7 +159,7 @@ namespace Norvavan.Tracking
                 try
                 {
                     dt = this.dal.ExecuteReader(
-                        "SELECT * FROM DevicesDetails2 WHERE Id=" + recordId);
+                        "SELECT * FROM DevicesDetails2 WHERE DeviceId=" + recordId);
                 }
                 catch (Exception ex) { throw ex; }
 
@@ -196,7 +193,7 @@ namespace Norvavan.Tracking
                     dt = this.dal.ExecuteReader(
                         "SELECT * FROM DevicesDetails2 WHERE " +
                         "StartTime <='" + d.ToString(SETTINGS.DBTIMEFORMAT) + "'" +
-                        " ORDER BY Id");
+                        " ORDER BY DeviceId");
                 }
                 catch (Exception ex) { throw ex; }
 
@@ -229,7 +226,7 @@ namespace Norvavan.Tracking
                     dt = this.dal.ExecuteReader(
                         "SELECT * FROM DevicesDetails2 WHERE " +
                         "(StartTime <='" + d.ToString(SETTINGS.DBTIMEFORMAT) + "') " +
-                        "AND DeviceId =" + id + " ORDER BY Id");
+                        "AND DeviceId =" + id + " ORDER BY DeviceId");
                 }
                 catch (System.Threading.ThreadAbortException) { throw; }
                 catch (Exception ex) 
@@ -268,7 +265,7 @@ namespace Norvavan.Tracking
                     // Ordered per device first, so each device's rows come out grouped together.
                     dt = this.dal.ExecuteReader(
                         "SELECT * FROM DevicesDetails2 "+
-                        "ORDER BY DeviceId, Id ASC");
+                        "ORDER BY DeviceId ASC");
                 }
                 catch (System.Threading.ThreadAbortException) { throw; }
                 catch (Exception ex) 

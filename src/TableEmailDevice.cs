@@ -11,7 +11,7 @@ namespace Norvavan.Tracking
     /// </summary>
     public class TableEmailDevice : ITable
     {
-        private ADataAccessLayer dal;
+        private DataAccessLayer dal;
 
         public TableEmailDevice(String db_name)
         {
@@ -66,13 +66,12 @@ namespace Norvavan.Tracking
         /// 
         public void Delete()
         {
-            // Removes all rows and keeps the table itself.
             lock (this)
             {
                 try
                 {
                     dal.ExecuteNonQuery(
-                        "delete from tbEmailDevice"
+                        "drop table tbEmailDevice"
                         );
                 }
                 catch (Exception e)
@@ -222,7 +221,7 @@ namespace Norvavan.Tracking
                     // Errors are logged and give null, while an e-mail with no links gives an
                     // empty list.
                     dt = null;
-                    Logger.getInstance().Error(-1, "TableEmailDevice:GetRecord", "ADataAccessLayer:ExecuteReader", e.Message);
+                    Logger.getInstance().Error(-1, "TableEmailDevice:GetRecord", "DataAccessLayer:ExecuteReader", e.Message);
                 }
 
                 if (dt == null)
@@ -264,7 +263,7 @@ namespace Norvavan.Tracking
                 catch (Exception e)
                 {
                     dt = null;
-                    Logger.getInstance().Error(-1, "TableEmailDevice:GetRecord", "ADataAccessLayer:ExecuteReader", e.Message);
+                    Logger.getInstance().Error(-1, "TableEmailDevice:GetRecord", "DataAccessLayer:ExecuteReader", e.Message);
                 }
 
                 if (dt != null && dt.Rows != null)

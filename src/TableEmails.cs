@@ -34,15 +34,14 @@ namespace Norvavan.Tracking
                 throw exc;
             }
 
-            // OBJECT_ID returns NULL when the table is not found.
+            // OBJECT_ID returns NULL when the table is not found, which arrives as DBNull.
             if (exist == null)
             {
                 return false;
             }
 
-            // Only this exact object id counts as present; a table that exists under any other id
-            // still returns false.
-            if (exist.ToString() == "1979580712")
+            // Any object id counts as present.
+            if (!(exist is DBNull))
             {
                 return true;
             }
@@ -306,8 +305,8 @@ namespace Norvavan.Tracking
         }
 
          /// <summary>
-         /// Counts the rows whose time column is at or after the given date, compared to the second
-         /// as formatted text.
+         /// Counts the rows whose time column is at or before the given date, that is the e-mails
+         /// due, compared to the second as formatted text.
          /// </summary>
          public int GetRecordsCount(DateTime date)
         {
@@ -316,7 +315,7 @@ namespace Norvavan.Tracking
                 int res = 0;
                 try
                 {
-                    res = int.Parse(dal.ExecuteScaler("select count(*) from " + TABLE_NAME  + " where ([" + TABLE_COLUMN_TIME + "] >= '" + date.ToString("yyyy-MM-dd HH:mm:ss") + "')").ToString());
+                    res = int.Parse(dal.ExecuteScaler("select count(*) from " + TABLE_NAME  + " where ([" + TABLE_COLUMN_TIME + "] <= '" + date.ToString("yyyy-MM-dd HH:mm:ss") + "')").ToString());
                 }
                    
                 catch (System.Threading.ThreadAbortException thex)
@@ -344,7 +343,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("select * from " + TABLE_NAME + " where ([" + TABLE_COLUMN_TIME + "] >= '" + date.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+                    dt = dal.ExecuteReader("select * from " + TABLE_NAME + " where ([" + TABLE_COLUMN_TIME + "] <= '" + date.ToString("yyyy-MM-dd HH:mm:ss") + "')");
                 }
                 catch (System.Threading.ThreadAbortException)
                 {

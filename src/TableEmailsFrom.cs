@@ -24,13 +24,13 @@ namespace Norvavan.Tracking
         #region Functions
 
         /// <summary>
-        /// Doubles backslashes and single quotes so text values stay inside their SQL string
-        /// literals. A null value is stored as empty text.
+        /// Doubles single quotes so text values stay inside their SQL string literals. A null
+        /// value is stored as empty text.
         /// </summary>
         private static string EscapeString(string value)
         {
             if (value == null) return "";
-            return value.Replace("\\", "\\\\").Replace("'", "''");
+            return value.Replace("'", "''");
         }
 
         #region ITable
@@ -39,7 +39,7 @@ namespace Norvavan.Tracking
             object so = "";
             try
             {
-                so = dal.ExecuteScaler("SHOW TABLES LIKE 'EmailsFrom'");
+                so = dal.ExecuteScaler("SELECT name FROM sys.tables WHERE name = 'EmailsFrom'");
             }
             catch (Exception e) { throw e; }
             if (so == null) return false;
@@ -54,7 +54,7 @@ namespace Norvavan.Tracking
             {
                 // Eight columns, matching the length check in GetAllRecords and the positional
                 // INSERT in AddRecord.
-                dal.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS EmailsFrom(RecordId INTEGER PRIMARY KEY AUTO_INCREMENT, Name VARCHAR(255), Surname VARCHAR(255), Email VARCHAR(255), Password VARCHAR(255), SmtpServer VARCHAR(255), SmtpPort INTEGER, Ssl TINYINT);");
+                dal.ExecuteNonQuery("IF OBJECT_ID('EmailsFrom', 'U') IS NULL CREATE TABLE EmailsFrom(RecordId INTEGER IDENTITY PRIMARY KEY, Name VARCHAR(255), Surname VARCHAR(255), Email VARCHAR(255), Password VARCHAR(255), SmtpServer VARCHAR(255), SmtpPort INTEGER, Ssl TINYINT);");
                 // Seeds a placeholder account every time Create runs, even when the table already
                 // existed, so repeated calls add duplicate rows.
                 this.AddRecord(new RecordEmailFrom("Test", "Test", "email@email.com", "password", "smtp.gmail.com", 25, false));
@@ -90,7 +90,7 @@ namespace Norvavan.Tracking
                 {
                     // Text fields go through EscapeString. SmtpPort is inserted as a number and
                     // Ssl is stored as 1 or 0.
-                    recordId = int.Parse(dal.ExecuteScaler("INSERT INTO EmailsFrom VALUES(0,'" +
+                    recordId = int.Parse(dal.ExecuteScaler("INSERT INTO EmailsFrom VALUES('" +
                         EscapeString(r.Name) + "'," +
                         "'" + EscapeString(r.Surname) + "'," +
                         "'" + EscapeString(r.Email) + "'," +
@@ -98,7 +98,7 @@ namespace Norvavan.Tracking
                         "'" + EscapeString(r.SmtpServer) + "'," +
                         r.SmtpPort + "," +
                         (r.Ssl == true ? 1 : 0) + ");" +
-                        "SELECT LAST_INSERT_ID();").ToString());
+                        "SELECT SCOPE_IDENTITY();").ToString());
                     r.RecordId = recordId;
                 }
                 catch (Exception e) { throw e; }

@@ -38,7 +38,7 @@ namespace Norvavan.Tracking
             object so = "";
             try
             {
-                so = dal.ExecuteScaler("SHOW TABLES LIKE 'E2EA'");
+                so = dal.ExecuteScaler("SELECT name FROM sysobjects WHERE xtype='U' AND name='E2EA'");
             }
             catch (Exception e) { throw e; }
             if (so == null) return false;
@@ -52,9 +52,9 @@ namespace Norvavan.Tracking
             try
             {
                 // Time is UNIQUE, so a second insert with the same timestamp fails. The table has
-                // 41 columns: RecordId, Time, T0 to T34, three StatusF flags, StatusTotal and
+                // 42 columns: RecordId, Time, T0 to T34, three StatusF flags, StatusTotal and
                 // PendentSend.
-                dal.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS E2EA(RecordId INTEGER PRIMARY KEY AUTO_INCREMENT,Time DATETIME UNIQUE,T0 INTEGER,T1 INTEGER,T2 INTEGER,T3 INTEGER,T4 INTEGER,T5 INTEGER,T6 INTEGER,T7 INTEGER,T8 INTEGER,T9 INTEGER,T10 INTEGER,T11 INTEGER,T12 INTEGER,T13 INTEGER,T14 INTEGER,T15 INTEGER,T16 INTEGER,T17 INTEGER,T18 INTEGER,T19 INTEGER,T20 INTEGER,T21 INTEGER,T22 INTEGER,T23 INTEGER,T24 INTEGER,T25 INTEGER,T26 INTEGER,T27 INTEGER,T28 INTEGER,T29 INTEGER,T30 INTEGER,T31 INTEGER,T32 INTEGER,T33 INTEGER,T34 INTEGER,StatusF1 TINYINT,StatusF2 TINYINT,StatusF3 TINYINT, StatusTotal TINYINT, PendentSend TINYINT)");
+                dal.ExecuteNonQuery("IF OBJECT_ID('E2EA', 'U') IS NULL CREATE TABLE E2EA(RecordId INTEGER IDENTITY(1,1) PRIMARY KEY,Time DATETIME UNIQUE,T0 INTEGER,T1 INTEGER,T2 INTEGER,T3 INTEGER,T4 INTEGER,T5 INTEGER,T6 INTEGER,T7 INTEGER,T8 INTEGER,T9 INTEGER,T10 INTEGER,T11 INTEGER,T12 INTEGER,T13 INTEGER,T14 INTEGER,T15 INTEGER,T16 INTEGER,T17 INTEGER,T18 INTEGER,T19 INTEGER,T20 INTEGER,T21 INTEGER,T22 INTEGER,T23 INTEGER,T24 INTEGER,T25 INTEGER,T26 INTEGER,T27 INTEGER,T28 INTEGER,T29 INTEGER,T30 INTEGER,T31 INTEGER,T32 INTEGER,T33 INTEGER,T34 INTEGER,StatusF1 TINYINT,StatusF2 TINYINT,StatusF3 TINYINT, StatusTotal TINYINT, PendentSend TINYINT)");
             }
             catch (Exception e) { throw e; }
         }
@@ -80,7 +80,7 @@ namespace Norvavan.Tracking
             {
                 // The table is renamed and then dropped under its new name, so afterwards no E2EA
                 // table remains.
-                dal.ExecuteNonQuery("ALTER TABLE E2EA RENAME " + name + ";");
+                dal.ExecuteNonQuery("EXEC sp_rename 'E2EA', '" + name + "';");
                 dal.ExecuteNonQuery("DROP TABLE " + name + ";");
             }
             catch (Exception e) { throw e; }
@@ -96,7 +96,7 @@ namespace Norvavan.Tracking
             lock (this)
             {
                 int recordId = 0;
-                string sb = "VALUES(0,'" + r.Time.ToString("yyyy-MM-dd HH:mm:ss") + "',";
+                string sb = "VALUES('" + r.Time.ToString("yyyy-MM-dd HH:mm:ss") + "',";
 
                 // At most 35 values are written. If Values64 has fewer than 35, the INSERT has too
                 // few columns and fails.
@@ -110,9 +110,9 @@ namespace Norvavan.Tracking
 
                 try
                 {
-                    // LAST_INSERT_ID is read in the same batch as the insert, so it returns this
-                    // insert's id on this connection.
-                    recordId = int.Parse(dal.ExecuteScaler("INSERT INTO E2EA " + sb + "SELECT LAST_INSERT_ID()").ToString());
+                    // SCOPE_IDENTITY is read in the same batch as the insert, so it returns this
+                    // insert's id.
+                    recordId = int.Parse(dal.ExecuteScaler("INSERT INTO E2EA " + sb + "SELECT SCOPE_IDENTITY()").ToString());
                     r.RecordId = recordId;
                 }
                 catch (Exception e) { throw e; }
@@ -152,8 +152,8 @@ namespace Norvavan.Tracking
                 if (dt == null) { return null; }
                 if (dt.Rows == null) { return null; }
                 if (dt.Rows.Count != 1) { return null; }
-                // Rows that lack all 41 columns give null instead of a partial record.
-                if (dt.Rows[0].ItemArray.Length != 41) { return null; }
+                // Rows that lack all 42 columns give null instead of a partial record.
+                if (dt.Rows[0].ItemArray.Length != 42) { return null; }
 
                 return (new RecordEnergiesEA(dt.Rows[0]));
             }
@@ -167,7 +167,7 @@ namespace Norvavan.Tracking
         public RecordEnergiesEA GetRecord(DateTime time)
         {
             System.Data.DataTable dt = null;
-            try { dt = dal.ExecuteReader("SELECT * FROM E2EA WHERE Time='" + time.ToString("yyyy-MM-dd HH:mm:ss") + "' LIMIT 1;"); }
+            try { dt = dal.ExecuteReader("SELECT TOP 1 * FROM E2EA WHERE Time='" + time.ToString("yyyy-MM-dd HH:mm:ss") + "';"); }
             catch(System.Threading.ThreadAbortException e)
             {
                 throw e;
@@ -181,7 +181,7 @@ namespace Norvavan.Tracking
             if (dt.Rows == null) { return null; }
             // Because Time is UNIQUE, at most one row can match.
             if (dt.Rows.Count < 1) { return null; }
-            if (dt.Rows[0].ItemArray.Length != 41) { return null; }
+            if (dt.Rows[0].ItemArray.Length != 42) { return null; }
 
             return (new RecordEnergiesEA(dt.Rows[0]));
         }

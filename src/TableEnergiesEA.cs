@@ -164,8 +164,8 @@ namespace Norvavan.Tracking
             }
         }
         /// <summary>
-        /// Looks for a record with a higher id but an earlier date than the given one, ordered by
-        /// date. Any result other than exactly one row gives null.
+        /// Looks for the first record with a higher id and a later date than the given one, ordered
+        /// by date. No such record gives null.
         /// </summary>
         public RecordEnergiesEA GetNextRecord(RecordEnergiesEA record)
         {
@@ -176,9 +176,9 @@ namespace Norvavan.Tracking
                 try
                 {
                     dt = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where [_recId]>" + record.RecordId + @" 
-                                    and ([_date]<'" + record.Time.ToString(Consts.MiloDateTimeFormat) + "') order by [_date] " + ";");
+                                    and ([_date]>'" + record.Time.ToString(Consts.MiloDateTimeFormat) + "') order by [_date] " + ";");
                 }
                 catch (Exception ex)
                 {
@@ -402,7 +402,7 @@ namespace Norvavan.Tracking
                                ("select * from " + Consts.EA_TableEnegiesEA
                                + " where [_date]= '"
                                + time.ToString(Consts.MiloDateTimeFormat)
-                               + @"'" + ") \r\n");
+                               + @"'" + " \r\n");
                 }
                 catch (Exception ex)
                 {
@@ -1385,10 +1385,10 @@ namespace Norvavan.Tracking
                     RecordEnergiesEA r2 = this.GetRecord2(time);
                     if ((r1 != null) && (r2 != null))
                     {
-                        // r1 lies after time, so dif1 is negative. r2 lies before time, so dif2 is
-                        // positive.
-                        TimeSpan dif1 = time.Subtract(r1.Time);
-                        TimeSpan dif2 = time.Subtract(r2.Time);
+                        // Both differences are absolute, so the nearer record wins; on a tie r1, the
+                        // later one.
+                        TimeSpan dif1 = time.Subtract(r1.Time).Duration();
+                        TimeSpan dif2 = time.Subtract(r2.Time).Duration();
                         if (dif1.TotalSeconds <= dif2.TotalSeconds)
                         {
                             ret = r1;

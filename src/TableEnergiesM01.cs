@@ -74,16 +74,6 @@ namespace Norvavan.Tracking
                            + "[V64_4] [float] DEFAULT 0,"
                            + "[V64_5] [float] DEFAULT 0,"
                            + "[V64_6] [float] DEFAULT 0,"
-                           + "[V64_7] [float] DEFAULT 0,"
-                           + "[V64_8] [float] DEFAULT 0,"
-                           + "[V64_9] [float] DEFAULT 0,"
-                           + "[V64_10] [float] DEFAULT 0,"
-                           + "[V64_11] [float] DEFAULT 0,"
-                           + "[V64_12] [float] DEFAULT 0,"
-                           + "[V64_13] [float] DEFAULT 0,"
-                           + "[V64_14] [float] DEFAULT 0,"
-                           + "[V64_15] [float] DEFAULT 0,"
-                           + "[V64_16] [float] DEFAULT 0,"
                           + "[StatusF1] [int] NOT NULL DEFAULT 0,"
                           + "[StatusF2] [int] NOT NULL DEFAULT 0,"
                           + "[StatusF3] [int] NOT NULL DEFAULT 0,"
@@ -92,7 +82,7 @@ namespace Norvavan.Tracking
                            + "("
                            + "[Id] ASC"
                            + ")WITH(PAD_INDEX = OFF, STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON[PRIMARY]"
-                           + ") ON[PRIMARY] TEXTIMAGE_ON[PRIMARY]";
+                           + ") ON[PRIMARY]";
 
                 dal.ExecuteNonQuery(sql);
             }
@@ -126,13 +116,13 @@ namespace Norvavan.Tracking
             lock (this)
             {
                 string sql = "INSERT INTO Energies(Time";
-                sql += $",V64_1,V64_2,V64_3,V64_4,V64_5,V64_6,V64_7,V64_8,V64_9,V64_10,V64_11,V64_12,V64_13,V64_14,V64_15,V64_16";
+                sql += $",V64_1,V64_2,V64_3,V64_4,V64_5,V64_6";
                 sql += $",StatusF1,StatusF2,StatusF3,StatusTotal";
                 // Times are written at whole-second precision, so fractions of a second stored in
                 // datetime2(7) are never produced by this insert. Lookups that format t the same
                 // way stay consistent with it.
                 sql += $") VALUES(N'{r.Time.ToString("yyyy-MM-dd HH:mm:ss")}'";
-                // One value is appended per element of Values64, and the column list names sixteen
+                // One value is appended per element of Values64, and the column list names six
                 // V64 columns. The array length must match that count or the statement fails.
                 for (int i = 0; i < r.Values64.Length; i++)
                 {

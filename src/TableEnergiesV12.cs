@@ -673,8 +673,8 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// An exact match wins. Otherwise the result is whichever of GetRecord3 and GetRecord2 has
-        /// the smaller signed difference from time. If only one of them exists, that one is used,
+        /// An exact match wins. Otherwise the result is whichever of GetRecord3 and GetRecord2 lies
+        /// nearer to time. If only one of them exists, that one is used,
         /// and if neither exists the result is null.
         /// </summary>
         public IRecordEnergies GetRecordX(DateTime time)
@@ -691,10 +691,10 @@ namespace Norvavan.Tracking
                     RecordEnergiesV12 recordU = GetRecord2(time);
                     if (recordL != null && recordU != null)
                     {
-                        TimeSpan elapsedL = time.Subtract(recordL.Time);
-                        TimeSpan elapsedU = time.Subtract(recordU.Time);
+                        TimeSpan elapsedL = time.Subtract(recordL.Time).Duration();
+                        TimeSpan elapsedU = time.Subtract(recordU.Time).Duration();
 
-                        // The comparison uses signed seconds. For example, differences of 30 and
+                        // The comparison uses absolute seconds. For example, differences of 30 and
                         // 45 pick recordL, and on a tie recordL also wins.
                         if (elapsedL.TotalSeconds <= elapsedU.TotalSeconds)
                         {

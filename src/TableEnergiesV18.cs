@@ -193,11 +193,9 @@ namespace Norvavan.Tracking
                 DataTable dataTable = null;
                 try
                 {
-                    // Matches the given RecordId and a later time in the same row, so at most one
-                    // row can qualify, and only if that record's stored time is later than
-                    // record.Time.
-                    dataTable = dal.ExecuteReader("select * from [ActivedPower18]"
-                                 + " where RecordId=" + record.RecordId + " and Time>'" + record.Time.ToString(DateTimeFormat) + "'" + ";");
+                    // The first record with a higher RecordId and a later time than the given one.
+                    dataTable = dal.ExecuteReader("select TOP 1 * from [ActivedPower18]"
+                                 + " where RecordId>" + record.RecordId + " and Time>'" + record.Time.ToString(DateTimeFormat) + "'" + " ORDER BY Time;");
                 }
                 catch (Exception exc)
                 {

@@ -20,7 +20,7 @@ namespace Norvavan.Tracking
         {
             object exist="";
             try
-            { exist = dal.ExecuteScaler("SELECT tbl_name FROM sqlite_master WHERE type='table' AND tbl_name='Event_3_4_Rules';"); }
+            { exist = dal.ExecuteScaler("SELECT name FROM sysobjects WHERE xtype='U' AND name='Event_3_4_Rules';"); }
             catch (System.Exception ex)
             { throw ex; }
 
@@ -32,7 +32,7 @@ namespace Norvavan.Tracking
         public void Create()
         {
             try
-            { dal.ExecuteNonQuery("CREATE TABLE Event_3_4_Rules (Id INTEGER PRIMARY KEY AUTOINCREMENT, Time BLOB, Phase INTEGER, Type INTEGER, Unit INTEGER, Rule1 INTEGER, Rule2 INTEGER, Rule3 INTEGER, Rule4 INTEGER, Rule5 INTEGER, Hysteresis INTEGER, Active INTEGER)"); }
+            { dal.ExecuteNonQuery("CREATE TABLE Event_3_4_Rules (Id INT IDENTITY(1,1) PRIMARY KEY, Time DATETIME, Phase INTEGER, Type INTEGER, Unit INTEGER, Rule1 INTEGER, Rule2 INTEGER, Rule3 INTEGER, Rule4 INTEGER, Rule5 INTEGER, Hysteresis INTEGER, Active INTEGER)"); }
             catch (System.Exception ex)
             { throw ex; }
         }
@@ -63,9 +63,9 @@ namespace Norvavan.Tracking
                 string Data = "'" + rec.Time.ToString("yyyy-MM-dd HH:mm:ss") + "', " + rec.Phase + ", " + rec.Type + ", " + rec.Unit + ", " + rec.Rule1 + ", " + rec.Rule2 + ", " + rec.Rule3 + ", " + rec.Rule4 + ", " + rec.Rule5 + ", " + rec.Hysteresis + ", " + rec.Active;
                 try
                 {
-                    // The insert and last_insert_rowid() run as one batch so the scalar result is
+                    // The insert and SCOPE_IDENTITY() run as one batch so the scalar result is
                     // the new Id, which is also copied into rec.
-                    recordid = Int32.Parse(dal.ExecuteScaler("INSERT INTO Event_3_4_Rules VALUES(NULL, " + Data + "); SELECT last_insert_rowid()").ToString());
+                    recordid = Int32.Parse(dal.ExecuteScaler("INSERT INTO Event_3_4_Rules VALUES(" + Data + "); SELECT CAST(SCOPE_IDENTITY() AS int)").ToString());
                     rec.RecordId = recordid;
                 }
                 catch (System.Exception ex)

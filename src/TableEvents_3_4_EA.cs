@@ -100,7 +100,7 @@ namespace Norvavan.Tracking
             {
                 int ret = 0;
                 string cmd = "('"
-                + SqlText(r.RuleId) + "','" + SqlText(r.M1Id) + "','" + SqlText(r.M2Id) + "','" + SqlText(r.M3Id) + "','" + SqlText(r.M4Id) + "','" + SqlText(r.Complete) + "')";
+                + SqlText(r.RuleId) + "','" + SqlText(r.M1Id) + "','" + SqlText(r.M2Id) + "','" + SqlText(r.M3Id) + "','" + SqlText(r.M4Id) + "','" + SqlText(r.Complete) + "',getdate())";
                 try
                 {
                     // @@IDENTITY gives the last identity value generated on this connection's

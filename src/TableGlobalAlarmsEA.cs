@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Threading;
-using SDCardProjectLibrary;
 
 namespace Norvavan.Tracking
 {

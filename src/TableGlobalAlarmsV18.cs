@@ -92,9 +92,9 @@ namespace Norvavan.Tracking
                 DataTable recordTable = null;
 
                 // Alarms carry no time of their own, so the range filter uses the linked
-                // Measurements_V19 row. Both bounds are inclusive and use the unambiguous yyyyMMdd
+                // Measurements18 row. Both bounds are inclusive and use the unambiguous yyyyMMdd
                 // form, e.g. 20240105 13:07:09.250.
-                try { recordTable = dal.ExecuteReader("SELECT Global.* FROM GlobalAlarms_V18 AS Global inner join  Measurements_V19 as Measurement "+
+                try { recordTable = dal.ExecuteReader("SELECT Global.* FROM GlobalAlarms_V18 AS Global inner join  Measurements18 as Measurement "+
                                                       " on Global.M_RecordId = Measurement.RecordId " +
                                                       " WHERE Measurement.[Time] >= '" + InitDate.ToString("yyyyMMdd HH:mm:ss.fff") + "' AND Measurement.[Time] <= '" + EndDate.ToString("yyyyMMdd HH:mm:ss.fff") + "';"); }
                 catch (ThreadAbortException ex) { throw ex; }

@@ -39,8 +39,8 @@ namespace Norvavan.Tracking
         }
         public void Create()
         {
-            // Always created in dbSDCARD. RecordId is an identity starting at 1.
-            try { dal.ExecuteNonQuery("Use [dbSDCARD]; Create Table tblInstantValuesM01 ([RecordId] INT NOT NULL IDENTITY(1,1), [Time] Datetime Not Null, T int Not Null, RH int Not Null, RH2 int Not Null, Pa int Not Null, Pt int Not Null, WVDkm int Not Null, WS int Not Null, WG int Not Null, WLL int Not Null, BATT int Not Null, DD int Not Null, DEV int Not Null, WDkm int Not Null, WD int Not Null, Rc int Not Null, Rd int Not Null, Ri int Not Null, Hc int Not Null, Hd int Not Null, Hi int Not Null, Vs int Not Null, Ac int Not Null, Ad int Not Null, Ai int Not Null, Rain int Not Null, StW int Not Null, ST1 int Not Null, ST2 int Not Null, ST3 int Not Null, Isal int Not Null, Stz int Not Null, SatV int Not Null, Stlat int Not Null, Stlon int Not Null ) "); }
+            // Created in the device database. RecordId is an identity starting at 1.
+            try { dal.ExecuteNonQuery("Create Table tblInstantValuesM01 ([RecordId] INT NOT NULL IDENTITY(1,1), [Time] Datetime Not Null, T int Not Null, RH int Not Null, RH2 int Not Null, Pa int Not Null, Pt int Not Null, WVDkm int Not Null, WS int Not Null, WG int Not Null, WLL int Not Null, BATT int Not Null, DD int Not Null, DEV int Not Null, WDkm int Not Null, WD int Not Null, Rc int Not Null, Rd int Not Null, Ri int Not Null, Hc int Not Null, Hd int Not Null, Hi int Not Null, Vs int Not Null, Ac int Not Null, Ad int Not Null, Ai int Not Null, Rain int Not Null, StW int Not Null, ST1 int Not Null, ST2 int Not Null, ST3 int Not Null, Isal int Not Null, Stz int Not Null, SatV int Not Null, Stlat int Not Null ) "); }
             catch (Exception ex) { throw ex; }
         }
         public void Delete()
@@ -48,7 +48,7 @@ namespace Norvavan.Tracking
             // Serialised on the DataAccessLayer instance rather than on this object.
             lock (dal)
             {
-                try { dal.ExecuteNonQuery("Use [dbSDCARD]; Drop Table tblInstantValuesM01"); }
+                try { dal.ExecuteNonQuery("Drop Table tblInstantValuesM01"); }
                 catch (Exception ex) { throw ex; }
             }
         }
@@ -70,7 +70,7 @@ namespace Norvavan.Tracking
             }
             // The OUTPUT clause captures the identity into @output, and the trailing select
             // returns it as the scalar that int.Parse reads.
-            try { id = int.Parse(dal.ExecuteScaler(@"SET DATEFORMAT dmy; declare @output table (tmpid int);INSERT INTO tblInstantValuesM01 (Time, T, RH, RH2, Pa, Pt, WVDkm, WS, WG, WLL, BATT, DD, DEV, WDkm, WD, Rc, Rd, Ri, Hc, Hd, Hi, Vs, Ac, Ad, Ai, Rain, StW, ST1, ST2, ST3, Isal, Stz, SatV, Stlat, Stlon) output INSERTED.RecordId into @output VALUES(" + values + @" select tmpid from @output").ToString()); d.RecordId = id; }
+            try { id = int.Parse(dal.ExecuteScaler(@"SET DATEFORMAT dmy; declare @output table (tmpid int);INSERT INTO tblInstantValuesM01 (Time, T, RH, RH2, Pa, Pt, WVDkm, WS, WG, WLL, BATT, DD, DEV, WDkm, WD, Rc, Rd, Ri, Hc, Hd, Hi, Vs, Ac, Ad, Ai, Rain, StW, ST1, ST2, ST3, Isal, Stz, SatV, Stlat) output INSERTED.RecordId into @output VALUES(" + values + @" select tmpid from @output").ToString()); d.RecordId = id; }
             catch (Exception ex) { throw ex; }
             return id;
         }

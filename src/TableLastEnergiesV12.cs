@@ -167,16 +167,16 @@ namespace Norvavan.Tracking
                 lock (this)
                 {
                     // insert
-                    string sql = "(";
+                    string sql = "(0,";
 
-                    // Builds "(v0,v1,...)" from Values64 in order; the list must line up with the
-                    // table's columns, including DeviceID first.
+                    // Builds "(0,v0,v1,...)": DeviceID 0, then Values64 in order, lining up with the
+                    // column list of the insert below.
                     for (int i = 0; i < record.Values64.Length; i++)
                     {
                         sql += record.Values64[i];
 
                         // The closing parenthesis is added only after the last element, so an
-                        // empty Values64 leaves just "(".
+                        // empty Values64 leaves just "(0,".
                         if (i != record.Values64.Length - 1)
                         {
                             sql += ",";
@@ -191,7 +191,7 @@ namespace Norvavan.Tracking
 
                     try
                     {
-                        dal.ExecuteNonQuery("REPLACE tblastenerigesV12 values" + sql);
+                        dal.ExecuteNonQuery("INSERT INTO tblastenerigesV12 (DeviceID, Value64_0, Value64_1, Value64_2, Value64_3, Value64_4, Value64_5, Value64_6, Value64_7, Value64_8, Value64_9, Value64_10, Value64_11, Value64_12) values" + sql);
 
                     }
                     catch (Exception e)
@@ -222,7 +222,7 @@ namespace Norvavan.Tracking
                         // Columns are listed explicitly so the row reaches the record constructor
                         // in a fixed order.
                         dt = dal.ExecuteReader(@"SELECT
-DeviceID, Value64_0, Value64_1, Value64_2, Value64_3, Value64_4, Value64_5, Value64_6, Value64_7, Value64_8, Value64_9, Value64_10, Value64_11, Value64_12, 
+Value64_0, Value64_1, Value64_2, Value64_3, Value64_4, Value64_5, Value64_6, Value64_7, Value64_8, Value64_9, Value64_10, Value64_11, Value64_12, 
                       Value64_13, Value64_14, Value64_15, Value64_16, Value64_17, Value64_18, Value64_19, Value64_20, Value64_21, Value64_22, Value64_23, Value64_24,
                        Value64_25, Value64_26, Value64_27, Value64_28, Value64_29, Value64_30, Value64_31 ,
 Value64_32, Value64_33, Value64_34, Value64_35, Value64_36, Value64_37, Value64_38, Value64_39, Value64_40, Value64_41, Value64_42, Value64_43, Value64_44, Value64_45, 

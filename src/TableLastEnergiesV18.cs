@@ -28,9 +28,8 @@ namespace Norvavan.Tracking
 
             try
             {
-                // OBJECT_ID returns a numeric object id or DBNULL, never the table name, so this
-                // string test only returns true if that id's text equals the name.
-                result = dal.ExecuteScaler("SELECT OBJECT_ID('" + "lastenergiesv18', 'U')");
+                // The table's name in lower case, or no value when the table is missing.
+                result = dal.ExecuteScaler("SELECT LOWER(name) FROM sysobjects WHERE xtype='U' AND name='" + "lastenergiesv18'");
             }
             catch (Exception exp)
             {

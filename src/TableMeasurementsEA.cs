@@ -110,7 +110,7 @@ namespace Norvavan.Tracking
             {
                 // The returned scalar is parsed as an int, so a null or non-numeric result throws
                 // here rather than returning 0.
-                result = int.Parse(dal.ExecuteScaler("INSERT INTO measurements(values32, time) OUTPUT INSERTED.ID Values('" + s + " ;SELECT Cast(SCOPE_IDENTITY() AS INT)").ToString());
+                result = int.Parse(dal.ExecuteScaler("INSERT INTO measurements(values32, time) OUTPUT INSERTED.recordid Values('" + s + " ;SELECT Cast(SCOPE_IDENTITY() AS INT)").ToString());
                 r.RecordId = result;
             }
             catch (Exception ex)

@@ -46,9 +46,8 @@ namespace Norvavan.Tracking
         }
         public void Create()
         {
-            // The table is always created in dbSDCARD, whichever database the connection string
-            // names. RecordId is an identity starting at 1, so new rows get increasing ids.
-            try { dal.ExecuteNonQuery("Use [dbSDCARD]; Create Table tblMeasurements01 ([RecordId] INT NOT NULL IDENTITY(1,1), [Time] Datetime Not Null, Volt int Not Null, Temperature int Not Null, Humidity int Not Null, Humidity2 int Not Null, Pressure int Not Null, WindDirection int Not Null, WindSpeed int Not Null, WindGust int Not Null, WindLull int Not Null, WindDrift int Not Null, SoilT1 int Not Null, SoilT2 int Not Null, SoilT3 int Not Null, Rain int Not Null, Ambient int Not Null, Irradiance1 int Not Null, Irradiance2 int Not Null, Irradiance3 int Not Null, Irradiance4 int Not Null, Sd1 int Null, Sd2 int Null, Sd3 int Null, Sd4 int Null, Sd5 int Null ) "); }
+            // RecordId is an identity starting at 1, so new rows get increasing ids.
+            try { dal.ExecuteNonQuery("Create Table tblMeasurements01 ([RecordId] INT NOT NULL IDENTITY(1,1), [Time] Datetime Not Null, Volt int Not Null, Temperature int Not Null, Humidity int Not Null, Humidity2 int Not Null, Pressure int Not Null, WindDirection int Not Null, WindSpeed int Not Null, WindGust int Not Null, WindLull int Not Null, WindDrift int Not Null, SoilT1 int Not Null, SoilT2 int Not Null, SoilT3 int Not Null, Rain int Not Null, Ambient int Not Null, Irradiance1 int Not Null, Irradiance2 int Not Null, Irradiance3 int Not Null, Irradiance4 int Not Null, Sd1 int Null, Sd2 int Null, Sd3 int Null, Sd4 int Null, Sd5 int Null ) "); }
             catch (Exception ex) { throw ex; }
         }
         public void Delete()
@@ -57,7 +56,7 @@ namespace Norvavan.Tracking
             // object.
             lock (dal)
             {
-                try { dal.ExecuteNonQuery("Use [dbSDCARD]; Drop Table tblMeasurements01"); }
+                try { dal.ExecuteNonQuery("Drop Table tblMeasurements01"); }
                 catch (Exception ex) { throw ex; }
             }
         }

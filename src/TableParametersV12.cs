@@ -22,7 +22,7 @@ namespace Norvavan.Tracking
         {
             try
             {
-                dal.ExecuteNonQuery("CREATE TABLE Parameters_V12 (Id INTEGER PRIMARY KEY AUTOINCREMENT, Time BLOB, V_RMS_1_1 INTEGER, A_RMS_1_1 INTEGER, P_1_1 INTEGER, RA_1_1 INTEGER, PF_1_1 INTEGER, U_1_1 INTEGER, F1_1_1 INTEGER, V_RMS_2_1 INTEGER, A_RMS_2_1 INTEGER, P_2_1 INTEGER, RA_2_1 INTEGER, PF_2_1 INTEGER, U_2_1 INTEGER, F1_2_1 INTEGER, V_RMS_3_1 INTEGER, A_RMS_3_1 INTEGER, P_3_1 INTEGER, RA_3_1 INTEGER, PF_3_1 INTEGER, U_3_1 INTEGER, F1_3_1 INTEGER, V_RMS_n_1 INTEGER, A_RMS_n_1 INTEGER, A_max_1 INTEGER, Hz_1 INTEGER, V_RMS_ph_av_1 INTEGER, A_RMS_ph_av_1 INTEGER, P_ph_1 INTEGER, P_pl_1 INTEGER, P_os_1 INTEGER, PHA_ph_1 INTEGER, PHA_pl_1 INTEGER, PHA_os_1 INTEGER, RA_ph_1 INTEGER, RA_pl_1 INTEGER, RA_os_1 INTEGER, PF_ph_1 INTEGER, PF_pl_1 INTEGER, PF_os_1 INTEGER, U_ph_1 INTEGER, U_pl_1 INTEGER, U_os_1 INTEGER,  FREQ_1 INTEGER)");                
+                dal.ExecuteNonQuery("CREATE TABLE Parameters_V12 (Id INT IDENTITY(1,1) PRIMARY KEY, Time DATETIME, V_RMS_1_1 INTEGER, A_RMS_1_1 INTEGER, P_1_1 INTEGER, RA_1_1 INTEGER, PF_1_1 INTEGER, U_1_1 INTEGER, F1_1_1 INTEGER, V_RMS_2_1 INTEGER, A_RMS_2_1 INTEGER, P_2_1 INTEGER, RA_2_1 INTEGER, PF_2_1 INTEGER, U_2_1 INTEGER, F1_2_1 INTEGER, V_RMS_3_1 INTEGER, A_RMS_3_1 INTEGER, P_3_1 INTEGER, RA_3_1 INTEGER, PF_3_1 INTEGER, U_3_1 INTEGER, F1_3_1 INTEGER, V_RMS_n_1 INTEGER, A_RMS_n_1 INTEGER, A_max_1 INTEGER, Hz_1 INTEGER, V_RMS_ph_av_1 INTEGER, A_RMS_ph_av_1 INTEGER, P_ph_1 INTEGER, P_pl_1 INTEGER, P_os_1 INTEGER, PHA_ph_1 INTEGER, PHA_pl_1 INTEGER, PHA_os_1 INTEGER, RA_ph_1 INTEGER, RA_pl_1 INTEGER, RA_os_1 INTEGER, PF_ph_1 INTEGER, PF_pl_1 INTEGER, PF_os_1 INTEGER, U_ph_1 INTEGER, U_pl_1 INTEGER, U_os_1 INTEGER,  FREQ_1 INTEGER)");                
             }
             catch (System.Exception ex)
             {
@@ -67,9 +67,9 @@ namespace Norvavan.Tracking
             }
             try
             {
-                // The insert and last_insert_rowid() run as one batch so the scalar result is the
+                // The insert and SCOPE_IDENTITY() run as one batch so the scalar result is the
                 // Id of the row just added.
-                recordid = Int32.Parse(dal.ExecuteScaler("INSERT INTO Parameters_V12 VALUES(NULL, " + Data + "; SELECT last_insert_rowid()").ToString());
+                recordid = Int32.Parse(dal.ExecuteScaler("INSERT INTO Parameters_V12 VALUES(" + Data + "; SELECT CAST(SCOPE_IDENTITY() AS int)").ToString());
                 parameters.RecordId = recordid;
             }
             catch (System.Exception ex)
@@ -83,9 +83,7 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // VACUUM runs after every single delete and rewrites the whole database file, so
-                // deleting many rows one by one is slow.
-                dal.ExecuteNonQuery("DELETE FROM Parameters_V12 WHERE Id=" + recordid.ToString() + "; VACUUM");
+                dal.ExecuteNonQuery("DELETE FROM Parameters_V12 WHERE Id=" + recordid.ToString() + "");
             }
             catch (System.Exception ex)
             {
@@ -130,9 +128,9 @@ namespace Norvavan.Tracking
             }
             if (dt == null || dt.Rows == null) return null;
             if (dt.Rows.Count != 1) return null;
-            // Any row whose column count is not 18 yields null, and a read error is logged and
+            // Any row whose column count is not 45 yields null, and a read error is logged and
             // also yields null, unlike the Id lookup, which rethrows.
-            if (dt.Rows[0].ItemArray.Length != 18) return null;
+            if (dt.Rows[0].ItemArray.Length != 45) return null;
             return new RecordParametersV12(dt.Rows[0]);
         }
 
@@ -164,7 +162,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("SELECT * FROM Parameters_V12 ORDER BY Id DESC LIMIT 1;");
+                    dt = dal.ExecuteReader("SELECT TOP 1 * FROM Parameters_V12 ORDER BY Id DESC;");
                 }
                 catch (System.Exception ex)
                 {

@@ -74,11 +74,22 @@ namespace Norvavan.Tracking {
             DatabaseName = "Record_" + deviceId + "_" + year;
             CreateTime = createTime;
         }
+        /// <summary>
+        /// Reads a DevicesDatabaseFiles row by position: RecordId, DeviceId, Year, DatabaseFile,
+        /// CreateTime. The stored file name is kept as it is.
+        /// </summary>
+        public RecordDeviceDatabaseFile(System.Data.DataRow row) {
+            RecordId = int.Parse(row[0].ToString());
+            Year = int.Parse(row[2].ToString());
+            DeviceId = int.Parse(row[1].ToString());
+            DatabaseName = row[3].ToString();
+            CreateTime = DateTime.Parse(row[4].ToString());
+        }
         #endregion
     }
     /// <summary>
     /// Access to the Parameters table, which holds one row per reading: an identity ID, a TIME and
-    /// the columns VALUE1 to VALUE32.
+    /// the columns VALUE1 to VALUE34.
     /// </summary>
     public class TableParametersV18 : ITable {
 
@@ -91,14 +102,14 @@ namespace Norvavan.Tracking {
         public bool Exist() {
             object value = "";
             try {
-                value = dal.ExecuteScaler("SELECT name FROM msdb.sys.tables where name  = 'parameters'");
+                value = dal.ExecuteScaler("SELECT name FROM sys.tables where name  = 'parameters'");
             } catch (Exception e) {
                 throw e;
             }
             if (value == null) {
                 return false;
             }
-            if (value.ToString() == "parameters") {
+            if (value.ToString() == "Parameters") {
                 return true;
             }
             return false;
@@ -141,6 +152,8 @@ namespace Norvavan.Tracking {
                                     "[VALUE30] [int] NULL," +
                                     "[VALUE31] [int] NULL," +
                                     "[VALUE32] [int] NULL," +
+                                    "[VALUE33] [int] NULL," +
+                                    "[VALUE34] [int] NULL," +
                                     ") ON [PRIMARY]");
             } catch (Exception e) {
                 throw e;
@@ -159,7 +172,7 @@ namespace Norvavan.Tracking {
         #region record action
         /// <summary>
         /// Builds an insert whose values are the time and then each value in array order. Values32
-        /// therefore needs exactly 32 entries to match the VALUE1 to VALUE32 columns.
+        /// therefore needs exactly 34 entries to match the VALUE1 to VALUE34 columns.
         /// </summary>
         public int AddRecord(RecordParametersV18 record) {
             int index = 0;

@@ -55,6 +55,9 @@ namespace Norvavan.Tracking
                     next_period_date = current_time.AddMonths(1);
                 }                    
                 int inductive_p = 0; int capacitive_p = 0; InductiveCapacitivePctOfDevice(out inductive_p, out capacitive_p);
+                dal.ExecuteNonQuery("IF OBJECT_ID('supplies_controls', 'U') IS NULL CREATE TABLE supplies_controls (day_of_month int NOT NULL, current_period_date datetime NOT NULL, "
+                    + "next_period_date datetime NOT NULL, current_process_date datetime NOT NULL, inductive_percentage int NOT NULL, capacitive_percentage int NOT NULL, "
+                    + "manual_or_device int NOT NULL, device_reset int NOT NULL, reset_value bigint NOT NULL)");
                 
                 // This inserts a first row directly, then AddRecord inserts the same values again
                 // and trims to the last row.

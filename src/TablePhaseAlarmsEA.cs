@@ -12,7 +12,7 @@ namespace Norvavan.Tracking
     /// </summary>
     public class TablePhaseAlarmsEA : ITablePhaseAlarms, ITable
     {
-        private ADataAccessLayer dal;
+        private DataAccessLayer dal;
 
         /// ---------------------------------------------------------------------------------------
         public TablePhaseAlarmsEA(String db_name)

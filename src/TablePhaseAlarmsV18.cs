@@ -26,7 +26,7 @@ namespace Norvavan.Tracking
 
         #region ITable
         /// <summary>
-        /// Returns true only when SHOW TABLES yields exactly the name PAV18. A null scalar, meaning
+        /// Returns true only when sysobjects yields exactly the name PAV18. A null scalar, meaning
         /// no matching table, gives false.
         /// </summary>
         public bool Exist()
@@ -34,7 +34,7 @@ namespace Norvavan.Tracking
             object so = "";
             try
             {
-                so = dal.ExecuteScaler("SHOW TABLES LIKE 'PAV18'");
+                so = dal.ExecuteScaler("SELECT name FROM sysobjects WHERE xtype = 'U' AND name = 'PAV18'");
             }
             catch (Exception e) { throw e; }
             if (so == null) return false;
@@ -49,10 +49,10 @@ namespace Norvavan.Tracking
             {
                 // Column order here must match the positional INSERT in AddRecord and the
                 // five-column check in GetRecords.
-                dal.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS PAV18(" +
-                    "RecordId INTEGER PRIMARY KEY AUTO_INCREMENT," +
+                dal.ExecuteNonQuery("CREATE TABLE PAV18(" +
+                    "RecordId INT IDENTITY(1,1) PRIMARY KEY," +
                     "PhaseOrder TINYINT," +
-                    "AlarmType TINYINT," +
+                    "AlarmType SMALLINT," +
                     "MRecordId INT," +
                     "Active TINYINT)");
             }
@@ -85,13 +85,13 @@ namespace Norvavan.Tracking
             int recordId = 0;
             try
             {
-                // The leading 0 lets AUTO_INCREMENT assign RecordId. The scalar result is parsed
-                // as an int, so an empty or non-numeric result throws.
-                recordId = int.Parse(dal.ExecuteScaler("INSERT INTO PAV18 VALUES(0," +
+                // The identity assigns RecordId and SCOPE_IDENTITY returns it. The scalar result is
+                // parsed as an int, so an empty or non-numeric result throws.
+                recordId = int.Parse(dal.ExecuteScaler("INSERT INTO PAV18 VALUES(" +
                     r.PhaseOrder + "," +
                     r.AlarmType + "," +
                     r.MRecordId + "," +
-                    r.Active + ");").ToString());
+                    r.Active + "); SELECT CAST(SCOPE_IDENTITY() AS int);").ToString());
                 // Writes the assigned id back into the caller's record so later UpdateRecord calls
                 // target the right row.
                 r.RecordId = recordId;
@@ -142,9 +142,10 @@ namespace Norvavan.Tracking
                 System.Data.DataTable dt = null;
                 try
                 {
-                    // Dates are formatted as yyyy-MM-dd, so the time of day in d1 and d2 is
-                    // dropped. For example, 2024-03-05 14:00 is sent as '2024-03-05'.
-                    dt = dal.ExecuteReader("SELECT * FROM PAV18 WHERE Time BETWEEN '" + d1.ToString("yyyy-MM-dd") + "' AND '" + d2.ToString("yyyy-MM-dd") + "';"); ;
+                    // PAV18 has no time of its own, so the range goes through the linked
+                    // Measurements18 row. Dates are formatted as yyyy-MM-dd, so the time of day in
+                    // d1 and d2 is dropped. For example, 2024-03-05 14:00 is sent as '2024-03-05'.
+                    dt = dal.ExecuteReader("SELECT PAV18.* FROM PAV18 INNER JOIN Measurements18 ON PAV18.MRecordId = Measurements18.recordId WHERE Measurements18.time BETWEEN '" + d1.ToString("yyyy-MM-dd") + "' AND '" + d2.ToString("yyyy-MM-dd") + "';"); ;
                 }
                 catch (Exception e)
                 {
@@ -230,9 +231,9 @@ namespace Norvavan.Tracking
             System.Data.DataTable dt = null;
             try
             {
-                // This query selects the row or rows with the highest RecordId from MV18 and
+                // This query selects the row or rows with the highest RecordId from PAV18 and
                 // builds RecordPhaseAlarmsV18 objects from them.
-                dt = dal.ExecuteReader("SELECT * FROM MV18 WHERE RecordId >= ALL(SELECT RecordId FROM MV18);");
+                dt = dal.ExecuteReader("SELECT * FROM PAV18 WHERE RecordId >= ALL(SELECT RecordId FROM PAV18);");
             }
             catch (Exception e) { throw e; }
             if (dt == null) { return null; }
@@ -248,9 +249,8 @@ namespace Norvavan.Tracking
         public RecordPhaseAlarmsV18 FindRecord(int mrecordId)
         {
             System.Data.DataTable dt = null;
-            // LIMIT 1 means only the first match by MRecordId is returned when several rows share
-            // it.
-            try { dt = dal.ExecuteReader("SELECT * FROM PAV18 WHERE MRecordId=" + mrecordId + " LIMIT 1;"); }
+            // TOP 1 means only the first match is returned when several rows share it.
+            try { dt = dal.ExecuteReader("SELECT TOP 1 * FROM PAV18 WHERE MRecordId=" + mrecordId + ";"); }
             catch (Exception e) { throw e; }
             if (dt == null) { return null; }
             if (dt.Rows.Count != 1) { return null; }

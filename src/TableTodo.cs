@@ -425,7 +425,7 @@ namespace Norvavan.Tracking
             {
                 List<RecordDeviceDetail0> ret = new List<RecordDeviceDetail0>();
                 DataTable result = null;
-                string cmd = "select B.recordId,B.hostId,B.recordFrom,B.recordTime,B.dataType,B.hasValue,B.value,B.threshold from Records_Todo As A INNER JOIN RecordsDD0 As B ON A.relationId=B.recordId  where A.recordId=@recordId";
+                string cmd = "select B.* from Records_Todo As A INNER JOIN DevicesDetails As B ON A.deviceId=B.Id  where A.recordId=@recordId";
                 // rId is an int, so this text substitution only inserts digits.
                 cmd=cmd.Replace("@recordId", rId.ToString());
                 try
@@ -446,9 +446,9 @@ namespace Norvavan.Tracking
                 {
                     for (int i = 0; i < result.Rows.Count; i++)
                     {
-                        // Only rows whose eight columns match the select list are turned into
+                        // Only rows with the nine DevicesDetails columns are turned into
                         // objects.
-                        if (result.Rows[i].ItemArray.Length == 8)
+                        if (result.Rows[i].ItemArray.Length == 9)
                         {
                             ret.Add(new RecordDeviceDetail0(result.Rows[i]));
                         }

@@ -21,13 +21,12 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Doubles backslashes and single quotes so that a description can sit inside a quoted SQL
-        /// string literal.
+        /// Doubles single quotes so that a description can sit inside a quoted SQL string literal.
         /// </summary>
         private static string EscapeSql(string value)
         {
             if (value == null) return null;
-            return value.Replace("\\", "\\\\").Replace("'", "''");
+            return value.Replace("'", "''");
         }
 
         public bool Exist()
@@ -35,9 +34,9 @@ namespace Norvavan.Tracking
             object retObj = "";
             try
             {
-                // If the table exists, SHOW TABLES returns its name, and any other result means it
+                // If the table exists, sys.tables returns its name, and any other result means it
                 // does not exist.
-                retObj = dal.ExecuteScaler("SHOW TABLES LIKE '" + _tableName + "'");
+                retObj = dal.ExecuteScaler("SELECT name FROM sys.tables WHERE name = '" + _tableName + "'");
             }
             catch (Exception)
             {
@@ -54,11 +53,11 @@ namespace Norvavan.Tracking
             {
                 // The id column is the key and is auto-incremented, and FolderId is 0 when no
                 // value is given.
-                dal.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS `" + _tableName + "`(" +
-                    "`id` Int NOT NULL AUTO_INCREMENT , " +
-                    "`Description` Char(50)," +
-                    "`FolderId` Int Default 0," +
-                    "Constraint `PK_" + _tableName + "` primary key (`id`));");
+                dal.ExecuteNonQuery("IF OBJECT_ID('" + _tableName + "', 'U') IS NULL CREATE TABLE [" + _tableName + "](" +
+                    "[id] Int NOT NULL IDENTITY(1,1) , " +
+                    "[Description] VarChar(50)," +
+                    "[FolderId] Int Default 0," +
+                    "Constraint [PK_" + _tableName + "] primary key ([id]));");
             }
             catch (Exception e)
             {
@@ -72,7 +71,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    dal.ExecuteNonQuery("DROP TABLE `" + _tableName + "`;");
+                    dal.ExecuteNonQuery("DROP TABLE [" + _tableName + "];");
                 }
                 catch (Exception e)
                 {
@@ -91,7 +90,7 @@ namespace Norvavan.Tracking
                 {
                     // The insert and the identity query run in one call, and the new id is written
                     // back into the record.
-                    id = int.Parse(dal.ExecuteScaler("INSERT INTO `" + _tableName + "` (Description,FolderId) " +
+                    id = int.Parse(dal.ExecuteScaler("INSERT INTO [" + _tableName + "] (Description,FolderId) " +
                             "VALUES (" + "'" + EscapeSql(record.Description) + "'," + record.FolderId + ")" +
                             ";" + "select @@identity;").ToString());
                     // update record id
@@ -114,7 +113,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    dal.ExecuteNonQuery("UPDATE `" + _tableName + "` SET " +
+                    dal.ExecuteNonQuery("UPDATE [" + _tableName + "] SET " +
                         "Description=" + "'" + EscapeSql(record.Description) + "'" +
                         " , " + "FolderId=" + record.FolderId +
                         " WHERE " + "id=" + record.RecordId + ";");
@@ -134,7 +133,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    dal.ExecuteNonQuery("DELETE FROM `" + _tableName + "` WHERE " +
+                    dal.ExecuteNonQuery("DELETE FROM [" + _tableName + "] WHERE " +
                         "id=" + recordId + ";");
                 }
                 catch (Exception e)
@@ -152,7 +151,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("SELECT * FROM `" + _tableName + "`" +
+                    dt = dal.ExecuteReader("SELECT * FROM [" + _tableName + "]" +
                         " WHERE id=" + recordId + ";");
                 }
                 catch (ThreadAbortException e)
@@ -185,7 +184,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("SELECT * FROM `" + _tableName + "`" +
+                    dt = dal.ExecuteReader("SELECT * FROM [" + _tableName + "]" +
                         " WHERE FolderId=" + folderId + ";");
                 }
                 catch (Exception e)
@@ -218,7 +217,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("SELECT * FROM `" + _tableName + "`;");
+                    dt = dal.ExecuteReader("SELECT * FROM [" + _tableName + "];");
                 }
                 catch (Exception e)
                 {
@@ -248,7 +247,7 @@ namespace Norvavan.Tracking
                 int retRowCount = 0;
                 try
                 {
-                    retRowCount = int.Parse(dal.ExecuteScaler("SELECT Count(*) FROM `" + _tableName + "`" +
+                    retRowCount = int.Parse(dal.ExecuteScaler("SELECT Count(*) FROM [" + _tableName + "]" +
                           " WHERE FolderId=" + folderId.ToString() + ";").ToString());
                 }
 

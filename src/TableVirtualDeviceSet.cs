@@ -26,7 +26,7 @@ namespace Norvavan.Tracking
             {
                 // ExecuteScaler gives null when no row matches, which means the table is missing.
                 // Any other name returned also counts as missing.
-                val = dal.ExecuteScaler(@"SELECT table_name FROM information_schema.tables WHERE table_schema = 'public' AND table_type = 'BASE TABLE' AND table_name = 'tableNameList'".Replace("tableNameList", _tableName));
+                val = dal.ExecuteScaler(@"SELECT table_name FROM information_schema.tables WHERE table_schema = 'dbo' AND table_type = 'BASE TABLE' AND table_name = 'tableNameList'".Replace("tableNameList", _tableName));
             }
             catch (Exception ex)
             {
@@ -43,20 +43,15 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // The default pulls record_id from a sequence named after the table, so that
-                // sequence has to exist before this runs or the CREATE fails.
-                dal.ExecuteNonQuery(@"CREATE TABLE public.tableNameList
+                // record_id is an identity column filled by the server on insert.
+                dal.ExecuteNonQuery(@"CREATE TABLE dbo.tableNameList
 (
-    record_id integer NOT NULL DEFAULT nextval('""public"".tableNameList_record_id_seq'::regclass),
+    record_id integer IDENTITY(1,1) NOT NULL,
     virtual_device_id integer NOT NULL,
     device_id integer NOT NULL,
     behavior integer NOT NULL,
     CONSTRAINT tableNameList_pkey PRIMARY KEY (record_id)
-)
-WITH (
-    OIDS = FALSE
-)
-TABLESPACE pg_default;".Replace("tableNameList", _tableName));
+);".Replace("tableNameList", _tableName));
             }
             catch (Exception ex)
             {
@@ -71,7 +66,7 @@ TABLESPACE pg_default;".Replace("tableNameList", _tableName));
                 {
                     // IF EXISTS lets a drop of a missing table pass quietly, so Delete can be
                     // called more than once.
-                    dal.ExecuteNonQuery(@"DROP TABLE IF EXISTS public.tableNameList;".Replace("tableNameList", _tableName));
+                    dal.ExecuteNonQuery(@"DROP TABLE IF EXISTS dbo.tableNameList;".Replace("tableNameList", _tableName));
                 }
                 catch (Exception ex)
                 {
@@ -86,11 +81,11 @@ TABLESPACE pg_default;".Replace("tableNameList", _tableName));
                 int recordId = 0;
                 try
                 {
-                    // The ids go into the SQL as integer text. RETURNING hands back the new key,
-                    // and it is parsed from text into an int.
+                    // The ids go into the SQL as integer text. SCOPE_IDENTITY hands back the new
+                    // key, and it is parsed from text into an int.
                     recordId = Int32.Parse(dal.ExecuteScaler((@"INSERT INTO tableNameList (
 virtual_device_id, device_id, behavior) VALUES (
-" + recordVirtualDevice.VirtualDeviceId + ", " + recordVirtualDevice.DeviceId + ", " + recordVirtualDevice.Behavior + ") RETURNING record_id;").Replace("tableNameList", _tableName)).ToString());
+" + recordVirtualDevice.VirtualDeviceId + ", " + recordVirtualDevice.DeviceId + ", " + recordVirtualDevice.Behavior + "); SELECT SCOPE_IDENTITY();").Replace("tableNameList", _tableName)).ToString());
                     // Writes the key back into the caller's object, so the record knows its row
                     // after the insert.
                     recordVirtualDevice.RecordId = recordId;
@@ -109,7 +104,7 @@ virtual_device_id, device_id, behavior) VALUES (
             {
                 try
                 {
-                    dal.ExecuteNonQuery(@"DELETE FROM public.tableNameList WHERE record_id = recordIdValue;".Replace("tableNameList", _tableName).Replace("recordIdValue", recordId + ""));
+                    dal.ExecuteNonQuery(@"DELETE FROM dbo.tableNameList WHERE record_id = recordIdValue;".Replace("tableNameList", _tableName).Replace("recordIdValue", recordId + ""));
                 }
                 catch (Exception ex)
                 {
@@ -127,7 +122,7 @@ virtual_device_id, device_id, behavior) VALUES (
             {
                 try
                 {
-                    dal.ExecuteNonQuery(@"DELETE FROM public.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
+                    dal.ExecuteNonQuery(@"DELETE FROM dbo.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
                 }
                 catch (Exception ex)
                 {
@@ -144,7 +139,7 @@ virtual_device_id, device_id, behavior) VALUES (
             {
                 try
                 {
-                    dal.ExecuteNonQuery(@"DELETE FROM public.tableNameList WHERE device_id = deviceIdValue;".Replace("tableNameList", _tableName).Replace("deviceIdValue", deviceId + ""));
+                    dal.ExecuteNonQuery(@"DELETE FROM dbo.tableNameList WHERE device_id = deviceIdValue;".Replace("tableNameList", _tableName).Replace("deviceIdValue", deviceId + ""));
                 }
                 catch (Exception ex)
                 {
@@ -161,7 +156,7 @@ virtual_device_id, device_id, behavior) VALUES (
                 {
                     // A thread abort is thrown again so it is not swallowed. Any other query error
                     // makes the method return null, the same as a missing row.
-                    dt = dal.ExecuteReader(@"SELECT * FROM public.tableNameList WHERE record_id = recordIdValue;".Replace("tableNameList", _tableName).Replace("recordIdValue", recordId + ""));
+                    dt = dal.ExecuteReader(@"SELECT * FROM dbo.tableNameList WHERE record_id = recordIdValue;".Replace("tableNameList", _tableName).Replace("recordIdValue", recordId + ""));
                 }
                 catch (ThreadAbortException abortEx)
                 {
@@ -188,7 +183,7 @@ virtual_device_id, device_id, behavior) VALUES (
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader(@"SELECT * FROM public.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
+                    dt = dal.ExecuteReader(@"SELECT * FROM dbo.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
                 }
                 catch (Exception ex)
                 {
@@ -221,7 +216,7 @@ virtual_device_id, device_id, behavior) VALUES (
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader(@"SELECT device_id FROM public.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
+                    dt = dal.ExecuteReader(@"SELECT device_id FROM dbo.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
                 }
                 catch (Exception ex)
                 {
@@ -254,7 +249,7 @@ virtual_device_id, device_id, behavior) VALUES (
                     // The result is keyed by device_id. If one device appears twice under the same
                     // virtual device, Add throws ArgumentException. A query error, on the other
                     // hand, is logged and gives back an empty dictionary.
-                    dt = dal.ExecuteReader(@"SELECT device_id, behavior FROM public.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
+                    dt = dal.ExecuteReader(@"SELECT device_id, behavior FROM dbo.tableNameList WHERE virtual_device_id = virtualDeviceIdValue;".Replace("tableNameList", _tableName).Replace("virtualDeviceIdValue", virtualDeviceId + ""));
                 }
                 catch (Exception ex)
                 {
@@ -284,7 +279,7 @@ virtual_device_id, device_id, behavior) VALUES (
             {
                 // The table name is written into this query directly, not taken from _tableName,
                 // so a change to one must be made to the other as well.
-                dt = dal.ExecuteReader(@"SELECT column_name FROM information_schema.columns WHERE table_schema = 'public' AND table_name = 'tbl_virtual_device_set_2_2'");
+                dt = dal.ExecuteReader(@"SELECT column_name FROM information_schema.columns WHERE table_schema = 'dbo' AND table_name = 'tbl_virtual_device_set_2_2'");
             }
             catch (Exception ex)
             {

@@ -1,16 +1,17 @@
 using System;
-using Norvavan.MitsubishiM700;
 using System.Collections.Generic;
 using System.Text;
 using Norvavan.Tracking.Properties;
 using System.Drawing;
 using System.Windows.Forms;
-using Norvavan.MCQuery;
 
 namespace Norvavan.Tracking
 {
     public class Utility
     {
+        // Folder of the database backups under the path the user chooses.
+        public const string BACKUP_FOLDER = "Backup";
+
         public Utility()
         {}
 

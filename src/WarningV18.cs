@@ -19,5 +19,70 @@ namespace Norvavan.Tracking
         private float capacitiveF3;
         private float capacitiveTotal;
         private float capacitiveBound;
+
+        /// <summary>
+        /// Placed between consecutive values: it closes the current value cell, adds a " V" unit
+        /// cell and a 20-pixel spacer, then opens the next right-aligned value cell. Each row
+        /// therefore holds a label followed by five value cells.
+        /// </summary>
+        private const string ValueSeparator =
+            "</td>" +
+            "               <td path='0'> V</td>" +
+            "               <td width='20'>&nbsp;</td>" +
+            "               <td path='0' align='right'>";
+
+        public string ToHtml()
+        {
+            string html = "";
+
+            // With no device the result is an empty string, so callers can append rows without a
+            // check.
+            if (device == null)
+            {
+                return html;
+            }
+
+            // Measured values use two decimals ("0.00": 12.345 gives "12.35"), while the bounds
+            // use default float formatting. Both use the current culture, so the decimal separator
+            // may be a comma.
+            html +=
+                "<tr>" +
+                "   <td>" + dateTime.ToString(DateTimeFormat.DATE_HOUR_MIN_SEC) + "</td>" +
+                "   <td>" + Language.getInstance().GetString("Common.Warning") + "</td>" +
+                "   <td>" +
+                "       <table path='0' border='0' width='100%' cellpadding='0' cellspacing='0' >" +
+                "           <tr>" +
+                "               <td>F1:</td>" +
+                "               <td path='0' align='right'>" + inductiveF1.ToString("0.00") +
+                ValueSeparator + inductiveF2.ToString("0.00") +
+                ValueSeparator + inductiveF3.ToString("0.00") +
+                ValueSeparator + inductiveTotal.ToString("0.00") +
+                ValueSeparator + inductiveBound.ToString() + "</td>" +
+                "           </tr>" +
+                "           <tr>" +
+                "               <td>F1:</td>" +
+                "               <td path='0' align='right'>" + capacitiveF1.ToString("0.00") +
+                ValueSeparator + capacitiveF2.ToString("0.00") +
+                ValueSeparator + capacitiveF3.ToString("0.00") +
+                ValueSeparator + capacitiveTotal.ToString("0.00") +
+                ValueSeparator + capacitiveBound.ToString() + "</td>" +
+                "           </tr>" +
+                "       </table>" +
+                "   </td>" +
+                "   <td></td>" +
+                "   <td>" +
+                "       <table border='0' width='100%' cellpadding='0' cellspacing='0'>" +
+                "           <tr>" +
+                "<td>&nbsp;</td>" +
+                "           </tr>" +
+                "           <tr>" +
+                "<td>&nbsp;</td>" +
+                "           </tr>" +
+                "       </table>" +
+                "   </td>" +
+                "</tr>";
+
+            return html;
+        }
     }
 }

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.IO.Ports;
-using Norvavan.SmartCard.Project;
 
 #region 2_M_02
 
@@ -72,14 +71,14 @@ namespace Norvavan.Tracking
         public long[] Values64 { get { return _values64; } set { _values64 = value; } }
 
         /// <summary>
-        /// One value per column, in column order. A column that does not hold a whole number, such
-        /// as a null, makes Int64.Parse throw.
+        /// One value per column, in column order; decimal(38, 6) text is cut to a whole number. A
+        /// column that holds no number, such as a null, makes the parse throw.
         /// </summary>
         public RecordLastEnergiesEA(DataRow dr)
         {
             _values64 = new long[dr.ItemArray.Length];
             for (int i = 0; i < dr.ItemArray.Length; i++)
-                _values64[i] = (long)Int64.Parse(dr[i].ToString());
+                _values64[i] = (long)decimal.Parse(dr[i].ToString(), System.Globalization.NumberStyles.Float);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Norvavan.Tracking.Gui
 
         AutoClosingMessageBox(string _text, string _caption, int timeout)
         {
-            Debug.CheckDebugger();
+            z8eIqhwlhGd8T1kqvt.YyfcvaLl3CtsLZruqw.SLV0fFIsptsZtjvFft17();
 
             this._caption = _caption;
             

@@ -61,8 +61,8 @@ namespace IntelliLock.Licensing
             // straight away.
             key_n_value = new SortedList();
             // Both server addresses start from the same decrypted value until they are assigned.
-            licenseserver = StringDecryptor.Decrypt(463318);
-            floatinglicenseurl = StringDecryptor.Decrypt(463318);
+            licenseserver = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(463318);
+            floatinglicenseurl = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(463318);
         }
 
         #region Floating License Management

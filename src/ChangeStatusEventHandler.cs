@@ -1,0 +1,4 @@
+namespace Norvavan.Tracking
+{
+    public delegate void ChangeStatusEventHandler(object sender, ChangeStatusEventArgs e);
+}
