@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-using SDCardProjectLibrary;
 
 namespace Norvavan.Tracking
 {
@@ -48,6 +47,19 @@ namespace Norvavan.Tracking
 		private System.Windows.Forms.Label labelRelayEnable;
 		private System.Windows.Forms.Label labelLogEnable;
 		private System.Windows.Forms.Label labelRelay;
+
+		/// <summary>
+		/// relayOrder is the relay number sent to the device and compared with the one it echoes
+		/// back. Nothing is read until an alarm is picked.
+		/// </summary>
+		public FormAlarmSettingsM02(ushort relayOrder)
+		{
+			_relayOrder = relayOrder;
+			_alarmUnitList = FormMonitoringMultiser02.AlarmUnitList;
+			InitializeComponent();
+			FillComboBoxAlarmList();
+			SetText();
+		}
 
 
 		#region Fill Combobox AlarmList

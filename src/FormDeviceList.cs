@@ -1178,7 +1178,7 @@ namespace Norvavan.Tracking
             }
         }
 
-        private void updateDeviceToolStripMenuItem1_Click(object sender, EventArgs e)
+        internal void updateDeviceToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             int device_id = DeviceSelectionControl();
             if (device_id != -1)
@@ -1205,7 +1205,7 @@ namespace Norvavan.Tracking
             }
         }
 
-        private void deleteDeviceToolStripMenuItem1_Click(object sender, EventArgs e)
+        internal void deleteDeviceToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             int device_id = DeviceSelectionControl();
             if (device_id != -1)
@@ -1329,7 +1329,7 @@ namespace Norvavan.Tracking
             }
             catch (Exception ex)
             {
-                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_eventViewToolStripMenuItem_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
+                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_eventDefineToolStripMenuItem_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
             }
         }
 
@@ -1357,7 +1357,7 @@ namespace Norvavan.Tracking
             }
             catch (Exception ex)
             {
-                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_eventViewToolStripMenuItem_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
+                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_alarmViewToolStripMenuItem_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
             }
         }
 
@@ -1392,7 +1392,7 @@ namespace Norvavan.Tracking
             }
             catch (Exception ex)
             {
-                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_eventViewToolStripMenuItem_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
+                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_alarmDefineToolStripMenuItem_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
             }
         }
 
@@ -1475,7 +1475,7 @@ namespace Norvavan.Tracking
             }
             catch (Exception ex)
             {
-                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_eventViewToolStripMenuItem_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
+                Logger.getInstance().Error(device_id, NorvavanLanguage.FormDeviceList_PenaltyControlToolStripMenuItem1_Click, NorvavanLanguage.FormDeviceList_Class_Name, ex.Message);
             }
         }
         #endregion

@@ -32,6 +32,14 @@ namespace Norvavan.Tracking
 
         private RecordDeviceDetail3 Rdd3;
 
+        public FormDeviceModbusCode(FormDeviceAdd formDeviceAdd, FormDeviceUpdate formDeviceUpdate)
+        {
+            InitializeComponent();
+            this.formDeviceAdd = formDeviceAdd;
+            this.formDeviceUpdate = formDeviceUpdate;
+            SetText();
+        }
+
 
         protected override void Dispose(bool disposing)
         {

@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Norvavan.Tracking.Language;
 
 namespace Norvavan.Tracking
 {
@@ -130,12 +129,12 @@ namespace Norvavan.Tracking
             {
                 if (comboBoxComPorts.SelectedIndex == -1)
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Lütfen seri port seçiniz..."), Language.Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(Language.getInstance().GetString("Lütfen seri port seçiniz..."), Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 if (comboBoxBoudrate.SelectedIndex == -1)
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Lütfen baudrate seçiniz..."), Language.Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(Language.getInstance().GetString("Lütfen baudrate seçiniz..."), Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
             }
@@ -143,7 +142,7 @@ namespace Norvavan.Tracking
             {
                 if (!this.ıpControlTextBox1.Valid())
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Lütfen geçerli bir ipadres giriniz..."), Language.Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(Language.getInstance().GetString("Lütfen geçerli bir ipadres giriniz..."), Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
             }
@@ -157,7 +156,7 @@ namespace Norvavan.Tracking
             bool hasConflict = !this.deviceController.AddressConflinct(this._device, this.rdd0);
             if (hasConflict)
             {
-                MessageBox.Show(Language.Language.getInstance().GetString("Girdiğiniz ip adresi veya seri port konfigürasyonu daha önceden cihaza atanmış...."), Language.Language.getInstance().GetString("Dikkat"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Language.getInstance().GetString("Girdiğiniz ip adresi veya seri port konfigürasyonu daha önceden cihaza atanmış...."), Language.getInstance().GetString("Dikkat"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {
@@ -204,7 +203,7 @@ namespace Norvavan.Tracking
                 bool failed = !headerRead || !idWritten;
                 if (failed)
                 {
-                    DialogResult dialogResult = MessageBox.Show(Language.Language.getInstance().GetString("Cihaz ile iletşime geçilemedi. Farklı seçenekler denemek ister misiniz ?"), Language.Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    DialogResult dialogResult = MessageBox.Show(Language.getInstance().GetString("Cihaz ile iletşime geçilemedi. Farklı seçenekler denemek ister misiniz ?"), Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     bool retry = dialogResult == DialogResult.Yes;
                     if (retry)
                     {
@@ -271,7 +270,7 @@ namespace Norvavan.Tracking
                 bool succeeded = headerRead && idWritten;
                 if (!succeeded)
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Cihaz denemesi başarısız oldu.") + "\n\n" + Language.Language.getInstance().GetString("Nedeni : ") + "\n" + (headerRead ? "" : Language.Language.getInstance().GetString("\t>Slave adresi hatalı\n")) + (idWritten ? "" : Language.Language.getInstance().GetString("\t>Cihaz id hatalı\n")), Language.Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(Language.getInstance().GetString("Cihaz denemesi başarısız oldu.") + "\n\n" + Language.getInstance().GetString("Nedeni : ") + "\n" + (headerRead ? "" : Language.getInstance().GetString("\t>Slave adresi hatalı\n")) + (idWritten ? "" : Language.getInstance().GetString("\t>Cihaz id hatalı\n")), Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 RecordHeader recordHeader;
@@ -280,11 +279,11 @@ namespace Norvavan.Tracking
                     // The header is read a third time to build RecordHeader. Any exception in the
                     // read or parse counts as a failed test.
                     recordHeader = new RecordHeader(DateTime.Now, deviceCommunication.ReadHeader());
-                    MessageBox.Show(Language.Language.getInstance().GetString("Cihazla İletşim başarılı bir şekilde kuruldu"), Language.Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Language.getInstance().GetString("Cihazla İletşim başarılı bir şekilde kuruldu"), Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 catch
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Cihaz denemesi başarısız oldu."), Language.Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(Language.getInstance().GetString("Cihaz denemesi başarısız oldu."), Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 // The device answered, but its product code must equal the stored device type.
@@ -292,7 +291,7 @@ namespace Norvavan.Tracking
                 bool wrongProduct = this._device.Info.rdd0.DeviceType != (long)((ulong)recordHeader.ProductCode);
                 if (wrongProduct)
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Cihaz bulundu fakat ürün kodu hatalı"), Language.Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(Language.getInstance().GetString("Cihaz bulundu fakat ürün kodu hatalı"), Language.getInstance().GetString("Bağlantı başarız..."), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else
                 {
@@ -363,13 +362,13 @@ namespace Norvavan.Tracking
                     this._device.DbDevice.tableDevicesDetails3.UpdateRecord(this._device.Info.rdd3);
                     this._device.Info.rdd3.DeviceId = deviceId;
                 }
-                MessageBox.Show(Language.Language.getInstance().GetString("Cihaz bilgileri başarılı bir şekilde güncellendi..."), Language.Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(Language.getInstance().GetString("Cihaz bilgileri başarılı bir şekilde güncellendi..."), Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // ChangeFlag is set only after every write has succeeded.
                 MDIParent.ChangeFlag = true;
             }
             catch
             {
-                MessageBox.Show(Language.Language.getInstance().GetString("Cihaz bilgileri güncellenirken sorun oluştu."), Language.Language.getInstance().GetString("HATA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Language.getInstance().GetString("Cihaz bilgileri güncellenirken sorun oluştu."), Language.getInstance().GetString("HATA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             // Returning to stage 1 without refilling disables Save again. Saving a second time
             // therefore needs a new test.
@@ -395,14 +394,14 @@ namespace Norvavan.Tracking
         {
             if (this.txtBoxDescription.Text.Trim() == "")
             {
-                MessageBox.Show(Language.Language.getInstance().GetString("Lütfen cihaz açıklama giriniz."), Language.Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Language.getInstance().GetString("Lütfen cihaz açıklama giriniz."), Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
                 bool noFolder = this.treeViewFolders.SelectedNode == null;
                 if (noFolder)
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Lütfen bir dosya seçiniz"), Language.Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(Language.getInstance().GetString("Lütfen bir dosya seçiniz"), Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 else
                 {
@@ -416,12 +415,12 @@ namespace Norvavan.Tracking
                         // The tree selection is moved to the saved folder so it matches the stored
                         // record.
                         this.operationsTreeView.SetSelectedRecord(this._device.Info.rdd1.FolderId);
-                        MessageBox.Show(Language.Language.getInstance().GetString("Cihaz bilgileri başarılı bir şekilde güncellendi..."), Language.Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(Language.getInstance().GetString("Cihaz bilgileri başarılı bir şekilde güncellendi..."), Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         MDIParent.ChangeFlag = true;
                     }
                     catch
                     {
-                        MessageBox.Show(Language.Language.getInstance().GetString("Cihaz bilgileri güncellenirken sorun oluştu."), Language.Language.getInstance().GetString("HATA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(Language.getInstance().GetString("Cihaz bilgileri güncellenirken sorun oluştu."), Language.getInstance().GetString("HATA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     // Stage 2 is redrawn without fill, so the tree is reloaded but the typed
                     // description stays.
@@ -443,7 +442,7 @@ namespace Norvavan.Tracking
             {
                 // The assignments inside the arguments also change the form's title, first to the
                 // message and then to the caption.
-                MessageBox.Show(this.Text = Language.Language.getInstance().GetString("Zaman aralığı mutlaka girilmelidir."), this.Text = Language.Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this.Text = Language.getInstance().GetString("Zaman aralığı mutlaka girilmelidir."), this.Text = Language.getInstance().GetString("Uyarı"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else
             {
@@ -455,11 +454,11 @@ namespace Norvavan.Tracking
                 {
                     DatabaseDeviceMaster.getInstance().tableDevicesDetails2.UpdateRecord(this._device.Info.rdd2);
                     this._device.DbDevice.tableDevicesDetails2.UpdateRecord(this._device.Info.rdd2);
-                    MessageBox.Show(Language.Language.getInstance().GetString("Cihaz bilgileri başarılı bir şekilde güncellendi..."), Language.Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Language.getInstance().GetString("Cihaz bilgileri başarılı bir şekilde güncellendi..."), Language.getInstance().GetString("Bilgi"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 catch
                 {
-                    MessageBox.Show(Language.Language.getInstance().GetString("Cihaz bilgileri güncellenirken sorun oluştu."), Language.Language.getInstance().GetString("HATA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(Language.getInstance().GetString("Cihaz bilgileri güncellenirken sorun oluştu."), Language.getInstance().GetString("HATA"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 this.InitScreen(3, false);
             }
@@ -589,32 +588,32 @@ namespace Norvavan.Tracking
 
         private void SetText()
         {
-            this.Text = Language.Language.getInstance().GetString("Cihaz Ayarları");
+            this.Text = Language.getInstance().GetString("Cihaz Ayarları");
             // The step number stays outside the translated text, so only " / 3 Adım" is looked up.
-            this.groubBoxStage1.Text = "1 " + Language.Language.getInstance().GetString(" / 3 Adım");
-            this.radioButtonSerialPort.Text = Language.Language.getInstance().GetString("Serial Port RTU");
+            this.groubBoxStage1.Text = "1 " + Language.getInstance().GetString(" / 3 Adım");
+            this.radioButtonSerialPort.Text = Language.getInstance().GetString("Serial Port RTU");
             this.lblCom.Text = "COM";
-            this.lblBaudRate.Text = Language.Language.getInstance().GetString("Buadrate:");
+            this.lblBaudRate.Text = Language.getInstance().GetString("Buadrate:");
             this.radioButtonEthernet.Text = "TCP/IP";
             this.lblIp.Text = "IP";
             this.lblPort.Text = "Port";
-            this.lblDeviceOrder.Text = Language.Language.getInstance().GetString("Cihaz Bekleme Sırası");
+            this.lblDeviceOrder.Text = Language.getInstance().GetString("Cihaz Bekleme Sırası");
             this.btnTest.Text = "Test";
-            this.buttonSave.Text = Language.Language.getInstance().GetString("Kaydet");
-            this.btnNext.Text = Language.Language.getInstance().GetString("Devam");
-            this.groubBoxStage2.Text = "2 " + Language.Language.getInstance().GetString(" / 3 Adım");
-            this.lblDescription.Text = Language.Language.getInstance().GetString("Açıklama");
-            this.labelFolders.Text = Language.Language.getInstance().GetString("Klasörler");
-            this.btnBack.Text = Language.Language.getInstance().GetString("Geri");
-            this.buttonSave2.Text = Language.Language.getInstance().GetString("Kaydet");
-            this.btnNext2.Text = Language.Language.getInstance().GetString("Devam");
-            this.groubBoxStage3.Text = "3 " + Language.Language.getInstance().GetString(" / 3 Adım");
-            this.lblNextTime.Text = Language.Language.getInstance().GetString("Sonraki Ölçüm Zamanı");
-            this.lblInterval.Text = Language.Language.getInstance().GetString("Ölçüm Aralığı");
-            this.labelMin.Text = Language.Language.getInstance().GetString("Dakika");
-            this.btnBack2.Text = Language.Language.getInstance().GetString("Geri");
-            this.buttonnSave3.Text = Language.Language.getInstance().GetString("Kaydet");
-            this.buttonExit.Text = Language.Language.getInstance().GetString("Çıkış");
+            this.buttonSave.Text = Language.getInstance().GetString("Kaydet");
+            this.btnNext.Text = Language.getInstance().GetString("Devam");
+            this.groubBoxStage2.Text = "2 " + Language.getInstance().GetString(" / 3 Adım");
+            this.lblDescription.Text = Language.getInstance().GetString("Açıklama");
+            this.labelFolders.Text = Language.getInstance().GetString("Klasörler");
+            this.btnBack.Text = Language.getInstance().GetString("Geri");
+            this.buttonSave2.Text = Language.getInstance().GetString("Kaydet");
+            this.btnNext2.Text = Language.getInstance().GetString("Devam");
+            this.groubBoxStage3.Text = "3 " + Language.getInstance().GetString(" / 3 Adım");
+            this.lblNextTime.Text = Language.getInstance().GetString("Sonraki Ölçüm Zamanı");
+            this.lblInterval.Text = Language.getInstance().GetString("Ölçüm Aralığı");
+            this.labelMin.Text = Language.getInstance().GetString("Dakika");
+            this.btnBack2.Text = Language.getInstance().GetString("Geri");
+            this.buttonnSave3.Text = Language.getInstance().GetString("Kaydet");
+            this.buttonExit.Text = Language.getInstance().GetString("Çıkış");
         }
 
         protected override void Dispose(bool disposing)

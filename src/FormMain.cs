@@ -1,5 +1,3 @@
-using Norvavan.Share;
-using Microsoft.SqlServer.Management.Smo;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -253,7 +253,7 @@ namespace Norvavan.Tracking {
         private void treeViewHosts_AfterSelect(Object sender, TreeViewEventArgs e) {
             if (treeViewHosts.SelectedNode != null) {
                 if (_address != null) { 
-                    _address.Text = "18|Location: " + treeViewHosts.SelectedNode.Text;
+                    _address.Text = Language.getInstance().GetString("18|Location: ") + treeViewHosts.SelectedNode.Text;
                 }
                 _delegateFillDeviceList(true);
                 treeViewHosts.SelectedNode.Expand();

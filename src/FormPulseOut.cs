@@ -5,9 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using SDCardProjectLibrary.Model.Entity;
-using SDCardProjectLibrary.SDCard;
-using SDCardProjectLibrary.Model;
 
 namespace Norvavan.Tracking
 {

@@ -19,11 +19,16 @@ namespace Norvavan.Tracking
         /// Texts and factors are loaded after the relay list. Nothing is read from the device for a
         /// relay until one is selected.
         /// </summary>
-        public FormRelayAlarmSettingsM02()
+        public FormRelayAlarmSettingsM02(FormMonitoringMultiser02 owner)
         {
             InitializeComponent();
+            Owner = owner;
             _formMain = (FormMonitoringMultiser02)Owner;
+            _alarmUnitList = FormMonitoringMultiser02.AlarmUnitList;
+            // Same access-status items as FormRelaySettingsM02; the index is the register value.
+            comboBoxAccessStatus.Items.AddRange(new object[]{Language.getInstance().GetString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(269472)), Language.getInstance().GetString(KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(269512))});
             FillComboBoxRelayList();
+            FillComboBoxAlarmList();
             SetText();
             Fill_VTRF_CTRF();
         }

@@ -331,12 +331,12 @@ namespace Norvavan.Tracking
                     // SetDatabase switches the device to this year's file. Every table lookup
                     // after it reads from that file, so it must come before
                     // GetFirstLastRecordsByYear.
-                    this._deviceEA.DbDevice.SetDatabase(elementRdd);
-                    RecordEnergiesEA[] recordEnergiesArray = this._deviceEA.DbDevice.tableEnergies.GetFirstLastRecordsByYear(elementRdd.Year);
+                    ((DatabaseDeviceEA)this._deviceEA.DbDevice).SetDatabase(elementRdd);
+                    RecordEnergiesEA[] recordEnergiesArray = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstLastRecordsByYear(elementRdd.Year);
                     if (recordEnergiesArray != null)
                     {
-                        RecordMeasurementsEA first = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
-                        RecordMeasurementsEA last = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
+                        RecordMeasurementsEA first = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
+                        RecordMeasurementsEA last = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
                         if ((first != null) && (last != null))
                         {
                             double voltageFirst;
@@ -443,16 +443,16 @@ namespace Norvavan.Tracking
             RecordDeviceDatabaseFile file = (DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(this._deviceEA.Info.rdd0.Id, int.Parse(this.comboBoxYears.SelectedItem.ToString())));
             if (file != null)
             {
-                this._deviceEA.DbDevice.SetDatabase(file);
+                ((DatabaseDeviceEA)this._deviceEA.DbDevice).SetDatabase(file);
                 // Months 1 to 12 in order. A month with no records, or with a missing measurement
                 // at either end, yields no row.
                 for (int i = 0; i < 12; i++)
                 {
-                    RecordEnergiesEA[] recordEnergiesArray = this._deviceEA.DbDevice.tableEnergies.GetFirstLastRecordsByMonth(file.Year, i + 1);
+                    RecordEnergiesEA[] recordEnergiesArray = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstLastRecordsByMonth(file.Year, i + 1);
                     if (recordEnergiesArray != null)
                     {
-                        RecordMeasurementsEA first = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
-                        RecordMeasurementsEA last = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
+                        RecordMeasurementsEA first = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
+                        RecordMeasurementsEA last = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
                         if ((first != null) && (last != null))
                         {
                             double voltageFirst;
@@ -530,7 +530,7 @@ namespace Norvavan.Tracking
                             // stored record, which may fall in a later month or outside this file.
                             // It reuses voltageLast and currentLast from the month's last
                             // measurement as the starting scale.
-                            RecordEnergiesEA next = this._deviceEA.DbDevice.tableEnergies.GetNextRecord(recordEnergiesArray[1]);
+                            RecordEnergiesEA next = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetNextRecord(recordEnergiesArray[1]);
                             if (next != null)
                             {
                                 // Three days is the threshold for a separate gap row. Shorter gaps
@@ -539,7 +539,7 @@ namespace Norvavan.Tracking
                                 // first record is not reported either way.
                                 if (((TimeSpan) (next.Time - recordEnergiesArray[1].Time)).TotalDays >= 3)
                                 {
-                                    RecordMeasurementsEA measurementNext = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(next.Time);
+                                    RecordMeasurementsEA measurementNext = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(next.Time);
                                     if (measurementNext != null)
                                     {
                                         double voltageNext = measurementNext.Values32[0] * 0.1;
@@ -614,17 +614,17 @@ namespace Norvavan.Tracking
             RecordDeviceDatabaseFile file = (DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(this._deviceEA.Info.rdd0.Id, int.Parse(this.comboBoxYears.SelectedItem.ToString())));
             if (file != null)
             {
-                this._deviceEA.DbDevice.SetDatabase(file);
+                ((DatabaseDeviceEA)this._deviceEA.DbDevice).SetDatabase(file);
                 // The combo's SelectedIndex + 1 is the month number, because the combo holds the
                 // twelve names in calendar order.
                 int dayCountInMonth = Utility.GetDayCountInMonth(file.Year, this.comboBoxMonths.SelectedIndex + 1);
                 for (int i = 0; i < dayCountInMonth; i++)
                 {
-                    RecordEnergiesEA[] recordEnergiesArray = this._deviceEA.DbDevice.tableEnergies.GetFirstLastRecordsByDay(file.Year, this.comboBoxMonths.SelectedIndex + 1, i + 1);
+                    RecordEnergiesEA[] recordEnergiesArray = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstLastRecordsByDay(file.Year, this.comboBoxMonths.SelectedIndex + 1, i + 1);
                     if (recordEnergiesArray != null)
                     {
-                        RecordMeasurementsEA first = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
-                        RecordMeasurementsEA last = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
+                        RecordMeasurementsEA first = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
+                        RecordMeasurementsEA last = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
                         if ((first != null) && (last != null))
                         {
                             double voltageFirst;
@@ -698,12 +698,12 @@ namespace Norvavan.Tracking
                             this.dataExportCapacitive.Add(period, (float) System.Math.Round(exportCapacitive / 3600000.0, 2));
                             this.dataExportInductiveRate.Add(period, (float) exportInductiveRate);
                             this.dataExportCapacitiveRate.Add(period, (float) exportCapacitiveRate);
-                            RecordEnergiesEA next = this._deviceEA.DbDevice.tableEnergies.GetNextRecord(recordEnergiesArray[1]);
+                            RecordEnergiesEA next = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetNextRecord(recordEnergiesArray[1]);
                             // 144 minutes is the threshold for a gap row at day level, in the same
                             // way three days is at month level.
                             if ((next != null) && (((TimeSpan) (next.Time - recordEnergiesArray[1].Time)).TotalMinutes >= 144.0))
                             {
-                                RecordMeasurementsEA measurementNext = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(next.Time);
+                                RecordMeasurementsEA measurementNext = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(next.Time);
                                 if (measurementNext != null)
                                 {
                                     double voltageNext = measurementNext.Values32[0] * 0.1;
@@ -790,8 +790,8 @@ namespace Norvavan.Tracking
             RecordDeviceDatabaseFile file = (DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(this._deviceEA.Info.rdd0.Id, year));
             if (file != null)
             {
-                this._deviceEA.DbDevice.SetDatabase(file);
-                RecordEnergiesEA reRecord = this._deviceEA.DbDevice.tableEnergies.GetFirstRecord(year, month, day);
+                ((DatabaseDeviceEA)this._deviceEA.DbDevice).SetDatabase(file);
+                RecordEnergiesEA reRecord = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstRecord(year, month, day);
                 RecordEnergiesEA reRecord2 = null;
                 RecordMeasurementsEA rmRecord = null;
                 RecordMeasurementsEA rmRecord2 = null;
@@ -807,7 +807,7 @@ namespace Norvavan.Tracking
                         // The next sample is looked up by time, reRecord.Time plus interval. When
                         // records are missing, the step distance may not match the interval
                         // exactly; that depends on what GetRecord2 returns.
-                        reRecord2 = this._deviceEA.DbDevice.tableEnergies.GetRecord2(reRecord.Time.AddMinutes(interval));
+                        reRecord2 = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetRecord2(reRecord.Time.AddMinutes(interval));
                         if (reRecord2 == null)
                         {
                             // This is the end of data. The counter reading at the last reached
@@ -825,8 +825,8 @@ namespace Norvavan.Tracking
                         }
                         else
                         {
-                            rmRecord = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(reRecord.Time);
-                            rmRecord2 = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(reRecord2.Time);
+                            rmRecord = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(reRecord.Time);
+                            rmRecord2 = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(reRecord2.Time);
                             // If either measurement is missing, the step moves on without output.
                             // The counter point for that moment is lost, and the next consumption
                             // pair starts from the later record.
@@ -959,7 +959,7 @@ namespace Norvavan.Tracking
             // The second table is matched by exact time. When there is no match, only the first
             // table's series gets this point, so the two series can have different lengths and
             // keys.
-            RecordEnergiesEA record2 = this._deviceEA.DbDevice.tableEnergies2.GetRecord(reRecord.Time);
+            RecordEnergiesEA record2 = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies2.GetRecord(reRecord.Time);
             if (record2 == null)
             {
                 return;
@@ -1100,7 +1100,7 @@ namespace Norvavan.Tracking
                 {
                     int firstMonth;
                     int lastMonth;
-                    this._deviceEA.DbDevice.SetDatabase(file);
+                    ((DatabaseDeviceEA)this._deviceEA.DbDevice).SetDatabase(file);
                     if (year == this.dateTimePickerStartDate.Value.Year)
                     {
                         startValue = this.dateTimePickerStartDate.Value;
@@ -1150,7 +1150,7 @@ namespace Norvavan.Tracking
                             // GetFirstLastRecords2 defines it.
                             DateTime start = new DateTime(year, i, j, this.dateTimePickerStartTime.Value.Hour, this.dateTimePickerStartTime.Value.Minute, 0);
                             DateTime end = new DateTime(year, i, j, this.dateTimePickerEndTime.Value.Hour, this.dateTimePickerEndTime.Value.Minute, 0);
-                            RecordEnergiesEA[] recordEnergiesArray = this._deviceEA.DbDevice.tableEnergies.GetFirstLastRecords2(start, end);
+                            RecordEnergiesEA[] recordEnergiesArray = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstLastRecords2(start, end);
                             if (recordEnergiesArray != null)
                             {
                                 double voltageFirst;
@@ -1175,8 +1175,8 @@ namespace Norvavan.Tracking
                                 double exportCapacitiveLast;
                                 double exportCapacitiveFirst;
                                 double exportCapacitive;
-                                RecordMeasurementsEA first = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
-                                RecordMeasurementsEA last = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
+                                RecordMeasurementsEA first = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
+                                RecordMeasurementsEA last = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
                                 if ((first != null) && (last != null))
                                 {
                                     voltageFirst = first.Values32[0] * 0.1;
@@ -1282,7 +1282,7 @@ namespace Norvavan.Tracking
                 {
                     int firstMonth;
                     int lastMonth;
-                    this._deviceEA.DbDevice.SetDatabase(file);
+                    ((DatabaseDeviceEA)this._deviceEA.DbDevice).SetDatabase(file);
                     if (year == this.dateTimePicker3TStart.Value.Year)
                     {
                         startValue = this.dateTimePicker3TStart.Value;
@@ -1377,7 +1377,7 @@ namespace Norvavan.Tracking
                                     startHour = 6;
                                     endHour = 0x11;
                                     zoneName = "T1";
-                                    recordEnergiesArray = this._deviceEA.DbDevice.tableEnergies.GetFirstLastRecords2(new DateTime(year, i, j, startHour, 0, 0), new DateTime(year, i, j, endHour, 0, 0));
+                                    recordEnergiesArray = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstLastRecords2(new DateTime(year, i, j, startHour, 0, 0), new DateTime(year, i, j, endHour, 0, 0));
                                     key = day.ToString("dd.MM.yyyy") + " : " + zoneName;
                                 }
                                 else if (zone == 1)
@@ -1394,7 +1394,7 @@ namespace Norvavan.Tracking
                                     startHour = 0x11;
                                     endHour = 0x16;
                                     zoneName = "T2";
-                                    recordEnergiesArray = this._deviceEA.DbDevice.tableEnergies.GetFirstLastRecords2(new DateTime(year, i, j, startHour, 0, 0), new DateTime(year, i, j, endHour, 0, 0));
+                                    recordEnergiesArray = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstLastRecords2(new DateTime(year, i, j, startHour, 0, 0), new DateTime(year, i, j, endHour, 0, 0));
                                     key = day.ToString("dd.MM.yyyy") + " : " + zoneName;
                                 }
                                 else
@@ -1418,7 +1418,7 @@ namespace Norvavan.Tracking
                                     // The end moment is 06:00 on the next day. Without AddDays(1)
                                     // the window would run backwards, from 22:00 back to 06:00 on
                                     // the same date.
-                                    recordEnergiesArray = this._deviceEA.DbDevice.tableEnergies.GetFirstLastRecords2(startValue, endValue.AddDays(1.0));
+                                    recordEnergiesArray = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetFirstLastRecords2(startValue, endValue.AddDays(1.0));
                                     // T3 keys name both dates. For example "05.03.2021 -
                                     // 06.03.2021 : T3" sits beside "05.03.2021 : T1", so no key
                                     // repeats within one build.
@@ -1448,8 +1448,8 @@ namespace Norvavan.Tracking
                                     double exportCapacitiveLast;
                                     double exportCapacitiveFirst;
                                     double exportCapacitive;
-                                    RecordMeasurementsEA rmRecord = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
-                                    RecordMeasurementsEA rmRecord2 = this._deviceEA.DbDevice.tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
+                                    RecordMeasurementsEA rmRecord = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[0].Time);
+                                    RecordMeasurementsEA rmRecord2 = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(recordEnergiesArray[1].Time);
                                     if ((rmRecord != null) && (rmRecord2 != null))
                                     {
                                         voltageFirst = rmRecord.Values32[0] * 0.1;

@@ -1,6 +1,3 @@
-using Norvavan.Tracking.DataAccess.Devices.Databases;
-using Norvavan.Tracking.DataAccess.Devices.Databases.Records;
-using Norvavan.Tracking.DataAccess.Metering.EA;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -703,7 +703,7 @@ namespace Norvavan.Tracking
                                 startHour = 6;
                                 endHour = 17;
                                 str = Language.getInstance().GetString("FormStatisticsEAReportSelection55_1");
-                                records = (this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies.GetFirstLastRecords2(new DateTime(year, month, day, startHour, 0, 0), new DateTime(year, month, day, endHour, 0, 0));
+                                records = ((TableEnergiesEA)(this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies).GetFirstLastRecords2(new DateTime(year, month, day, startHour, 0, 0), new DateTime(year, month, day, endHour, 0, 0));
                                 DateTime d = dt;
                                 string s = d.ToString("dd/MM/yyyy") + " " + str;
                             }
@@ -717,7 +717,7 @@ namespace Norvavan.Tracking
                                 startHour = 17;
                                 endHour = 22;
                                 str = Language.getInstance().GetString("FormStatisticsEAReportSelection55_2");
-                                records = (this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies.GetFirstLastRecords2(new DateTime(year, month, day, startHour, 0, 0), new DateTime(year, month, day, endHour, 0, 0));
+                                records = ((TableEnergiesEA)(this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies).GetFirstLastRecords2(new DateTime(year, month, day, startHour, 0, 0), new DateTime(year, month, day, endHour, 0, 0));
                                 DateTime d = dt;
                                 string s = d.ToString("dd/MM/yyyy") + " " + str;
                             }
@@ -738,7 +738,7 @@ namespace Norvavan.Tracking
                                 // The night period crosses midnight, so the end time is 06:00 plus
                                 // one day. For example, a day of 5 March queries 5 March 22:00 up
                                 // to 6 March 06:00.
-                                records = (this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies.GetFirstLastRecords2(new DateTime(year, month, day, startHour, 0, 0), new DateTime(year, month, day, endHour, 0, 0).AddDays(1.0));
+                                records = ((TableEnergiesEA)(this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies).GetFirstLastRecords2(new DateTime(year, month, day, startHour, 0, 0), new DateTime(year, month, day, endHour, 0, 0).AddDays(1.0));
                                 DateTime d = dt;
                                 string s = d.ToString("dd/MM/yyyy") + " - " + dt.AddDays(1.0).ToString("dd/MM/yyyy") + " " + str;
                             }
@@ -936,7 +936,7 @@ namespace Norvavan.Tracking
         // ***************************************************************************
         private void CalculateTotal3Times(DateTime start, DateTime end, int tariff)
         {
-            RecordEnergiesEA[] records = (this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies.GetFirstLastRecords2(start, end);
+            RecordEnergiesEA[] records = ((TableEnergiesEA)(this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies).GetFirstLastRecords2(start, end);
             if (records == null)
             {
                 EnergyInfo energyInfo = new EnergyInfo();
@@ -1079,7 +1079,7 @@ namespace Norvavan.Tracking
         // ***************************************************************************
         private void CalculateTotal1Time(DateTime start, DateTime end)
         {
-            RecordEnergiesEA[] records = (this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies.GetFirstLastRecords2(start, end);
+            RecordEnergiesEA[] records = ((TableEnergiesEA)(this._deviceEA.DbDevice as DatabaseDeviceEA).tableEnergies).GetFirstLastRecords2(start, end);
             if (records == null)
             {
                 EnergyInfo energyInfo = new EnergyInfo();

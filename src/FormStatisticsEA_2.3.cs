@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using Norvavan.Shared;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Management;
-using SDCard;
 
 namespace Norvavan.Tracking
 {

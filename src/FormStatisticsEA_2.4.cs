@@ -3,8 +3,6 @@
 using System;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Norvavan.PQSuite.Library;
-using SCS.Config;
 
 #endregion
 

@@ -4,7 +4,6 @@ namespace Norvavan.Tracking
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
-    using Norvavan.Serial.EA;
 
     public partial class FormStatisticsEA_2 : System.Windows.Forms.Form
     {

@@ -1,6 +1,5 @@
 namespace Norvavan.Tracking
 {
-    using Norvavan.Tools.Language;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -9,9 +9,6 @@ namespace Norvavan.Tracking {
    using System.Text;
    using System.Windows.Forms;
    using System.Windows.Forms.DataVisualization.Charting;
-   using SdCardLibrary;
-   using SdCardLibrary.MemoryV12;
-   using SdCardLibrary.Memory;
    
    
    /// <summary>

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Windows.Forms.DataVisualization.Charting;
-using SDCardProjectLibrary;
 
 namespace Norvavan.Tracking
 {
@@ -132,6 +131,55 @@ namespace Norvavan.Tracking
         private RadioButton radioButton2D;
         private SplitContainer splitContainer1;
         public Label labelReportInfoAlarmDetail;
+
+        /// <summary>
+        /// Opens the statistics of the V18 device of rdd0, titled with its description (rdd1); the
+        /// window's texts are set in the given language.
+        /// </summary>
+        public FormStatisticsV18_2(RecordDeviceDetail0 rdd0, RecordDeviceDetail1 rdd1, int language)
+        {
+            _deviceV18 = new DeviceV18(rdd0.Id);
+            _wDateTime = new WrapperDateTime();
+            _wDateTime.Start = _wDateTime.End = DateTime.Now;
+
+            dataInductiveRate = new Dictionary<string, float>();
+            dataCapacitiveRate = new Dictionary<string, float>();
+            dataActive = new Dictionary<string, float>();
+            dataInductive = new Dictionary<string, float>();
+            dataCapacitive = new Dictionary<string, float>();
+            dataVoltagePhase1 = new Dictionary<string, float>();
+            dataVoltagePhase2 = new Dictionary<string, float>();
+            dataVoltagePhase3 = new Dictionary<string, float>();
+            dataCurrentPhase1 = new Dictionary<string, float>();
+            dataCurrentPhase2 = new Dictionary<string, float>();
+            dataCurrentPhase3 = new Dictionary<string, float>();
+            dataActivePhase1 = new Dictionary<string, float>();
+            dataActivePhase2 = new Dictionary<string, float>();
+            dataActivePhase3 = new Dictionary<string, float>();
+            dataReactivePhase1 = new Dictionary<string, float>();
+            dataReactivePhase2 = new Dictionary<string, float>();
+            dataReactivePhase3 = new Dictionary<string, float>();
+
+            InitializeComponent();
+            init0();
+            init1();
+
+            // The filter checkboxes in the order of the alarm bits (AlarmFinder).
+            _operationAlarmDGV = new OperationsFormStatisticsV18AlarmDataGridViews(this, _deviceV18,
+                new CheckBox[] { checkBoxOverVoltage, checkBoxUnderVoltage, checkBoxOverCurrent, checkBoxOverCompensation,
+                                 checkBoxUnderCompensation, checkBoxMissingPhase, checkBoxOverTHDV, checkBoxOverHDV,
+                                 checkBoxOverTHDC, checkBoxOverHDC },
+                new CheckBox[] { checkBoxMissingConnector1, checkBoxMissingConnector2, checkBoxMissingConnector3,
+                                 checkBoxTotalOverCompensation, checkBoxTotalUnderCompensation, checkBoxSystemError,
+                                 checkBoxOverHeatBit, checkBoxPhaseVoltageConnectionError, checkBoxChangeStepWarning,
+                                 checkBoxZeroStepWarning, checkBoxModbusEnteranceError });
+
+            Language.getInstance().SetLanguage(language);
+            SetText();
+            Language.getInstance().SetLanguage(SettingLanguage.Language);
+            this.Text = labelTitle.Text + " - " + rdd1.Description;
+            Init_dataGridViewCompensation();
+        }
 
 
         /// <summary>

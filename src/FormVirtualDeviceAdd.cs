@@ -44,6 +44,69 @@ namespace Norvavan.Tracking
         private Label lblStartTime;
         private Label labelInfo;
 
+        /// <summary>
+        /// New virtual device: every device and virtual device starts on the unselected side.
+        /// </summary>
+        public FormVirtualDeviceAdd()
+        {
+            Init(0);
+        }
+
+        /// <summary>
+        /// Edit the virtual device virtualDeviceId: description, folder and members come from the
+        /// master database, start time and interval from the first member's connection details.
+        /// </summary>
+        public FormVirtualDeviceAdd(int virtualDeviceId)
+        {
+            Init(virtualDeviceId);
+        }
+
+        private void Init(int virtualDeviceId)
+        {
+            InitializeComponent();
+            _virtualDeviceId = virtualDeviceId;
+            _utility = new Utility();
+            operationsTreeView = new UtilityTreeViewFolders(treeViewFolders);
+            _selectedDeviceList2 = new Dictionary<int, DeviceStatusType>();
+            _unselectedDeviceList = new List<int>();
+            if (virtualDeviceId != 0)
+                _recordVirtualDevice = DatabaseDeviceMaster.getInstance().TableVirtualDevice.GetRecord(virtualDeviceId);
+            _update = _recordVirtualDevice != null;
+
+            if (_update)
+            {
+                txtBoxDescription.Text = _recordVirtualDevice.Description;
+                operationsTreeView.SetSelectedRecord(_recordVirtualDevice.FolderId);
+                foreach (var i in DatabaseDeviceMaster.getInstance().TableVirtualDeviceSet.GetDeviceIdBehaviorList(virtualDeviceId))
+                    _selectedDeviceList2.Add(i.Key, (DeviceStatusType)i.Value);
+                foreach (var i in _selectedDeviceList2)
+                {
+                    var rec = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(i.Key);
+                    if (rec != null)
+                    {
+                        dateTimePickerStartTime.Value = rec.NextAccess;
+                        maskedTextBoxInterval.Text = rec.Interval.ToString();
+                        break;
+                    }
+                }
+            }
+
+            List<RecordDeviceDetail1> devices = DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetAllRecords();
+            if (devices != null)
+                foreach (var d in devices)
+                    if (!_selectedDeviceList2.ContainsKey(d.DeviceId)) _unselectedDeviceList.Add(d.DeviceId);
+            List<RecordVirtualDevice> virtualDevices = DatabaseDeviceMaster.getInstance().TableVirtualDevice.GetAllRecords();
+            if (virtualDevices != null)
+                foreach (var d in virtualDevices)
+                    if (d.RecordId != virtualDeviceId && !_selectedDeviceList2.ContainsKey(d.RecordId)) _unselectedDeviceList.Add(d.RecordId);
+
+            InitScreen();
+            LanguageSettings();
+            SetText();
+            FillDataGridViewDevices1();
+            FillDataGridViewDevices2();
+        }
+
         #region Helpers
 
         /// <summary>
@@ -203,7 +266,7 @@ namespace Norvavan.Tracking
             }
             else if (maskedTextBoxInterval.Text.Trim() == "")
             {
-                MessageBox.Show(Text = Language.getInstance().GetString("BE_0338"), Text = Language.getInstance().GetString("BE_0050"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(Language.getInstance().GetString("BE_0338"), Language.getInstance().GetString("BE_0050"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
             {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Resources;
-using ClassLibraryDatabase;
 
 
 namespace Norvavan.Tracking

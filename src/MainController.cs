@@ -10,6 +10,8 @@ namespace Norvavan.Tracking
     {
         private Language __language = Language.getInstance();
         public static List<RecordTodo> activeTodoList;
+        // While true, DeviceV12 skips its reads.
+        public static bool isReadLock;
         private EmailController emailController = new EmailController();
         private DatabaseController databaseController = new DatabaseController();
         private static bool waitFlag;
@@ -649,13 +651,13 @@ namespace Norvavan.Tracking
                         for (int i = 0; i < records.Count; i++)
                         {
                             DatabaseDeviceEA databasedevice = new DatabaseDeviceEA(records[i]);
-                            List<int> bugFix0 = databasedevice.tableEnergies.GetBugFix0();
+                            List<int> bugFix0 = ((TableEnergiesEA)databasedevice.tableEnergies).GetBugFix0();
                             int recordId = 0;
                             while (true)
                             {
                                 // GetBugFix1 is passed the last id found and returns 0 when there
                                 // are no more, which ends the scan.
-                                recordId = databasedevice.tableEnergies.GetBugFix1(recordId);
+                                recordId = ((TableEnergiesEA)databasedevice.tableEnergies).GetBugFix1(recordId);
                                 if (recordId == 0)
                                 {
                                     break;
@@ -672,9 +674,9 @@ namespace Norvavan.Tracking
                                         break;
                                     }
                                 }
-                                RecordEnergiesEA previous = databasedevice.tableEnergies.GetRecord(recordId - 1);
-                                RecordEnergiesEA current = databasedevice.tableEnergies.GetRecord(recordId);
-                                RecordEnergiesEA next = databasedevice.tableEnergies.GetRecord(recordId + 1);
+                                RecordEnergiesEA previous = ((TableEnergiesEA)databasedevice.tableEnergies).GetRecord(recordId - 1);
+                                RecordEnergiesEA current = ((TableEnergiesEA)databasedevice.tableEnergies).GetRecord(recordId);
+                                RecordEnergiesEA next = ((TableEnergiesEA)databasedevice.tableEnergies).GetRecord(recordId + 1);
                                 if (previous != null)
                                 {
                                     if (current != null)
@@ -687,14 +689,14 @@ namespace Norvavan.Tracking
                                             {
                                                 if (recordId == confirmed)
                                                 {
-                                                    databasedevice.tableEnergies.BugFix1_1(current);
-                                                    databasedevice.tableEnergies.BugFix1_2(previous);
+                                                    ((TableEnergiesEA)databasedevice.tableEnergies).BugFix1_1(current);
+                                                    ((TableEnergiesEA)databasedevice.tableEnergies).BugFix1_2(previous);
                                                     Logger.getInstance().Info(-1, g5MAsX4E16bjtuUKn3.oLkPKwsry(300234), g5MAsX4E16bjtuUKn3.oLkPKwsry(300254), g5MAsX4E16bjtuUKn3.oLkPKwsry(300264) + records[i].DatabaseName + g5MAsX4E16bjtuUKn3.oLkPKwsry(300288) + recordId.ToString());
                                                 }
                                                 else
                                                 {
-                                                    databasedevice.tableEnergies.BugFix1_1(current, confirmed);
-                                                    databasedevice.tableEnergies.BugFix1_2(previous, confirmed);
+                                                    ((TableEnergiesEA)databasedevice.tableEnergies).BugFix1_1(current, confirmed);
+                                                    ((TableEnergiesEA)databasedevice.tableEnergies).BugFix1_2(previous, confirmed);
                                                     Logger.getInstance().Info(-1, g5MAsX4E16bjtuUKn3.oLkPKwsry(300234), g5MAsX4E16bjtuUKn3.oLkPKwsry(300254), g5MAsX4E16bjtuUKn3.oLkPKwsry(300264) + records[i].DatabaseName + g5MAsX4E16bjtuUKn3.oLkPKwsry(300288) + recordId.ToString() + g5MAsX4E16bjtuUKn3.oLkPKwsry(300322) + confirmed.ToString());
                                                 }
                                                 list.Add(previous);
@@ -707,7 +709,7 @@ namespace Norvavan.Tracking
                             // of the scan.
                             if (bugFix0.Count > 0)
                             {
-                                databasedevice.tableEnergies.BugFix0(bugFix0);
+                                ((TableEnergiesEA)databasedevice.tableEnergies).BugFix0(bugFix0);
                                 Logger.getInstance().Info(-1, g5MAsX4E16bjtuUKn3.oLkPKwsry(300342), g5MAsX4E16bjtuUKn3.oLkPKwsry(300380), g5MAsX4E16bjtuUKn3.oLkPKwsry(300264) + records[i].DatabaseName);
                             }
                         }
@@ -745,18 +747,18 @@ namespace Norvavan.Tracking
                             DatabaseDeviceV12 databasedevice = new DatabaseDeviceV12(records[i]);
                             foreach (RecordEnergiesV12 fixedRecord in list)
                             {
-                                databasedevice.tableEnergies.BugFix1_3(fixedRecord);
+                                ((TableEnergiesV12)databasedevice.tableEnergies).BugFix1_3(fixedRecord);
                                 Logger.getInstance().Info(-1, g5MAsX4E16bjtuUKn3.oLkPKwsry(300470), g5MAsX4E16bjtuUKn3.oLkPKwsry(300490), g5MAsX4E16bjtuUKn3.oLkPKwsry(300264) + records[i].DatabaseName + g5MAsX4E16bjtuUKn3.oLkPKwsry(300500));
                             }
                             while (true)
                             {
-                                int recordId = databasedevice.tableEnergies.GetBugFix1();
+                                int recordId = ((TableEnergiesV12)databasedevice.tableEnergies).GetBugFix1();
                                 if (recordId == 0)
                                 {
                                     break;
                                 }
-                                RecordEnergiesV12 previous = databasedevice.tableEnergies.GetRecord(recordId - 1);
-                                RecordEnergiesV12 current = databasedevice.tableEnergies.GetRecord(recordId);
+                                RecordEnergiesV12 previous = ((TableEnergiesV12)databasedevice.tableEnergies).GetRecord(recordId - 1);
+                                RecordEnergiesV12 current = ((TableEnergiesV12)databasedevice.tableEnergies).GetRecord(recordId);
                                 if (previous != null)
                                 {
                                     if (current != null)
@@ -765,7 +767,7 @@ namespace Norvavan.Tracking
                                         double valueDifference = current.Values64[0] - previous.Values64[0];
                                         if (valueDifference > ((totalSeconds + 14400) + 300))
                                         {
-                                            databasedevice.tableEnergies.BugFix1_2(previous);
+                                            ((TableEnergiesV12)databasedevice.tableEnergies).BugFix1_2(previous);
                                             Logger.getInstance().Info(-1, g5MAsX4E16bjtuUKn3.oLkPKwsry(300470), g5MAsX4E16bjtuUKn3.oLkPKwsry(300490), g5MAsX4E16bjtuUKn3.oLkPKwsry(300264) + records[i].DatabaseName + g5MAsX4E16bjtuUKn3.oLkPKwsry(300288) + recordId.ToString());
                                             list.Add(previous);
                                         }
@@ -1282,7 +1284,7 @@ namespace Norvavan.Tracking
             {
                 this._delegateHideProcessingForm();
             }
-            this._delegateShowInfoMessage(0, success);
+            this._delegateShowInfoMessage?.Invoke(0, success);
             return success;
         }
 

@@ -196,11 +196,11 @@ namespace Norvavan.Tracking
 								ColumnOverCompensationBound
 							});
 							_formAlarmViewer.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("Fasad perc. Teljesítmény Alapján");
-							RecordEnergiesEA record4 = _dbDevice.tableEnergies.GetRecord(dateTime);
+							RecordEnergiesEA record4 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord(dateTime);
 							// The baseline record is looked up seven days before the alarm, so the
 							// ratio covers roughly one week of counter growth. Both records must
 							// exist, or no row is added.
-							RecordEnergiesEA record5 = _dbDevice.tableEnergies.GetRecord2(dateTime.AddDays(-7.0));
+							RecordEnergiesEA record5 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord2(dateTime.AddDays(-7.0));
 							if (record4 != null && record5 != null)
 							{
 								// Percentage per phase is the change in one energy counter over
@@ -233,8 +233,8 @@ namespace Norvavan.Tracking
 								ColumnUnderCompensationBound
 							});
 							_formAlarmViewer.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("Fasad perc. Teljesítmény Alapján");
-							RecordEnergiesEA record6 = _dbDevice.tableEnergies.GetRecord(dateTime);
-							RecordEnergiesEA record7 = _dbDevice.tableEnergies.GetRecord2(dateTime.AddDays(-7.0));
+							RecordEnergiesEA record6 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord(dateTime);
+							RecordEnergiesEA record7 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord2(dateTime.AddDays(-7.0));
 							if (record6 != null && record7 != null)
 							{
 								// Same one-week ratio as the over-compensation case, but it uses
@@ -371,8 +371,8 @@ namespace Norvavan.Tracking
 							ColumnOverCompensationBound
 						});
 						_formAlarmViewer.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("Fasad perc. Teljesítmény Alapján");
-						RecordEnergiesEA record2 = _dbDevice.tableEnergies.GetRecord(dateTime);
-						RecordEnergiesEA record3 = _dbDevice.tableEnergies.GetRecord2(dateTime.AddDays(-7.0));
+						RecordEnergiesEA record2 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord(dateTime);
+						RecordEnergiesEA record3 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord2(dateTime.AddDays(-7.0));
 						// This returns early, unlike the sibling branch, but the effect is the
 						// same: columns are shown with no row.
 						if (record2 == null || record3 == null)
@@ -403,8 +403,8 @@ namespace Norvavan.Tracking
 							ColumnUnderCompensationBound
 						});
 						_formAlarmViewer.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("Fasad perc. Teljesítmény Alapján");
-						RecordEnergiesEA record4 = _dbDevice.tableEnergies.GetRecord(dateTime);
-						RecordEnergiesEA record5 = _dbDevice.tableEnergies.GetRecord2(dateTime.AddDays(-7.0));
+						RecordEnergiesEA record4 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord(dateTime);
+						RecordEnergiesEA record5 = ((TableEnergiesEA)_dbDevice.tableEnergies).GetRecord2(dateTime.AddDays(-7.0));
 						if (record4 != null && record5 != null)
 						{
 							float num5 = (float)(record4.Values64[8] - record5.Values64[8]) / (float)(record4.Values64[5] - record5.Values64[5]) * 100f;

@@ -56,7 +56,8 @@ namespace Norvavan.Tracking
             int.TryParse(record[0].ToString(), out _recordId);
             Int16.TryParse(record[1].ToString(), out _alarmType);
             int.TryParse(record[2].ToString(), out _mRecordId);
-            Byte.TryParse(record[3].ToString(), out _active);
+            // Active is a bit column, which comes back as the text True or False.
+            _active = Convert.ToByte(record[3].ToString() == "True");
         }
         /// <summary>
         /// ایجاد شی

@@ -24,18 +24,16 @@ namespace Norvavan.Tracking {
         }
 
         /// <summary>
-        /// Column 0 is the record id, column 1 the time and column 2 the values as a
-        /// comma-separated list.
+        /// Column 0 is the record id, column 1 the time, and every further column a value.
         /// </summary>
         public RecordMeasurementsEA(System.Data.DataRow row)
         {
+            _values32 = new int[row.ItemArray.Length - 2];
             _recordId = int.Parse(row[0].ToString());
             _time = DateTime.Parse(row[1].ToString());
-            string[] values = row[2].ToString().Split(',');
-            _values32 = new int[values.Length];
-            for (int i = 0; i < values.Length; i++)
+            for (int i = 0; i < _values32.Length; i++)
             {
-                _values32[i] = int.Parse(values[i]);
+                _values32[i] = int.Parse(row[i + 2].ToString());
             }
         }
 

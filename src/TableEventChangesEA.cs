@@ -18,15 +18,14 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Checks the same GenelBilgiler EA flag as the events table, so both tables report as
-        /// present or absent together.
+        /// True only when sysobjects holds a table named kb_EventChanges.
         /// </summary>
         public bool Exist()
         {
             object result = "";
             try
             {
-                result = dal.ExecuteScaler("SELECT EA FROM GenelBilgiler WHERE MIN = 1");
+                result = dal.ExecuteScaler("SELECT name FROM sysobjects WHERE xtype = 'U' AND name = 'kb_EventChanges'");
             }
             catch (Exception exp)
             {
@@ -34,7 +33,7 @@ namespace Norvavan.Tracking
             }
             if (result == null)
                 return false;
-            if (result.ToString() == "True")
+            if (result.ToString() == "kb_EventChanges")
                 return true;
             return false;
         }
@@ -170,7 +169,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("SELECT * FROM kb_EventChanges WHERE Type=" + type + " AND RuleId=" + RuleId + " ORDER BY RecordId ASC LIMIT 1;");
+                    dt = dal.ExecuteReader("SELECT TOP 1 * FROM kb_EventChanges WHERE Type=" + type + " AND RuleId=" + RuleId + " ORDER BY RecordId ASC;");
                 }
                 catch (System.Threading.ThreadAbortException ex) { throw ex; }
                 catch (Exception exp)

@@ -28,8 +28,6 @@ namespace Norvavan.Tracking
             object o = "";
             try
             {
-                // The count is a number and never equals "table", so this method's result does not
-                // follow the count.
                 o = dal.ExecuteScaler("Select count(name) from sysobjects where type='u' and name='Event_1_2_Rules'");
             }
             catch (Exception ex)
@@ -39,7 +37,7 @@ namespace Norvavan.Tracking
 
             if (o == null)
                 return false;
-            if (o.ToString() == "table")//Cast to string
+            if (o.ToString() == "1")//Cast to string
                 return true;
             return false;
         }
@@ -210,9 +208,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    // SQL Server converts the string 'true' to bit 1, so this matches the same
-                    // rows as Active = 1.
-                    dt = dal.ExecuteReader("Select * from Event_1_2_Rules Where Active = 'true'");
+                    dt = dal.ExecuteReader("Select * from Event_1_2_Rules Where Active = 1");
                 }
                 catch (System.Threading.ThreadAbortException ex)
                 {

@@ -24,16 +24,15 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// True only when the EA column of the GenelBilgiler row with MIN = 1 reads as the text
-        /// "True". No row or a null result gives false, and query errors are rethrown to the
-        /// caller.
+        /// True only when sysobjects holds a table named kb_EVENTS. No row or a null result gives
+        /// false, and query errors are rethrown to the caller.
         /// </summary>
         public bool Exist()
         {
             object result = "";
             try
             {
-                result = dal.ExecuteScaler("SELECT EA FROM GenelBilgiler WHERE MIN = 1");
+                result = dal.ExecuteScaler("SELECT name FROM sysobjects WHERE xtype = 'U' AND name = 'kb_EVENTS'");
             }
             catch (Exception exp)
             {
@@ -41,7 +40,7 @@ namespace Norvavan.Tracking
             }
             if (result == null)
                 return false;
-            if (result.ToString() == "True")
+            if (result.ToString() == "kb_EVENTS")
                 return true;
             return false;
         }
@@ -291,8 +290,8 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Bounds are written as numbers in yyyyMMddHHmm form, and BETWEEN includes both ends. Only
-        /// complete records of the given rule are taken.
+        /// Takes events whose first measurement (M1Id) lies in the time range; BETWEEN includes both
+        /// ends. Only complete records of the given rule are taken.
         /// </summary>
         public System.Collections.Generic.List<RecordEvent_1_2_EA> GetCompleteRecords(int RuleId, DateTime Begin, DateTime End)
         {
@@ -302,7 +301,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("SELECT * FROM 'kb_EVENTS' WHERE Complete=1 AND RecordId BETWEEN " + Begin.ToString("yyyyMMddHHmm") + " and " + End.ToString("yyyyMMddHHmm") + " AND RuleId=" + RuleId + ";");
+                    dt = dal.ExecuteReader("SELECT * FROM kb_EVENTS WHERE Complete=1 AND M1Id IN (SELECT recordid FROM measurements WHERE time BETWEEN '" + Begin.ToString("yyyy-MM-dd HH:mm:ss") + "' and '" + End.ToString("yyyy-MM-dd HH:mm:ss") + "') AND RuleId=" + RuleId + ";");
                 }
                 catch (System.Threading.ThreadAbortException ex) { throw ex; }
                 catch (Exception exp)
@@ -337,7 +336,7 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    dt = dal.ExecuteReader("SELECT * FROM 'kb_EVENTS' WHERE Complete=1 AND RecordId BETWEEN " + Begin.ToString("yyyyMMddHHmm") + " and " + End.ToString("yyyyMMddHHmm") + ";");
+                    dt = dal.ExecuteReader("SELECT * FROM kb_EVENTS WHERE Complete=1 AND M1Id IN (SELECT recordid FROM measurements WHERE time BETWEEN '" + Begin.ToString("yyyy-MM-dd HH:mm:ss") + "' and '" + End.ToString("yyyy-MM-dd HH:mm:ss") + "');");
                 }
                 catch (System.Threading.ThreadAbortException ex) { throw ex; }
                 catch (Exception exp)

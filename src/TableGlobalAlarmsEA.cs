@@ -21,8 +21,6 @@ namespace Norvavan.Tracking
             object o = "";
             try
             {
-                // The query returns a row count, never the word "table", so this comparison does
-                // not depend on the count.
                 o = dal.ExecuteScaler("Select count(type) from Sysobjects where type='u' and Name='GlobalAlarms'");
             }
             catch (Exception ex)
@@ -32,7 +30,7 @@ namespace Norvavan.Tracking
 
             if (o == null)
                 return false;
-            if (o.ToString() == "table")
+            if (o.ToString() == "1")
                 return true;
             return false;
         }
@@ -135,11 +133,12 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    // The bounds are inclusive at both ends and formatted to the millisecond. For
-                    // example, 2020-01-01 00:00:00.000 up to 2020-12-31 23:59:59.999.
-                    dt = dal.ExecuteReader("Select * from GlobalAlarms" +
-                    "  Where TimeDateOn >= (SELECT  DATEADD(MILLISECOND, 00000000, CAST('" + inStartYear.ToString("yyyy-MM-dd HH:mm:ss.fff") + "' AS datetime)))" +
-                    " and  TimeDateOn <= (SELECT  DATEADD(MILLISECOND, 00000000, CAST('" + inEndYear.ToString("yyyy-MM-dd HH:mm:ss.fff") + "' AS datetime)));");
+                    // GlobalAlarms has no time of its own, so the range goes through the linked
+                    // measurements row. The bounds are inclusive at both ends and formatted to the
+                    // millisecond. For example, 2020-01-01 00:00:00.000 up to 2020-12-31 23:59:59.999.
+                    dt = dal.ExecuteReader("Select GlobalAlarms.* from GlobalAlarms INNER JOIN measurements ON GlobalAlarms.MeterRecordId = measurements.recordid" +
+                    "  Where measurements.time >= (SELECT  DATEADD(MILLISECOND, 00000000, CAST('" + inStartYear.ToString("yyyy-MM-dd HH:mm:ss.fff") + "' AS datetime)))" +
+                    " and  measurements.time <= (SELECT  DATEADD(MILLISECOND, 00000000, CAST('" + inEndYear.ToString("yyyy-MM-dd HH:mm:ss.fff") + "' AS datetime)));");
                 }
                 catch (System.Threading.ThreadAbortException ex)
                 {

@@ -5,12 +5,22 @@ using System.Collections.Generic;
 namespace Norvavan.Tracking
 {
     /// <summary>
-    /// Table access for kaeluser."harmonics-1-v18": one row per timestamp with 32 Bigint values,
-    /// phase1 to phase32.
+    /// Table access for [harmonics-1-v18]: one row per timestamp with a record id and 102 Bigint values,
+    /// phase1 to phase102.
     /// </summary>
     public class TableHarmonics1V18
     {        
         DataAccessLayer dal;
+
+        /// <summary>
+        /// The value columns after phase32, each with the given type: ", phase33 type, ..., phase102 type".
+        /// </summary>
+        static string Phases(string type)
+        {
+            string s = "";
+            for (int i = 33; i <= 102; i++) s += ", phase" + i + type;
+            return s;
+        }
 
         public TableHarmonics1V18(string d)
         {
@@ -22,8 +32,8 @@ namespace Norvavan.Tracking
             try
             {
                 // time is the primary key, so two rows can never share a timestamp, and every one
-                // of the 32 values is required.
-                dal.ExecuteNonQuery("CREATE TABLE kaeluser.\"harmonics-1-v18\"(time Timestamp NOT NULL,"+
+                // of the 102 values is required.
+                dal.ExecuteNonQuery("CREATE TABLE [harmonics-1-v18](recordId Int IDENTITY(1,1) NOT NULL, time Datetime NOT NULL,"+
                                                                 "phase1 Bigint NOT NULL,"+
                                                                 "phase2 Bigint NOT NULL,"+
                                                                 "phase3 Bigint NOT NULL,"+
@@ -55,7 +65,7 @@ namespace Norvavan.Tracking
                                                                 "phase29 Bigint NOT NULL,"+
                                                                 "phase30 Bigint NOT NULL,"+
                                                                 "phase31 Bigint NOT NULL,"+
-                                                                "phase32 Bigint NOT NULL,"+
+                                                                "phase32 Bigint NOT NULL" + Phases(" Bigint NOT NULL") + ","+
                                                                 "CONSTRAINT harmonics1v18  PRIMARY KEY (time ))");
             }
             catch (Exception exc)
@@ -72,7 +82,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    dal.ExecuteNonQuery("DELETE FROM kaeluser.\"harmonics-1-v18\";");
+                    dal.ExecuteNonQuery("DELETE FROM [harmonics-1-v18];");
                 }
                 catch (Exception exc)
                 {
@@ -85,11 +95,9 @@ namespace Norvavan.Tracking
         {
             int time = 0;
 
-            // The timestamp goes in as a bare 18-digit number such as 202001020304050600, not as a
-            // quoted date string.
-            string values = "("+r.Time.ToString("yyyyMMddHHmmssffff") + "," ;
+            string values = "('"+r.Time.ToString("yyyy-MM-dd HH:mm:ss") + "'," ;
 
-            // Values32 must have exactly 32 entries to match the 32 listed columns; any other
+            // Values32 must have exactly 102 entries to match the 102 listed columns; any other
             // count makes the insert fail.
             for(int i=0;i<r.Values32.Length;i++)
             {
@@ -110,7 +118,7 @@ namespace Norvavan.Tracking
             {
                 // A null or non-integer scalar result makes int.Parse throw, and the exception is
                 // rethrown.
-                time = int.Parse(dal.ExecuteScaler("INSERT INTO kaeluser.\"harmonics-1-v18\" (Time,"+
+                time = int.Parse(dal.ExecuteScaler("INSERT INTO [harmonics-1-v18] (Time,"+
                                                                                             " Phase1,"+
                                                                                             " Phase2,"+
                                                                                             " Phase3,"+
@@ -142,7 +150,7 @@ namespace Norvavan.Tracking
                                                                                             " Phase29,"+
                                                                                             " Phase30,"+
                                                                                             " Phase31,"+
-                                                                                            " Phase32)"+
+                                                                                            " Phase32" + Phases("") + ")"+
                                                               "VALUES " +values+";SELECT @@IDENTITY;").ToString());
             }
             catch (Exception exc)
@@ -157,9 +165,8 @@ namespace Norvavan.Tracking
         {            
             try
             {
-                // The int is compared directly with the timestamp column time.
-                dal.ExecuteNonQuery("DELETE FROM kaeluser.\"harmonics-1-v18\" "+
-                                    "WHERE time="+ti+";");                
+                dal.ExecuteNonQuery("DELETE FROM [harmonics-1-v18] "+
+                                    "WHERE recordId="+ti+";");                
             }
             catch (Exception exc)
             {
@@ -176,8 +183,7 @@ namespace Norvavan.Tracking
 
             try
             {
-                // The filter uses the column gruopId, which the Create statement never defines.
-                dataTable = dal.ExecuteReader("SELECT time,"+
+                dataTable = dal.ExecuteReader("SELECT recordId, time,"+
                                                        " phase1,"+
                                                        " phase2,"+
                                                        " phase3,"+
@@ -209,9 +215,9 @@ namespace Norvavan.Tracking
                                                        " phase29,"+
                                                        " phase30,"+
                                                        " phase31,"+
-                                                       " phase32 "+
-                                              "FROM kaeluser.\"harmonics-1-v18\" "+
-                                              "WHERE gruopId="+ti+";");
+                                                       " phase32" + Phases("") + " "+
+                                              "FROM [harmonics-1-v18] "+
+                                              "WHERE recordId="+ti+";");
             }
             catch (Exception exc)
             {
@@ -237,7 +243,7 @@ namespace Norvavan.Tracking
             try
             {
                 // Rows are returned in no set order because the query has no ORDER BY.
-                dataTable = dal.ExecuteReader("SELECT time," +
+                dataTable = dal.ExecuteReader("SELECT recordId, time," +
                                                        " phase1," +
                                                        " phase2," +
                                                        " phase3," +
@@ -269,8 +275,8 @@ namespace Norvavan.Tracking
                                                        " phase29," +
                                                        " phase30," +
                                                        " phase31," +
-                                                       " phase32 " +
-                                              "FROM kaeluser.\"harmonics-1-v18\" " +
+                                                       " phase32" + Phases("") + " " +
+                                              "FROM [harmonics-1-v18] " +
                                               "WHERE time BETWEEN '" + ti.ToString("yyyy-MM-dd HH:mm:ss") + "' " +
                                               "AND '" + tf.ToString("yyyy-MM-dd HH:mm:ss") + "'");
             }
@@ -299,7 +305,7 @@ namespace Norvavan.Tracking
             DataTable dataTable = null;
             try
             {
-                dataTable = dal.ExecuteReader("SELECT time," +
+                dataTable = dal.ExecuteReader("SELECT recordId, time," +
                                                        " phase1," +
                                                        " phase2," +
                                                        " phase3," +
@@ -331,8 +337,8 @@ namespace Norvavan.Tracking
                                                        " phase29," +
                                                        " phase30," +
                                                        " phase31," +
-                                                       " phase32 " +
-                                              "FROM kaeluser.\"harmonics-1-v18\"");
+                                                       " phase32" + Phases("") + " " +
+                                              "FROM [harmonics-1-v18]");
             }
             catch (Exception exc)
             {

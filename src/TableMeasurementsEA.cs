@@ -14,6 +14,8 @@ namespace Norvavan.Tracking
     public class TableMeasurementsEA : ITable, ITableMeasurements
     {
         private DataAccessLayer dal;
+        // The 49 measurement registers the device sends (RecordMeasurementsEA.Values32), one column each.
+        private static readonly string valueColumns = string.Join(", ", Enumerable.Range(1, 49).Select(n => "value" + n));
 
         public TableMeasurementsEA(string d)
         {
@@ -57,7 +59,7 @@ namespace Norvavan.Tracking
         {
             try
             {
-                dal.ExecuteNonQuery("create table measurements (recordid int primary key identity, time datetime null, values32 nvarchar(200) null, metervalue32 nvarchar(200) null, conditions nvarchar(200) null)");
+                dal.ExecuteNonQuery("create table measurements (recordid int primary key identity, time datetime null, " + valueColumns.Replace(",", " int null,") + " int null)");
             }
             catch (Exception ex)
             {
@@ -93,24 +95,24 @@ namespace Norvavan.Tracking
             int result = 0;
             // The time is formatted with a fixed pattern so the text does not depend on the thread
             // culture, e.g. 2019/07/13 08:05:09.
-            string s = ", '" + r.Time.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+            string s = "'" + r.Time.ToString("yyyy/MM/dd HH:mm:ss") + "', ";
 
             // Values32 entries are joined with commas after the time text; with an empty Values32
-            // the closing "')" is never appended.
+            // the closing ")" is never appended.
             for (int i = 0; i < r.Values32.Length; i++)
             {
                 s += r.Values32[i].ToString();
                 if (i != r.Values32.Length - 1)
                     s += ",";
                 else
-                    s += "')";
+                    s += ")";
             }
 
             try
             {
                 // The returned scalar is parsed as an int, so a null or non-numeric result throws
                 // here rather than returning 0.
-                result = int.Parse(dal.ExecuteScaler("INSERT INTO measurements(values32, time) OUTPUT INSERTED.recordid Values('" + s + " ;SELECT Cast(SCOPE_IDENTITY() AS INT)").ToString());
+                result = int.Parse(dal.ExecuteScaler("INSERT INTO measurements(time, " + valueColumns + ") OUTPUT INSERTED.recordid Values(" + s + " ;SELECT Cast(SCOPE_IDENTITY() AS INT)").ToString());
                 r.RecordId = result;
             }
             catch (Exception ex)
@@ -137,7 +139,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Returns a record only when exactly one row comes back with 39 columns; any other result,
+        /// Returns a record only when exactly one row comes back with 51 columns; any other result,
         /// or a logged query failure, gives null.
         /// </summary>
         public RecordMeasurementsEA GetRecord(int recordId)
@@ -170,7 +172,7 @@ namespace Norvavan.Tracking
                     return null;
                 // The column count check guards the RecordMeasurementsEA constructor against rows
                 // of any other shape.
-                if (dt.Rows[0].ItemArray.Length != 39)
+                if (dt.Rows[0].ItemArray.Length != 51)
                     return null;
                 return new RecordMeasurementsEA(dt.Rows[0]);
             }
@@ -205,7 +207,7 @@ namespace Norvavan.Tracking
                 return null;
             if (dt.Rows.Count < 1)
                 return null;
-            if (dt.Rows[0].ItemArray.Length != 39)
+            if (dt.Rows[0].ItemArray.Length != 51)
                 return null;
 
 
@@ -239,14 +241,14 @@ namespace Norvavan.Tracking
                 return null;
             if (dt.Rows.Count < 1)
                 return null;
-            if (dt.Rows[0].ItemArray.Length != 39)
+            if (dt.Rows[0].ItemArray.Length != 51)
                 return null;
 
             return new RecordMeasurementsEA(dt.Rows[0]);
         }
 
         /// <summary>
-        /// Both bounds are inclusive. Rows without 39 columns are skipped, and on a query failure
+        /// Both bounds are inclusive. Rows without 51 columns are skipped, and on a query failure
         /// an empty list is returned, not null.
         /// </summary>
         public List<RecordMeasurementsEA> GetRecords(DateTime startTime, DateTime endTime)
@@ -268,7 +270,7 @@ namespace Norvavan.Tracking
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    if (dt.Rows[i].ItemArray.Length == 39)
+                    if (dt.Rows[i].ItemArray.Length == 51)
                         result.Add(new RecordMeasurementsEA(dt.Rows[i]));
                 }
             }
@@ -382,7 +384,7 @@ namespace Norvavan.Tracking
                 return null;
             if (dt.Rows.Count < 1)
                 return null;
-            if (dt.Rows[0].ItemArray.Length != 39)
+            if (dt.Rows[0].ItemArray.Length != 51)
                 return null;
 
             return new RecordMeasurementsEA(dt.Rows[0]);

@@ -14,6 +14,8 @@ namespace Norvavan.Tracking
     public class TableMeasurementsV12:ITable,ITableMeasurements
     {
         DataAccessLayer dal;
+        // The 60 measurement registers the device sends (RecordMeasurementsV12.Values32), one column each.
+        static readonly string valueColumns = string.Join(", ", System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(1, 60), n => "Value" + n));
         /// <summary>
         /// The argument is a key that SettingDatabase turns into a connection string. Each instance
         /// owns its own DataAccessLayer.
@@ -47,7 +49,7 @@ namespace Norvavan.Tracking
         public void Create()
         {
             // RecordId is an identity starting at 1, so new rows get increasing ids.
-            try { dal.ExecuteNonQuery("Create Table tblMeasurements01 ([RecordId] INT NOT NULL IDENTITY(1,1), [Time] Datetime Not Null, Volt int Not Null, Temperature int Not Null, Humidity int Not Null, Humidity2 int Not Null, Pressure int Not Null, WindDirection int Not Null, WindSpeed int Not Null, WindGust int Not Null, WindLull int Not Null, WindDrift int Not Null, SoilT1 int Not Null, SoilT2 int Not Null, SoilT3 int Not Null, Rain int Not Null, Ambient int Not Null, Irradiance1 int Not Null, Irradiance2 int Not Null, Irradiance3 int Not Null, Irradiance4 int Not Null, Sd1 int Null, Sd2 int Null, Sd3 int Null, Sd4 int Null, Sd5 int Null ) "); }
+            try { dal.ExecuteNonQuery("Create Table tblMeasurements01 ([RecordId] INT NOT NULL IDENTITY(1,1), [Time] Datetime Not Null, " + valueColumns.Replace(",", " int Not Null,") + " int Not Null ) "); }
             catch (Exception ex) { throw ex; }
         }
         public void Delete()
@@ -67,8 +69,7 @@ namespace Norvavan.Tracking
         public int AddRecord(RecordMeasurementsV12 d)
         {
             int id = 0;
-            // Time is written with the "u" format, e.g. '2015-03-07 14:05:00Z'. DATEFORMAT dmy in
-            // the statement below does not affect this year-first layout.
+            // Time is written with the "u" format, e.g. '2015-03-07 14:05:00Z'.
             string values = "'" + d.Time.ToString("u") + "'" + ",";
             // Values32 must hold at least one element, because only the last one appends the
             // closing parenthesis. For {12,34,56} the list becomes "'…',12,34,56 )", and its order
@@ -81,7 +82,7 @@ namespace Norvavan.Tracking
             }
             // The OUTPUT clause stores the identity in a table variable, and the final select
             // returns it as the scalar. int.Parse therefore depends on exactly one inserted row.
-            try { id = int.Parse(dal.ExecuteScaler(@"SET DATEFORMAT dmy; declare @output table (tmpid int);INSERT INTO tblMeasurements01(Time,   Volt, Temperature, Humidity, Humidity2, Pressure, WindDirection, WindSpeed, WindGust, WindLull, WindDrift, SoilT1, SoilT2, SoilT3, Rain, Ambient, Irradiance1, Irradiance2, Irradiance3, Irradiance4, Sd1, Sd2, Sd3, Sd4, Sd5) output INSERTED.RecordId into @output VALUES(" + values + @" select tmpid from @output").ToString()); d.RecordId = id; }
+            try { id = int.Parse(dal.ExecuteScaler(@"declare @output table (tmpid int);INSERT INTO tblMeasurements01(Time,   " + valueColumns + @") output INSERTED.RecordId into @output VALUES(" + values + @" select tmpid from @output").ToString()); d.RecordId = id; }
             catch (Exception ex) { throw ex; }
             return id;
         }
@@ -106,8 +107,8 @@ namespace Norvavan.Tracking
             if (tblResult == null || tblResult.Rows == null) return null;
             // Anything other than exactly one matching row gives null.
             if (tblResult.Rows.Count != 1) return null;
-            // A row whose column count differs from 21 is rejected, not mapped.
-            if (tblResult.Rows[0].ItemArray.Length != 21) return null;
+            // A row whose column count differs from 62 is rejected, not mapped.
+            if (tblResult.Rows[0].ItemArray.Length != 62) return null;
             return new RecordMeasurementsV12(tblResult.Rows[0]);
             }
         }
@@ -123,7 +124,7 @@ namespace Norvavan.Tracking
             catch (Exception ex) { tblResult = null; Logger.getInstance().Error(-1, "TableMeasurementsV12.GetRecord(DateTime dt)", "Exception error", ex.Message); }
             if (tblResult == null || tblResult.Rows == null) return null;
             if (tblResult.Rows.Count < 1) return null;
-            if (tblResult.Rows[0].ItemArray.Length != 21) return null;
+            if (tblResult.Rows[0].ItemArray.Length != 62) return null;
             return new RecordMeasurementsV12(tblResult.Rows[0]);
         }
         public RecordMeasurementsV12 GetLastRecord()
@@ -136,7 +137,7 @@ namespace Norvavan.Tracking
             catch (Exception) { tblResult = null; }
             if (tblResult == null || tblResult.Rows == null) return null;
             if (tblResult.Rows.Count < 1) return null;
-            if (tblResult.Rows[0].ItemArray.Length != 21) return null;
+            if (tblResult.Rows[0].ItemArray.Length != 62) return null;
             return new RecordMeasurementsV12(tblResult.Rows[0]);
         }
         /// <summary>
@@ -155,7 +156,7 @@ namespace Norvavan.Tracking
             if (tblResult != null)
             {
                 for (int i = 0; i < tblResult.Rows.Count; i++)
-                    if (tblResult.Rows[i].ItemArray.Length == 21) lst.Add(new RecordMeasurementsV12(tblResult.Rows[i]));
+                    if (tblResult.Rows[i].ItemArray.Length == 62) lst.Add(new RecordMeasurementsV12(tblResult.Rows[i]));
             }
             return lst;
         }
@@ -192,7 +193,7 @@ namespace Norvavan.Tracking
             int ctrf = 0;
             try
             {
-                Object oResult = dal.ExecuteScaler(@"select max(CTRF) from tblMeasurements01");
+                Object oResult = dal.ExecuteScaler(@"select max(Value1) from tblMeasurements01");
                 if (oResult != null) ctrf = int.Parse(oResult.ToString());
             }
             catch (Exception ex) { throw ex; }
@@ -209,7 +210,7 @@ namespace Norvavan.Tracking
             catch (Exception ex) { tblResult = null; Logger.getInstance().Error(-1, "TableMeasurementsV12.GetRecordX(DateTime dt)", "Exception error", ex.Message); }
             if (tblResult == null || tblResult.Rows == null) return null;
             if (tblResult.Rows.Count < 1) return null;
-            if (tblResult.Rows[0].ItemArray.Length != 21) return null;
+            if (tblResult.Rows[0].ItemArray.Length != 62) return null;
             return new RecordMeasurementsV12(tblResult.Rows[0]);
         }
     }

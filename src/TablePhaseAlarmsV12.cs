@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Norvavan.Tracking
 {
     /// <summary>
-    /// Data access for the kaeluser.phasealarms table: existence check, creation, clearing,
+    /// Data access for the phasealarms table: existence check, creation, clearing,
     /// inserts, single, range and full reads, and the active flag.
     /// </summary>
     public class TablePhaseAlarmsV12 : ITablePhaseAlarms, ITable
@@ -28,9 +28,9 @@ namespace Norvavan.Tracking
             object temp = "";            
             try
             {
-                // Looks for a base table named exactly 'phasealarms-v12' in schema kaeluser, and
+                // Looks for a base table named exactly 'phasealarms' in schema dbo, and
                 // only that name makes Exist return true.
-                temp = dal.ExecuteScaler("SELECT table_name FROM information_schema.tables WHERE (table_schema = 'kaeluser') AND (table_type = 'BASE TABLE') AND (table_name = 'phasealarms-v12')");
+                temp = dal.ExecuteScaler("SELECT table_name FROM information_schema.tables WHERE (table_schema = 'dbo') AND (table_type = 'BASE TABLE') AND (table_name = 'phasealarms')");
             }
             catch (Exception exc)
             {
@@ -40,7 +40,7 @@ namespace Norvavan.Tracking
             // No row from information_schema gives a null scalar, which means the table is absent.
             if (temp == null) return false;
 
-            if (temp.ToString() == "phasealarms-v12") return true;
+            if (temp.ToString() == "phasealarms") return true;
             else return false;
         }
 
@@ -48,15 +48,14 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // phaseOrder is the auto-incremented primary key; recordId and mRecordId are Real
-                // columns, and mRecordId alone may be null.
-                dal.ExecuteNonQuery("CREATE TABLE kaeluser.phasealarms (phaseOrder Int NOT NULL,"+
-                                                                       "recordId Real NOT NULL,"+
-                                                                       "mRecordId Real,"+
+                // recordId is the auto-incremented primary key; the columns follow the order
+                // RecordPhaseAlarmsV12 reads, and mRecordId alone may be null.
+                dal.ExecuteNonQuery("CREATE TABLE phasealarms (recordId Int IDENTITY(1,1) NOT NULL,"+
+                                                                       "phaseOrder Int NOT NULL,"+
                                                                        "alarmType Int NOT NULL,"+
-                                                                       "value	Int NOT NULL,"+
+                                                                       "mRecordId Int,"+
                                                                        "active Tinyint NOT NULL,"+
-                                                                       "CONSTRAINT phasealarms0 PRIMARY KEY (phaseOrder AUTOINCREMENT))");                
+                                                                       "CONSTRAINT phasealarms0 PRIMARY KEY (recordId))");                
             }
             catch (Exception exc)
             {
@@ -73,7 +72,7 @@ namespace Norvavan.Tracking
                 try
                 {
                     // Removes every row but keeps the table and its definition.
-                    dal.ExecuteNonQuery("DELETE FROM kaeluser.phasealarms");
+                    dal.ExecuteNonQuery("DELETE FROM phasealarms");
                 }
                 catch (Exception exc)
                 {
@@ -90,11 +89,10 @@ namespace Norvavan.Tracking
             {
                 // Values are joined into the SQL text, so each one must print as a valid SQL
                 // literal; a null or non-numeric scalar makes int.Parse throw.
-                phaseOrder = int.Parse(dal.ExecuteScaler("INSERT INTO kaeluser.phasealarms (" +
-                                                                                            " recordId," +
-                                                                                            " mRecordId," +
+                phaseOrder = int.Parse(dal.ExecuteScaler("INSERT INTO phasealarms (" +
+                                                                                            " phaseOrder," +
                                                                                             " alarmType," +
-                                                                                            " value," +
+                                                                                            " mRecordId," +
                                                                                             " active) " +
                                                                                   "VALUES (" + r.PhaseOrder + "," + 
                                                                                                r.AlarmType + "," +
@@ -117,7 +115,7 @@ namespace Norvavan.Tracking
             {
                 // Removes every row with this recordId; no match deletes nothing and raises no
                 // error.
-                dal.ExecuteNonQuery("DELETE FROM kaeluser.phasealarms WHERE recordId = "+recordId+";");                
+                dal.ExecuteNonQuery("DELETE FROM phasealarms WHERE recordId = "+recordId+";");                
             }
             catch (Exception exc)
             {
@@ -134,13 +132,12 @@ namespace Norvavan.Tracking
 
             try
             {
-                dataTable = dal.ExecuteReader("SELECT phaseOrder," +
-                                                       " recordId," +
-                                                       " mRecordId," +
+                dataTable = dal.ExecuteReader("SELECT recordId," +
+                                                       " phaseOrder," +
                                                        " alarmType," +
-                                                       " value," +
+                                                       " mRecordId," +
                                                        " active " +
-                                              "FROM kaeluser.phasealarms "+
+                                              "FROM phasealarms "+
                                               "WHERE recordId = "+recordId+";");                
             }
             catch (Exception exc)
@@ -167,17 +164,15 @@ namespace Norvavan.Tracking
                 DataTable dataTable = null;
                 try
                 {
-                    // mrecordid is compared with a 18-digit number in the form yyyyMMddHHmmssffff,
-                    // e.g. 2020-01-02 03:04:05.0600 gives 202001020304050600.
-                    dataTable = dal.ExecuteReader("SELECT phaseorder," +
-                                                           " recordid," +
-                                                           " mrecordid," +
+                    // The range goes through the time of the linked tblMeasurements01 row.
+                    dataTable = dal.ExecuteReader("SELECT recordid," +
+                                                           " phaseorder," +
                                                            " alarmtype," +
-                                                           " value," +
+                                                           " mrecordid," +
                                                            " active " +
-                                                  "FROM kaeluser.phasealarms " +
-                                                  "WHERE mrecordid >= " + ti.ToString("yyyyMMddHHmmssffff") + " " +
-                                                  "AND mrecordid <= " + tf.ToString("yyyyMMddHHmmssffff") + " " +
+                                                  "FROM phasealarms " +
+                                                  "WHERE mrecordid IN (SELECT RecordId FROM tblMeasurements01 WHERE Time >= '" + ti.ToString("yyyy-MM-dd HH:mm:ss") + "' " +
+                                                  "AND Time <= '" + tf.ToString("yyyy-MM-dd HH:mm:ss") + "') " +
                                                   "ORDER BY phaseorder;");
                 }
                 catch (Exception exc)
@@ -197,7 +192,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Returns the rows whose active flag is TRUE, in no set order.
+        /// Returns the rows whose active flag is 1, in no set order.
         /// </summary>
         public List<IRecordPhaseAlarms> GetActiveRecords()
         {
@@ -206,14 +201,13 @@ namespace Norvavan.Tracking
             DataTable dataTable = null;
             try
             {
-                dataTable = dal.ExecuteReader("SELECT phaseorder," +
-                                                       " recordid," +
-                                                       " mrecordid," +
+                dataTable = dal.ExecuteReader("SELECT recordid," +
+                                                       " phaseorder," +
                                                        " alarmtype," +
-                                                       " value," +
+                                                       " mrecordid," +
                                                        " active " +
-                                              "FROM kaeluser.phasealarms " +
-                                              "WHERE active = TRUE;");
+                                              "FROM phasealarms " +
+                                              "WHERE active = 1;");
             }
             catch (Exception exc)
             {
@@ -241,13 +235,12 @@ namespace Norvavan.Tracking
             DataTable dataTable = null;
             try
             {
-                dataTable = dal.ExecuteReader("SELECT phaseorder," +
-                                                       " recordid," +
-                                                       " mrecordid," +
+                dataTable = dal.ExecuteReader("SELECT recordid," +
+                                                       " phaseorder," +
                                                        " alarmtype," +
-                                                       " value," +
+                                                       " mrecordid," +
                                                        " active " +
-                                              "FROM kaeluser.phasealarms " +
+                                              "FROM phasealarms " +
                                               "ORDER BY phaseorder;");
             }
             catch (Exception exc)
@@ -271,7 +264,7 @@ namespace Norvavan.Tracking
             if (Test.SettingPC.IsProtectedService == true) return;
             try
             {
-                dal.ExecuteNonQuery("UPDATE kaeluser.phasealarms " +
+                dal.ExecuteNonQuery("UPDATE phasealarms " +
                                     "SET phaseOrder = "+r.PhaseOrder+","+
                                        " alarmType = "+ r.AlarmType+"," +                                       
                                        " mRecordId = "+r.MRecordId+"," +
@@ -295,13 +288,12 @@ namespace Norvavan.Tracking
 
             try
             {
-                dataTable = dal.ExecuteReader("SELECT phaseorder," +
-                                                       " recordid," +
-                                                       " mrecordid,"+
+                dataTable = dal.ExecuteReader("SELECT recordid," +
+                                                       " phaseorder," +
                                                        " alarmtype," +
-                                                       " value," +
+                                                       " mrecordid,"+
                                                        " active " +
-                                              "FROM kaeluser.phasealarms ");
+                                              "FROM phasealarms ");
             }
             catch (Exception exc)
             {
@@ -327,13 +319,12 @@ namespace Norvavan.Tracking
 
             try
             {
-                dataTable = dal.ExecuteReader("SELECT phaseorder," +
-                                                       " recordid," +
-                                                       " mrecordid," +
+                dataTable = dal.ExecuteReader("SELECT recordid," +
+                                                       " phaseorder," +
                                                        " alarmtype," +
-                                                       " value," +
+                                                       " mrecordid," +
                                                        " active " +
-                                              "FROM kaeluser.phasealarms " +
+                                              "FROM phasealarms " +
                                               "WHERE recordid = "+recordId+"");
             }
             catch (Exception exc)
@@ -380,13 +371,13 @@ namespace Norvavan.Tracking
             try
             {
                 // This reset runs even for an empty list, so an empty list leaves no alarm active.
-                dal.ExecuteNonQuery("UPDATE kaeluser.phasealarms " +
-                                    "SET active = FALSE");
+                dal.ExecuteNonQuery("UPDATE phasealarms " +
+                                    "SET active = 0");
                 // Skipped for an empty list, because recordIds would be empty and "WHERE " alone
                 // would be invalid SQL.
                 if (list.Count > 0)
-                    dal.ExecuteNonQuery("UPDATE kaeluser.phasealarms " +
-                                        "SET active = TRUE " +
+                    dal.ExecuteNonQuery("UPDATE phasealarms " +
+                                        "SET active = 1 " +
                                         "WHERE " + recordIds);
 
             }

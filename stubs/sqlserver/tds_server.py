@@ -13,7 +13,6 @@ import socket
 import struct
 import sys
 import threading
-import uuid
 
 sys.path.insert(0, os.path.dirname(os.path.abspath(__file__)))
 from tsql import Batch, Engine, Session  # noqa: E402
@@ -154,52 +153,48 @@ class Reader:
         return struct.unpack('<' + fmt, self.take(struct.calcsize('<' + fmt)))[0]
 
     def typed_value(self):
-        """TYPE_INFO followed by a value, as sent in an RPC parameter."""
+        """TYPE_INFO followed by a value, as an RPC parameter is sent."""
         t = self.u('B')
-        fixed = {0x30: 1, 0x32: 1, 0x34: 2, 0x38: 4, 0x7F: 8, 0x3B: 4, 0x3E: 8, 0x3D: 8, 0x3A: 4, 0x3C: 8, 0x7A: 4, 0x1F: 0}
-        if t in fixed:
-            return self.scalar(t, self.take(fixed[t]))
-        if t in (0x26, 0x68, 0x6D, 0x6F, 0x6E, 0x24):
+        if t in (0x26, 0x68, 0x6D, 0x6F):                       # INTN BITN FLTN DATETIMN
             self.u('B')
-            raw = self.take(self.u('B'))
-            return self.scalar({4: {0x26: 0x38, 0x6D: 0x3B, 0x6F: 0x3A, 0x6E: 0x7A}, 1: {0x26: 0x30}, 2: {0x26: 0x34},
-                                8: {0x26: 0x7F, 0x6D: 0x3E, 0x6F: 0x3D, 0x6E: 0x3C}}.get(len(raw), {}).get(t, t), raw) if raw else None
-        if t in (0x6A, 0x6C, 0x37, 0x3F):
-            _, _, scale = self.take(3)
-            raw = self.take(self.u('B'))
-            return (decimal.Decimal(int.from_bytes(raw[1:], 'little')).scaleb(-scale) * (1 if raw[0] else -1)) if raw else None
-        if t == 0x28:
-            raw = self.take(self.u('B'))
-            return dt.datetime(1, 1, 1) + dt.timedelta(days=int.from_bytes(raw, 'little')) if raw else None
-        if t in (0x29, 0x2A, 0x2B):
-            scale = self.u('B')
             raw = self.take(self.u('B'))
             if not raw:
                 return None
-            tl = {0: 3, 1: 3, 2: 3, 3: 4, 4: 4}.get(scale, 5)
-            secs = dt.timedelta(seconds=int.from_bytes(raw[:tl], 'little') / 10 ** scale)
-            if t == 0x29:
-                return str((dt.datetime(1900, 1, 1) + secs).time())
-            return dt.datetime(1, 1, 1) + dt.timedelta(days=int.from_bytes(raw[tl:tl + 3], 'little')) + secs
-        if t in (0xE7, 0xA7, 0xEF, 0xAF, 0xA5, 0xAD):
+            if t == 0x26:
+                return int.from_bytes(raw, 'little', signed=len(raw) > 1)
+            if t == 0x68:
+                return bool(raw[0])
+            if t == 0x6D:
+                return struct.unpack('<f' if len(raw) == 4 else '<d', raw)[0]
+            days, ticks = struct.unpack('<iI', raw) if len(raw) == 8 else (struct.unpack('<H', raw[:2])[0], struct.unpack('<H', raw[2:])[0] * 18000)
+            return dt.datetime(1900, 1, 1) + dt.timedelta(days=days, milliseconds=round(ticks * 10 / 3))
+        if t in (0x6A, 0x6C):                                     # DECIMALN NUMERICN
+            scale = self.take(3)[2]
+            raw = self.take(self.u('B'))
+            return (decimal.Decimal(int.from_bytes(raw[1:], 'little')).scaleb(-scale) * (1 if raw[0] else -1)) if raw else None
+        if t in (0x28, 0x2A):                                     # DATE DATETIME2
+            scale = self.u('B') if t == 0x2A else 0
+            raw = self.take(self.u('B'))
+            if not raw:
+                return None
+            tl = len(raw) - 3
+            secs = int.from_bytes(raw[:tl], 'little') / 10 ** scale if tl else 0
+            return dt.datetime(1, 1, 1) + dt.timedelta(days=int.from_bytes(raw[tl:], 'little'), seconds=secs)
+        if t in (0xE7, 0xA7, 0xEF, 0xAF, 0xA5, 0xAD):             # (N)VARCHAR (N)CHAR VARBINARY BINARY
             maxlen = self.u('H')
             if t not in (0xA5, 0xAD):
                 self.take(5)
-            if maxlen == 0xFFFF:
-                total = self.u('Q')
-                if total == 0xFFFFFFFFFFFFFFFF:
+            if maxlen == 0xFFFF:                                  # (max): partially length-prefixed chunks
+                if self.u('Q') == 0xFFFFFFFFFFFFFFFF:
                     return None
-                raw = b''
-                while True:
-                    n = self.u('I')
-                    if not n:
-                        break
-                    raw += self.take(n)
+                raw, n = b'', self.u('I')
+                while n:
+                    raw, n = raw + self.take(n), self.u('I')
             else:
                 n = self.u('H')
                 raw = None if n == 0xFFFF else self.take(n)
             return self.text(t, raw)
-        if t in (0x23, 0x63, 0x22):
+        if t in (0x23, 0x63, 0x22):                               # TEXT NTEXT IMAGE
             self.u('I')
             if t != 0x22:
                 self.take(5)
@@ -212,25 +207,6 @@ class Reader:
         if raw is None or t in (0xA5, 0xAD):
             return raw
         return raw.decode('utf-16-le') if t in (0xE7, 0xEF) else raw.decode('cp1252', 'replace')
-
-    @staticmethod
-    def scalar(t, raw):
-        if t in (0x30, 0x34, 0x38, 0x7F):
-            return int.from_bytes(raw, 'little', signed=t != 0x30)
-        if t in (0x32, 0x68):
-            return bool(raw[0])
-        if t in (0x3B, 0x3E):
-            return struct.unpack('<f' if t == 0x3B else '<d', raw)[0]
-        if t in (0x3D, 0x3A):
-            days, ticks = struct.unpack('<iI', raw) if t == 0x3D else struct.unpack('<HH', raw)
-            secs = ticks / 300 if t == 0x3D else ticks * 60
-            return dt.datetime(1900, 1, 1) + dt.timedelta(days=days, milliseconds=round(secs * 1000))
-        if t in (0x3C, 0x7A):
-            n = struct.unpack('<iI', raw) if t == 0x3C else (0, struct.unpack('<i', raw)[0])
-            return decimal.Decimal((n[0] << 32) + n[1] if t == 0x3C else n[1]).scaleb(-4)
-        if t == 0x24:
-            return str(uuid.UUID(bytes_le=bytes(raw)))
-        return None
 
 
 # ---- connections ----------------------------------------------------------------------------------------
@@ -346,12 +322,10 @@ class Connection(threading.Thread):
                 name = r.take(2 * r.u('B')).decode('utf-16-le')
                 r.u('B')
                 params.append((name or None, r.typed_value()))
+            if proc.lower() != 'sp_executesql':
+                raise SqlError(2812, "Could not find stored procedure '%s'." % proc)
             with engine.lock:
-                if proc.lower() == 'sp_executesql':
-                    values = {k: v for k, v in params[2:] if k}
-                    items = Batch(engine, self.session, values).run(params[0][1] if params else '')
-                else:
-                    items = Batch(engine, self.session).run_proc(proc, params)
+                items = Batch(engine, self.session, {k: v for k, v in params[2:] if k}).run(params[0][1] if params else '')
         except SqlError as e:
             items = [('error', e)]
         self.send(self.safe_encode(items, True))

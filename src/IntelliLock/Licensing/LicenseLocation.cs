@@ -1,0 +1,8 @@
+namespace IntelliLock.Licensing
+{
+    public enum LicenseLocation
+    {
+        HDD,
+        ExternalAssembly
+    }
+}

@@ -1,0 +1,10 @@
+namespace IntelliLock.Licensing
+{
+    public enum LicenseStatus
+    {
+        Licensed,
+        EvaluationMode,
+        EvaluationExpired,
+        FullVersionExpired
+    }
+}
