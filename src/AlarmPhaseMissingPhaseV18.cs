@@ -24,7 +24,7 @@ namespace Norvavan.Tracking
             _phaseOrder = e.PhaseOrder;
 
             // The measurement time replaces DateTime.Now only when the referenced record exists.
-            RecordMeasurementsV18 recMeasurements = _device.DbDevice.tableMeasuremnets.GetRecord(e.MRecordId);
+            RecordMeasurementsV18 recMeasurements = ((DatabaseDeviceV18)_device.DbDevice).tableMeasuremnets.GetRecord(e.MRecordId);
             if (recMeasurements == null) { return; }
             this._dateTime = recMeasurements.Time;
 

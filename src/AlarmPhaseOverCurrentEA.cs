@@ -13,6 +13,30 @@ namespace Norvavan.Tracking
         private double _L3A;
         private double _SetA;
         private int _phaseOrder;
+        /// <summary>
+        /// Phase currents of the measurement that raised the alarm, scaled as RecordPhaseAlarmsEA
+        /// compares them, and the alarm definition's SetOverCurrent.
+        /// </summary>
+        public AlarmPhaseOverCurrentEA(IDevice d, RecordPhaseAlarmsEA e)
+        {
+            _dateTime = DateTime.Now;
+            _device = d as DeviceEA;
+            if (_device == null)
+                return;
+            _phaseOrder = e.PhaseOrder;
+            DatabaseDeviceEA db = (DatabaseDeviceEA)_device.DbDevice;
+            RecordAlarmDefinitionEA def = db.tableAlarmDefinition.GetLastRecord();
+            if (def != null)
+                _SetA = def.SetOverCurrent;
+            RecordMeasurementsEA m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+            if (m == null)
+                return;
+            _dateTime = m.Time;
+            _L1A = (double)m.Values32[6] * m.Values32[1] * 0.001;
+            _L2A = (double)m.Values32[7] * m.Values32[1] * 0.001;
+            _L3A = (double)m.Values32[8] * m.Values32[1] * 0.001;
+        }
+
         public string ToHtml()
         {
             string empty = "";

@@ -10,6 +10,28 @@ namespace Norvavan.Tracking {
 		private int _phaseOrder;
 
 		/// <summary>
+		/// Phase currents of the measurement that raised the alarm (raw x factor x 0.001) and the
+		/// fixed limit of 8 x factor.
+		/// </summary>
+		public AlarmPhaseOverCurrentV18(IDevice d, RecordPhaseAlarmsV18 e) {
+			_dateTime = DateTime.Now;
+			_device = d as DeviceV18;
+			if (_device == null) {
+				return;
+			}
+			_phaseOrder = e.PhaseOrder;
+			RecordMeasurementsV18 m = ((DatabaseDeviceV18)_device.DbDevice).tableMeasuremnets.GetRecord(e.MRecordId);
+			if (m == null) {
+				return;
+			}
+			_dateTime = m.Time;
+			_L1A = (double)m.Values32[5] * m.Values32[0] * 0.001;
+			_L2A = (double)m.Values32[6] * m.Values32[0] * 0.001;
+			_L3A = (double)m.Values32[7] * m.Values32[0] * 0.001;
+			_SetA = 8 * m.Values32[0];
+		}
+
+		/// <summary>
 		/// The phase label is L plus _phaseOrder, so 2 gives "L2"; an unset device yields an empty
 		/// string.
 		/// </summary>

@@ -16,6 +16,32 @@ namespace Norvavan.Tracking
     private int _setRate; //Seuil de déclenchement de cette alarm UH Unique
 
     /// <summary>
+    /// The THD (order 1) of this phase's current in the second harmonics record
+    /// read with the measurement (tenths of a percent), against the alarm definition's SetOverTHDC.
+    /// </summary>
+    public AlarmPhaseOverTHDCEA(IDevice d, RecordPhaseAlarmsEA e)
+    {
+        _dateTime = DateTime.Now;
+        _device = d as DeviceEA;
+        if (_device == null)
+            return;
+        _phaseOrder = e.PhaseOrder;
+        DatabaseDeviceEA db = (DatabaseDeviceEA)_device.DbDevice;
+        RecordAlarmDefinitionEA def = db.tableAlarmDefinition.GetLastRecord();
+        if (def != null)
+            _setRate = def.SetOverTHDC;
+        RecordMeasurementsEA m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+        if (m != null)
+            _dateTime = m.Time;
+        RecordHarmonics2EA h = db.tableHarmonics2.GetRecord(_dateTime);
+        int block = 3 * 16 + (_phaseOrder - 1) * 16;
+        if (h == null)
+            return;
+        _harmonicOrder = "1";
+        _maxHarmonicRate = h.Values32[block] * 0.1;
+    }
+
+    /// <summary>
     /// Laid out like AlarmPhaseOverTHDVEA, for the current; empty without a device.
     /// </summary>
     public string ToHtml()

@@ -16,6 +16,31 @@ namespace Norvavan.Tracking
 		private int _phaseOrder;
 
 		/// <summary>
+		/// Phase voltages of the measurement that raised the alarm, scaled as RecordPhaseAlarmsEA
+		/// compares them, and the alarm definition's SetOverVoltage.
+		/// </summary>
+		public AlarmPhaseOverVoltageEA(IDevice d, RecordPhaseAlarmsEA e)
+		{
+		    _dateTime = DateTime.Now;
+		    _device = d as DeviceEA;
+		    if (_device == null)
+		        return;
+		    _phaseOrder = e.PhaseOrder;
+		    DatabaseDeviceEA db = (DatabaseDeviceEA)_device.DbDevice;
+		    RecordAlarmDefinitionEA def = db.tableAlarmDefinition.GetLastRecord();
+		    if (def != null)
+		        _SetV = def.SetOverVoltage;
+		    RecordMeasurementsEA m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+		    if (m == null)
+		        return;
+		    _dateTime = m.Time;
+		    double vLN = m.Values32[0] * 0.1;
+		    _L1V = m.Values32[3] * vLN * 0.1;
+		    _L2V = m.Values32[4] * vLN * 0.1;
+		    _L3V = m.Values32[5] * vLN * 0.1;
+		}
+
+		/// <summary>
 		/// Returns an empty string when no EA device was attached, so callers can concatenate
 		/// results without null checks.
 		/// </summary>

@@ -13,6 +13,30 @@ namespace Norvavan.Tracking
         private int _phaseOrder;
 
         /// <summary>
+        /// Phase voltages of the measurement that raised the alarm and the high voltage limit
+        /// (parameter 10), both in tenths of a volt.
+        /// </summary>
+        public AlarmPhaseOverVoltageV12(IDevice d, RecordPhaseAlarmsV12 e)
+        {
+            _dateTime = DateTime.Now;
+            _device = d as DeviceV12;
+            if (_device == null)
+                return;
+            _phaseOrder = e.PhaseOrder;
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)_device.DbDevice;
+            RecordParametersV12 p = db.tableParameters.GetLastRecord();
+            if (p != null)
+                _SetV = p.Values32[10] * 0.1;
+            RecordMeasurementsV12 m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+            if (m == null)
+                return;
+            _dateTime = m.Time;
+            _L1V = m.Values32[2] * 0.1;
+            _L2V = m.Values32[3] * 0.1;
+            _L3V = m.Values32[4] * 0.1;
+        }
+
+        /// <summary>
         /// Laid out like AlarmPhaseUnderVoltageV12; empty without a device.
         /// </summary>
         public string ToHtml()

@@ -14,6 +14,45 @@ namespace Norvavan.Tracking
         private int _phaseOrder;
 
         /// <summary>
+        /// Inductive energy in percent of active energy, per phase and in total, over the day of
+        /// the alarm and over the week before it; the bound is the alarm definition's SetMaxInductiveBound.
+        /// </summary>
+        public AlarmPhaseUnderCompensationEA(IDevice d, RecordPhaseAlarmsEA e)
+        {
+            dateTime = DateTime.Now;
+            device = d as DeviceEA;
+            if (device == null)
+                return;
+            _phaseOrder = e.PhaseOrder;
+            DatabaseDeviceEA db = (DatabaseDeviceEA)device.DbDevice;
+            RecordMeasurementsEA m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+            if (m != null)
+                dateTime = m.Time;
+            RecordAlarmDefinitionEA def = db.tableAlarmDefinition.GetLastRecord();
+            if (def != null)
+                _iBound = _iBound_weekly = def.SetMaxInductiveBound;
+            TableEnergiesEA t = (TableEnergiesEA)db.tableEnergies;
+            IRecordEnergies end = t.GetRecordX(dateTime);
+            if (end == null)
+                return;
+            RecordEnergiesEA day = t.GetRecord2(dateTime.Date) ?? t.GetFirstRecord(dateTime.Year, dateTime.Month, dateTime.Day);
+            if (day != null)
+            {
+                _iL1 = Ratio(end, day, 8, 5); _iL2 = Ratio(end, day, 9, 6); _iL3 = Ratio(end, day, 10, 7); _iTotal = Ratio(end, day, 2, 1);
+            }
+            RecordEnergiesEA week = t.GetRecord2(dateTime.AddDays(-7));
+            if (week != null)
+            {
+                _iL1_weekly = Ratio(end, week, 8, 5); _iL2_weekly = Ratio(end, week, 9, 6); _iL3_weekly = Ratio(end, week, 10, 7); _iTotal_weekly = Ratio(end, week, 2, 1);
+            }
+        }
+
+        private static float Ratio(IRecordEnergies e2, IRecordEnergies e1, int reactive, int active)
+        {
+            return (float)(e2.Values64[reactive] - e1.Values64[reactive]) / (float)(e2.Values64[active] - e1.Values64[active]) * 100f;
+        }
+
+        /// <summary>
         /// Laid out like AlarmPhaseUnderCompensationV12; empty without a device.
         /// </summary>
         public string ToHtml()

@@ -28,6 +28,46 @@ namespace Norvavan.Tracking
 
         int _phaseOrder;
 
+        /// <summary>
+        /// Inductive energy against active energy, per phase and in total, over the day of the alarm
+        /// and over the week before it, in percent; the bound is the minimum limit
+        /// moved by the distance of the base (parameter 0) from 75, as RecordGlobalAlarmsV12 takes it.
+        /// </summary>
+        public AlarmPhaseUnderCompensationV12(IDevice d, RecordPhaseAlarmsV12 e)
+        {
+            dateTime = DateTime.Now;
+            device = d as DeviceV12;
+            if (device == null)
+                return;
+            _phaseOrder = e.PhaseOrder;
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)device.DbDevice;
+            RecordMeasurementsV12 m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+            if (m != null)
+                dateTime = m.Time;
+            RecordParametersV12 p = db.tableParameters.GetLastRecord();
+            if (p != null)
+                _iBound = _iBound_weekly = (p.Values32[1] + (75f - p.Values32[0]));
+            TableEnergiesV12 t = (TableEnergiesV12)db.tableEnergies;
+            IRecordEnergies end = t.GetRecordX(dateTime);
+            if (end == null)
+                return;
+            RecordEnergiesV12 day = t.GetRecord2(dateTime.Date) ?? t.GetFirstRecord(dateTime.Year, dateTime.Month, dateTime.Day);
+            if (day != null)
+            {
+                _iL1 = Ratio(end, day, 7, 4); _iL2 = Ratio(end, day, 8, 5); _iL3 = Ratio(end, day, 9, 6); _iTotal = Ratio(end, day, 2, 1);
+            }
+            RecordEnergiesV12 week = t.GetRecord2(dateTime.AddDays(-7));
+            if (week != null)
+            {
+                _iL1_weekly = Ratio(end, week, 7, 4); _iL2_weekly = Ratio(end, week, 8, 5); _iL3_weekly = Ratio(end, week, 9, 6); _iTotal_weekly = Ratio(end, week, 2, 1);
+            }
+        }
+
+        private static float Ratio(IRecordEnergies e2, IRecordEnergies e1, int reactive, int active)
+        {
+            return (float)(e2.Values64[reactive] - e1.Values64[reactive]) / (float)(e2.Values64[active] - e1.Values64[active]) * 100f;
+        }
+
         public string ToHtml()
         {
             string alarms;

@@ -31,6 +31,46 @@ namespace Norvavan.Tracking
 
 
         #region METHOD
+        /// <summary>
+        /// Inductive energy in percent of active energy, per phase and in total, over the day of
+        /// the alarm and over the week before it; the bound is the inductive penalty limit
+        /// (parameter 3).
+        /// </summary>
+        public AlarmPhaseUnderCompensationV18(IDevice d, RecordPhaseAlarmsV18 e)
+        {
+            dateTime = DateTime.Now;
+            device = d as DeviceV18;
+            if (device == null)
+                return;
+            _phaseOrder = e.PhaseOrder;
+            DatabaseDeviceV18 db = (DatabaseDeviceV18)device.DbDevice;
+            RecordMeasurementsV18 m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+            if (m != null)
+                dateTime = m.Time;
+            RecordParametersV18 p = db.tableParameters.GetLastRecord();
+            if (p != null)
+                _iBound = _iBound_weekly = p.Values32[3];
+            TableEnergiesV18 t = (TableEnergiesV18)db.tableEnergies;
+            IRecordEnergies end = t.GetRecordX(dateTime);
+            if (end == null)
+                return;
+            RecordEnergiesV18 day = t.GetRecord2(dateTime.Date) ?? t.GetFirstRecord(dateTime.Year, dateTime.Month, dateTime.Day);
+            if (day != null)
+            {
+                _iL1 = Ratio(end, day, 8, 5); _iL2 = Ratio(end, day, 9, 6); _iL3 = Ratio(end, day, 10, 7); _iTotal = Ratio(end, day, 2, 1);
+            }
+            RecordEnergiesV18 week = t.GetRecord2(dateTime.AddDays(-7));
+            if (week != null)
+            {
+                _iL1_weekly = Ratio(end, week, 8, 5); _iL2_weekly = Ratio(end, week, 9, 6); _iL3_weekly = Ratio(end, week, 10, 7); _iTotal_weekly = Ratio(end, week, 2, 1);
+            }
+        }
+
+        private static float Ratio(IRecordEnergies e2, IRecordEnergies e1, int reactive, int active)
+        {
+            return (float)(e2.Values64[reactive] - e1.Values64[reactive]) / (float)(e2.Values64[active] - e1.Values64[active]) * 100f;
+        }
+
 
         /// <summary>
         /// Returns null when the restriction check is true, and an empty string when there is no

@@ -15,6 +15,31 @@ namespace Norvavan.Tracking
         private double _L3V;
         private double _SetV;
         private int _phaseOrder;
+        /// <summary>
+        /// Phase voltages of the measurement that raised the alarm, scaled as RecordPhaseAlarmsEA
+        /// compares them, and the alarm definition's SetUnderVoltage.
+        /// </summary>
+        public AlarmPhaseUnderVoltageEA(IDevice d, RecordPhaseAlarmsEA e)
+        {
+            _dateTime = DateTime.Now;
+            _device = d as DeviceEA;
+            if (_device == null)
+                return;
+            _phaseOrder = e.PhaseOrder;
+            DatabaseDeviceEA db = (DatabaseDeviceEA)_device.DbDevice;
+            RecordAlarmDefinitionEA def = db.tableAlarmDefinition.GetLastRecord();
+            if (def != null)
+                _SetV = def.SetUnderVoltage;
+            RecordMeasurementsEA m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+            if (m == null)
+                return;
+            _dateTime = m.Time;
+            double vLN = m.Values32[0] * 0.1;
+            _L1V = m.Values32[3] * vLN * 0.1;
+            _L2V = m.Values32[4] * vLN * 0.1;
+            _L3V = m.Values32[5] * vLN * 0.1;
+        }
+
         public string ToHtml()
         {
             string output = "";

@@ -45,6 +45,30 @@ namespace Norvavan.Tracking
         private int _phaseOrder;
 
         /// <summary>
+        /// Phase voltages of the measurement that raised the alarm (tenths of a volt) and the
+        /// under-voltage limit (parameter 15).
+        /// </summary>
+        public AlarmPhaseUnderVoltageV18(IDevice d, RecordPhaseAlarmsV18 e)
+        {
+            _dateTime = DateTime.Now;
+            _device = d as DeviceV18;
+            if (_device == null)
+                return;
+            _phaseOrder = e.PhaseOrder;
+            DatabaseDeviceV18 db = (DatabaseDeviceV18)_device.DbDevice;
+            RecordParametersV18 p = db.tableParameters.GetLastRecord();
+            if (p != null)
+                _SetV = p.Values32[15];
+            RecordMeasurementsV18 m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+            if (m == null)
+                return;
+            _dateTime = m.Time;
+            _L1V = m.Values32[2] * 0.1;
+            _L2V = m.Values32[3] * 0.1;
+            _L3V = m.Values32[4] * 0.1;
+        }
+
+        /// <summary>
         /// Convertit l'Alarme en format Html
         /// </summary>
         /// <returns></returns>

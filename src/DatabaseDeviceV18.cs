@@ -292,8 +292,7 @@ namespace Norvavan.Tracking
 				// ROLLBACK IMMEDIATE ends other sessions' open transactions, so the database can
 				// go offline without waiting.
 				dal.ExecuteNonQuery("ALTER DATABASE " + _rddf.DatabaseName + " SET OFFLINE WITH ROLLBACK IMMEDIATE");
-				// The detach and the drop run as one batch on the offline database.
-				dal.ExecuteNonQuery("exec sp_detach_db @dbname = N'" + _rddf.DatabaseName + "', @skipchecks = 'true'; DROP DATABASE " + _rddf.DatabaseName + "");
+				dal.ExecuteNonQuery("DROP DATABASE " + _rddf.DatabaseName + "");
 			}
 			catch (Exception)
 			{

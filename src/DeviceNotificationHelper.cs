@@ -125,8 +125,9 @@ namespace Norvavan.Tracking
         private string alarmMsg(RecordGlobalAlarmsEA d, RecordAlarmDefinitionEA e)
         {
             // Global alarms carry no phase, so the line starts with the limit text and has no
-            // "phase:" prefix.
-            return string.Format("{0} {1}", alarmValueAsString(d.AlarmType, e), globalAlarmName(d.AlarmType));
+            // "phase:" prefix. The EA global bits 1, 2, 4 (capacitive, inductive, phase sequence)
+            // are the phase codes 0x08, 0x10, 0x20 shifted right by three, whose limits they share.
+            return string.Format("{0} {1}", alarmValueAsString(d.AlarmType << 3, e), globalAlarmName(d.AlarmType));
         }
 
         private string alarmMsg(RecordPhaseAlarmsEA d, RecordAlarmDefinitionEA e)

@@ -61,6 +61,30 @@ namespace Norvavan.Tracking
         private DatabaseDeviceEA dbDevice;
 
         /// <summary>
+        /// Opens the alarm definition of the EA device d on the database file of the current year,
+        /// showing its latest definition, or the default thresholds when there is none.
+        /// </summary>
+        public FormAlarmDefinitionEA(int d)
+        {
+            InitializeComponent();
+            // Bit i of the phase/global masks is box i (AlarmFinder order); checkBoxAlarm_CheckedChanged
+            // relies on the missing-phase box at index 5.
+            cbPhaseList = new CheckBox[] { checkBoxOverVoltage, checkBoxUnderVoltage, checkBoxOverCurrent, checkBoxOverCompensation,
+                                           checkBoxUnderCompensation, checkBoxMissingPhase, checkBoxOverTHDV, checkBoxOverHDV,
+                                           checkBoxOverTHDC, checkBoxOverHDC };
+            cbGlobalList = new CheckBox[] { checkBoxTotalOverCompensation, checkBoxTotalUnderCompensation, checkBoxVoltageConnectionError };
+            SetText();
+            _deviceId = d;
+            RecordDeviceDatabaseFile r = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_deviceId, DateTime.Now.Year);
+            if (r != null)
+            {
+                dbDevice = new DatabaseDeviceEA(r);
+            }
+            FillFieldsByDefaults();
+            FillFields();
+        }
+
+        /// <summary>
         /// Releases designer components only when called from Dispose, not from the finalizer.
         /// </summary>
         protected override void Dispose(bool d)

@@ -1402,6 +1402,46 @@ namespace Norvavan.Tracking
         #region Constructor
         private PictureBox[] pbPhaseList;
         private PictureBox[] pbGlobalList;
+
+        /// <summary>
+        /// Opens the alarm viewer of the EA device d on the database file of the current year. The
+        /// live boxes are refreshed by the timer only when that file exists.
+        /// </summary>
+        public FormAlarmViewerEA(int d)
+        {
+            InitializeComponent();
+            SetText();
+            _deviceId = d;
+            RecordDeviceDatabaseFile r = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_deviceId, DateTime.Now.Year);
+            if (r != null)
+            {
+                dbDevice = new DatabaseDeviceEA(r);
+                RecordDeviceDetail1 rdd = DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(d);
+                if (rdd != null)
+                {
+                    this.Text = rdd.Description;
+                }
+            }
+            _wDateTime = new WrapperDateTime();
+
+            // Phase-major, in the order of the alarm bits (AlarmFinder): index (phase - 1) * 10 + bit.
+            pbPhaseList = new PictureBox[] {
+                p1Alr01pic, p1Alr02pic, p1Alr03pic, p1Alr04pic, p1Alr05pic, p1Alr06pic, p1Alr07pic, p1Alr08pic, p1Alr09pic, p1Alr10pic,
+                p2Alr01pic, p2Alr02pic, p2Alr03pic, p2Alr04pic, p2Alr05pic, p2Alr06pic, p2Alr07pic, p2Alr08pic, p2Alr09pic, p2Alr10pic,
+                p3Alr01pic, p3Alr02pic, p3Alr03pic, p3Alr04pic, p3Alr05pic, p3Alr06pic, p3Alr07pic, p3Alr08pic, p3Alr09pic, p3Alr10pic };
+            pbGlobalList = new PictureBox[] { gAlr04pic, gAlr05pic, gAlr08pic };
+
+            _operationAlarmDGV = new OperationsFormStatisticsEAAlarmDataGridViews(this, dbDevice,
+                new CheckBox[] { checkBoxOverVoltage, checkBoxUnderVoltage, checkBoxOverCurrent, checkBoxOverCompensation,
+                                 checkBoxUnderCompensation, checkBoxMissingPhase, checkBoxOverTHDV, checkBoxOverHDV,
+                                 checkBoxOverTHDC, checkBoxOverHDC },
+                new CheckBox[] { checkBoxTotalOverCompensation, checkBoxTotalUnderCompensation, checkBoxPhaseVoltageConnectionError });
+
+            if (dbDevice != null)
+            {
+                timerScreenRefresh.Start();
+            }
+        }
         #endregion Constructor
 
         #region Private functions

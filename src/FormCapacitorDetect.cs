@@ -122,6 +122,31 @@ namespace Norvavan.Tracking
         private FormKaybolan kaybolcakforma;
         private Modbus mbpowerselection;
 
+        /// <summary>
+        /// l is the language row of the text tables (0 Turkish, 1 English, 2 Russian, 3 Arabic).
+        /// The device is reached through the open FormMonitoringV12.
+        /// </summary>
+        public FormCapacitorDetect(int l)
+        {
+            this.InitializeComponent();
+            FormCapacitorDetect.lng = l >= 0 && l < 4 ? l : 1;
+            this.msg7 = new string[4, 2]
+            {
+                { "kondansatör devre dışı bırakılıyor...", "Faz reaktif güçleri ölçülüyor..." },
+                { "capacitor is being switched off...", "Measuring phase reactive powers..." },
+                { "конденсатор отключается...", "Измерение реактивной мощности фаз..." },
+                { "يتم فصل المكثف...", "جارٍ قياس القدرة التفاعلية للأطوار..." }
+            };
+            this.form = new FormDummy();
+            this.kaybolcakforma = new FormKaybolan();
+            this.kaybolcakformb = new FormKaybolan();
+            this.OlcumBeklemeForm = new FormDummy2(FormCapacitorDetect.lng);
+            this.OlcumBeklemeForm.Text = this.msg7[FormCapacitorDetect.lng, 1];
+            this.mbpowerselection = new Modbus();
+            this.Text = FormCapacitorDetect.lbaling[FormCapacitorDetect.lng, 0];
+            this.kaybolcakforma.Text = FormCapacitorDetect.lbaling[FormCapacitorDetect.lng, 1];
+        }
+
         protected override void Dispose(bool d)
         {
             if (d && this.components != null)

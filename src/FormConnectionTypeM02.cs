@@ -59,7 +59,7 @@ namespace Norvavan.Tracking
 
             if (result)
             {
-                MessageBox.Show("Administrator Password has been Changed", "Administrator", MessageBoxButtons.OK);
+                MessageBox.Show("Connection Type has been Changed", "Connection Type", MessageBoxButtons.OK);
             }
             else
             {

@@ -358,6 +358,9 @@ namespace Norvavan.Tracking
                 // The database file record is keyed by the current year, not by the chosen start
                 // time.
                 rddf = new RecordDeviceDatabaseFile(dt2.Year, dt2);
+                // A device that answered without access codes is stored with both protections off.
+                if (rdd3 == null)
+                    rdd3 = new RecordDeviceDetail3(0, 0, 0, 0, 0);
 
                 IDevice device = null;
 

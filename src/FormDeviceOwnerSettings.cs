@@ -60,12 +60,11 @@ namespace Norvavan.Tracking
 
 			InitAppearance();
 
-			// The grids are filled before _utility is created; if filling selects a row and
-			// SelectionChanged runs now, FindFullDescriptionDevice would be called on a null
-			// _utility.
-			FillDataGridViewHosts();
-
+			// _utility must exist before the grids are filled: filling may select a row, and
+			// SelectionChanged calls FindFullDescriptionDevice on it.
 			_utility = new Utility();
+
+			FillDataGridViewHosts();
 
 			// Needed so the form's KeyPress handler receives keys before the focused child
 			// control.

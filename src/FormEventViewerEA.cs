@@ -232,6 +232,36 @@ namespace Norvavan.Tracking {
     #endregion
 
     /// <summary>
+    /// Opens the event viewer of the EA device d on the database file of the current year; the second graphical
+    /// page and the numerical page stay hidden until a type 3 report is created.
+    /// </summary>
+    /// <param name="d">The device id</param>
+    public FormEventViewerEA(int d) {
+      InitializeComponent();
+      SetText();
+      _deviceId = d;
+
+      RecordDeviceDatabaseFile r = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_deviceId, DateTime.Now.Year);
+      if (r != null) {
+        dbDevice = new DatabaseDeviceEA(r);
+        RecordDeviceDetail1 rdd = DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(d);
+        if (rdd != null) {
+          Text = rdd.Description;
+        }
+      }
+
+      _wEDateTime = new WrapperEventDateTime();
+      dataGeneral = new Dictionary<string, float>();
+      dataEvents = new Dictionary<string, float>();
+      dataThreshold1 = new List<float>();
+      dataThreshold2 = new List<float>();
+
+      tabControlReport.TabPages.Remove(tabPageGraphicReport2);
+      tabControlReport.TabPages.Remove(tabPageNumericalReport);
+      Init_dataGridViewNumericReport1();
+    }
+
+    /// <summary>
     /// Opens the report selection and shows the selected report; the second graphical page and the numerical page
     /// are only shown for event type 3.
     /// </summary>
@@ -585,12 +615,12 @@ namespace Norvavan.Tracking {
           + rule.Rule1 + Utility.GetUnit2(rule.Unit) + Environment.NewLine
           + Language
             .getInstance()
-            .GetString("eventView.eventDetails.thresholdValue 1")
+            .GetString("eventView.eventDetails.thresholdValue 2")
           + ": "
           + rule.Rule4 + Utility.GetUnit2(rule.Unit) + Environment.NewLine
           + Language.getInstance().GetString("eventView.eventDetails.duration")
           + ": "
-          + (rule.Rule5 == 0 ? "eventView.eventDetails.hysteresis"
+          + Language.getInstance().GetString(rule.Rule5 == 0 ? "eventView.eventDetails.hysteresis"
            : "eventView.eventDetails.deltaTime")
           + " " + rule.Rule3 + Language.getInstance().GetString("eventView.eventDetails.seconds") +
           Environment.NewLine
@@ -610,7 +640,7 @@ namespace Norvavan.Tracking {
         // Type 3 and type 4 rules have two thresholds, so the second line is shown. threshold2 and
         // the hysteresis set here are also what FillChart2 uses.
         chartEvents.Series[3].Enabled = true;
-        chartEvents.Series[3].LegendText = Language.getInstance().GetString("eventView.eventDetails.thresholdValue 1")
+        chartEvents.Series[3].LegendText = Language.getInstance().GetString("eventView.eventDetails.thresholdValue 2")
                                            + " "
                                            + rule.Rule4 + Utility.GetUnit2(rule.Unit);
         threshold1 = rule.Rule1;

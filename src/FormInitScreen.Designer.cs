@@ -3,7 +3,7 @@ namespace Norvavan.Tracking
     using Properties;
     using System.Drawing;
 
-    public class FormInitScreen : System.Windows.Forms.Form
+    public partial class FormInitScreen : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -215,6 +215,7 @@ namespace Norvavan.Tracking
             get { return _controlSqlServerConnection; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlSqlServerConnection = value)); return; }
                 _controlSqlServerConnection = value;
                 switch (value)
                 {
@@ -240,6 +241,7 @@ namespace Norvavan.Tracking
             get { return _controlSqlServerPermission; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlSqlServerPermission = value)); return; }
                 _controlSqlServerPermission = value;
                 switch (value)
                 {
@@ -265,6 +267,7 @@ namespace Norvavan.Tracking
             get { return _controlMasterDatabase; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlMasterDatabase = value)); return; }
                 _controlMasterDatabase = value;
                 switch (value)
                 {
@@ -290,6 +293,7 @@ namespace Norvavan.Tracking
             get { return _controlHostRegister; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlHostRegister = value)); return; }
                 _controlHostRegister = value;
                 switch (value)
                 {
@@ -315,6 +319,7 @@ namespace Norvavan.Tracking
             get { return _controlDeviceDatabase; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlDeviceDatabase = value)); return; }
                 _controlDeviceDatabase = value;
                 switch (value)
                 {
@@ -340,6 +345,7 @@ namespace Norvavan.Tracking
             get { return _controlNewYearDatabase; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlNewYearDatabase = value)); return; }
                 _controlNewYearDatabase = value;
                 switch (value)
                 {
@@ -365,6 +371,7 @@ namespace Norvavan.Tracking
             get { return _controlEnergyMeterDin01Records; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlDeviceRecordsEA = value)); return; }
                 _controlEnergyMeterDin01Records = value;
                 switch (value)
                 {
@@ -390,6 +397,7 @@ namespace Norvavan.Tracking
             get { return _controlVarko12Records; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlDeviceRecordsV12 = value)); return; }
                 _controlVarko12Records = value;
                 switch (value)
                 {
@@ -415,6 +423,7 @@ namespace Norvavan.Tracking
             get { return _controlProgramVersion; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlProgramVersion = value)); return; }
                 _controlProgramVersion = value;
                 switch (value)
                 {
@@ -440,6 +449,7 @@ namespace Norvavan.Tracking
             get { return _controlOthers; }
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => ControlOthers = value)); return; }
                 _controlOthers = value;
                 switch (value)
                 {
@@ -474,6 +484,7 @@ namespace Norvavan.Tracking
         {
             set
             {
+                if (InvokeRequired) { Invoke(new System.Action(() => InitCompleted = value)); return; }
                 progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
                 progressBar1.Value = progressBar1.Maximum;
                 if (value)

@@ -101,6 +101,7 @@ namespace Norvavan.Tracking
                     threadNew.Start();
                     // The progress form is started on its own thread and told to stop straight
                     // away; the flag is what ends its Run loop.
+                    MainController.getInstance().RemoveDevice(deviceId);
                     formProgressBar.AbordFlag = true;
                     MessageBox.Show(Language.getInstance().GetString("IDS_NOTIFY_DELETE_STATISTIC_DATA"), Language.getInstance().GetString("IDS_INFORMATION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -182,17 +183,17 @@ namespace Norvavan.Tracking
                 RecordDeviceDetail0 recordDeviceDetail0 = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId);
                 if (recordDeviceDetail0.DeviceType == 88111)
                 {
-                    FormStatisticsV18_2 formStatistics183 = new FormStatisticsV18_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), 0);
+                    FormStatisticsV18_2 formStatistics183 = new FormStatisticsV18_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), SettingLanguage.Language);
                     formStatistics183.ShowDialog();
                 }
                 else if (recordDeviceDetail0.DeviceType == 88100)
                 {
-                    FormStatisticsV12_2 formStatistics123 = new FormStatisticsV12_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), 0);
+                    FormStatisticsV12_2 formStatistics123 = new FormStatisticsV12_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), SettingLanguage.Language);
                     formStatistics123.ShowDialog();
                 }
                 else if (recordDeviceDetail0.DeviceType == 88503)
                 {
-                    FormStatisticsEA_2 formStatistics123 = new FormStatisticsEA_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), 0);
+                    FormStatisticsEA_2 formStatistics123 = new FormStatisticsEA_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), SettingLanguage.Language);
                     formStatistics123.ShowDialog();
                 }
                 this.Refresh();
@@ -432,22 +433,22 @@ namespace Norvavan.Tracking
             RecordDeviceDetail0 recordDeviceDetail0 = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId);
             if (recordDeviceDetail0.DeviceType == 88111)
             {
-                FormStatisticsV18_2 formStatistics183 = new FormStatisticsV18_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), 0);
+                FormStatisticsV18_2 formStatistics183 = new FormStatisticsV18_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), SettingLanguage.Language);
                 formStatistics183.Show();
             }
             else if (recordDeviceDetail0.DeviceType == 88100)
             {
-                FormStatisticsV12_2 formStatistics123 = new FormStatisticsV12_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), 0);
+                FormStatisticsV12_2 formStatistics123 = new FormStatisticsV12_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), SettingLanguage.Language);
                 formStatistics123.Show();
             }
             else if (recordDeviceDetail0.DeviceType == 88503)
             {
-                FormStatisticsEA_2 formStatisticsEA2 = new FormStatisticsEA_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), 0);
+                FormStatisticsEA_2 formStatisticsEA2 = new FormStatisticsEA_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), SettingLanguage.Language);
                 formStatisticsEA2.Show();
             }
             else if (recordDeviceDetail0.DeviceType == 88498)
             {
-                FormStatisticsM01_2 formStatisticsM01_2 = new FormStatisticsM01_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), 0);
+                FormStatisticsM01_2 formStatisticsM01_2 = new FormStatisticsM01_2(DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(deviceId), DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecord(deviceId), SettingLanguage.Language);
                 formStatisticsM01_2.Show();
             }
             this.Refresh();
@@ -711,9 +712,7 @@ namespace Norvavan.Tracking
         {
             if (e.Button == MouseButtons.Left)
             {
-                // The menu is anchored to labelDevice with only the height taken from this label,
-                // so it opens at labelDevice's position.
-                contextMenuStripLabelSettings.Show(labelDevice, new System.Drawing.Point(0, labelSettings.Height));
+                contextMenuStripLabelSettings.Show(labelSettings, new System.Drawing.Point(0, labelSettings.Height));
             }
         }
 
@@ -721,7 +720,7 @@ namespace Norvavan.Tracking
         {
             if (e.Button == MouseButtons.Left)
             {
-                contextMenuStripLabelHelp.Show(labelDevice, new System.Drawing.Point(0, labelHelp.Height));
+                contextMenuStripLabelHelp.Show(labelHelp, new System.Drawing.Point(0, labelHelp.Height));
             }
         }
 

@@ -334,10 +334,10 @@ namespace Norvavan.Tracking
             userMailnameTBox.Text = returnsmtpusername(re.Email);
             this.textBoxPassword.Text = re.ClearPassword;
             this.textBoxSMTPServer.Text = re.SmtpServer;
-            this.maskedTextBoxSMTPPort.Text = re.SmtpPort.ToString();
-            // Checking the box raises checkBoxSsl_CheckedChanged, which replaces the port just
-            // loaded with 465 or 587.
+            // Checking the box raises checkBoxSsl_CheckedChanged, which puts 465 or 587 in the port
+            // box, so it comes before the stored port is loaded.
             this.checkBoxSsl.Checked = re.Ssl;
+            this.maskedTextBoxSMTPPort.Text = re.SmtpPort.ToString();
         }
 
         /// <summary>
@@ -486,8 +486,8 @@ namespace Norvavan.Tracking
             this.userMailname.Text = lang.RM.GetString("strFormDeviceDetails1UpdateUsername", lang.Culture);
             this.labelPassword.Text = lang.RM.GetString("strFormPerson2UpdatePassword", lang.Culture);
             this.labelSmtpServer.Text = lang.RM.GetString("strFormPerson2UpdateSMTPserver", lang.Culture);
-            this.labelSmtpPort.Text = "strFormPerson2UpdateSmtpPort";
-            this.checkBoxSsl.Text = "strFormPerson2UpdateSSL";
+            this.labelSmtpPort.Text = lang.RM.GetString("strFormPerson2UpdateSmtpPort", lang.Culture);
+            this.checkBoxSsl.Text = lang.RM.GetString("strFormPerson2UpdateSSL", lang.Culture);
             this.buttonUpdate.Text = lang.RM.GetString("strFormPerson2UpdateButtonUpdate", lang.Culture);
             this.buttonCancel.Text = lang.RM.GetString("strFormPerson2UpdateButtonCancel", lang.Culture);
         }

@@ -31,6 +31,18 @@ namespace Norvavan.Tracking
         public DeviceCommunicationEA deviceCommunication;
 	private PulseOut _pulseOut;
 
+        /// <summary>
+        /// The pulse outputs of the EA analyser reached through deviceCommunication; nothing is
+        /// read until an output and an energy type are chosen.
+        /// </summary>
+        public FormPulseOut(DeviceCommunicationEA deviceCommunication)
+        {
+            InitializeComponent();
+            this.deviceCommunication = deviceCommunication;
+            _pulseOut = new PulseOut();
+            InitScreen();
+        }
+
 
 
 

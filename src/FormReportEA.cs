@@ -171,21 +171,21 @@ namespace Norvavan.Tracking
         {
             // This column order fixes the cell order used by FillDataGridViewReport and by the
             // rows that SaveFile writes.
-            dataGridViewReport.Columns.Add("ImportedPersonId", Language.getInstance().GetString("工号"));
-            dataGridViewReport.Columns.Add("P1Date", "第1时段");
-            dataGridViewReport.Columns.Add("P1UIn", "IN");
-            dataGridViewReport.Columns.Add("P1UOut", "OUT");
-            dataGridViewReport.Columns.Add("P2Date", "第2时段");
-            dataGridViewReport.Columns.Add("P2UIn", "IN");
-            dataGridViewReport.Columns.Add("P2UOut", "OUT");
-            dataGridViewReport.Columns.Add("P3Date", "第3时段");
-            dataGridViewReport.Columns.Add("P3UIn", "IN");
-            dataGridViewReport.Columns.Add("P3UOut", "OUT");
-            dataGridViewReport.Columns.Add("PDUIn", Language.getInstance().GetString("此工号") + "日In次数合计");
-            dataGridViewReport.Columns.Add("P4Date", "第4时段");
-            dataGridViewReport.Columns.Add("P4UIn", "IN");
-            dataGridViewReport.Columns.Add("P4UOut", "OUT");
-            dataGridViewReport.Columns.Add("PNUIn", Language.getInstance().GetString("此工号") + "日In次数合计<wbr/>");
+            dataGridViewReport.Columns.Add("ImportedPersonId", Language.getInstance().GetString("Date"));
+            dataGridViewReport.Columns.Add("P1Date", "U1 [V]");
+            dataGridViewReport.Columns.Add("P1UIn", "U2 [V]");
+            dataGridViewReport.Columns.Add("P1UOut", "U3 [V]");
+            dataGridViewReport.Columns.Add("P2Date", "I1 [A]");
+            dataGridViewReport.Columns.Add("P2UIn", "I2 [A]");
+            dataGridViewReport.Columns.Add("P2UOut", "I3 [A]");
+            dataGridViewReport.Columns.Add("P3Date", "P1 [kW]");
+            dataGridViewReport.Columns.Add("P3UIn", "P2 [kW]");
+            dataGridViewReport.Columns.Add("P3UOut", "P3 [kW]");
+            dataGridViewReport.Columns.Add("PDUIn", "P [kW]");
+            dataGridViewReport.Columns.Add("P4Date", "Q1 [kvar]");
+            dataGridViewReport.Columns.Add("P4UIn", "Q2 [kvar]");
+            dataGridViewReport.Columns.Add("P4UOut", "Q3 [kvar]");
+            dataGridViewReport.Columns.Add("PNUIn", "Q [kvar]");
             // Every column starts at width 45, but AllCells then sizes it to its content, and the
             // user cannot drag it.
             for (int i = 0; i < dataGridViewReport.ColumnCount; i++)
@@ -366,42 +366,13 @@ namespace Norvavan.Tracking
                     "<body bgcolor=\"#FFFFFF\" radius=\"0px\" topmargin=\"0\" leftMargin=\"10\" rightMargin=\"10\" bottomMargin=\"10\">" +
                       "<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellpadding=\"0\" height=\"100px\">");
 
-                // Two header rows are written before any data row.
-                tw.Write(
-                        "<tr>" +
-                          "<td class=\"STYLE1\">" + Language.getInstance().GetString("工号") + "</td>" +
-                          "<td colspan=3 align=\"center\">" + "第1时段" + "</td>" +
-                          "<td colspan=3 align=\"center\">" + "第2时段" + "</td>" +
-                          "<td colspan=3 align=\"center\">" + "第3时段" + "</td>" +
-                          "<td rowspan=2 align=\"center\">" + "日IN<br>次数合计" + "</td>" +
-                          "<td colspan=3 align=\"center\">" + "第4时段" + "</td>" +
-                          "<td colspan=3 align=\"center\">" + "第5时段" + "</td>" +
-                          "<td colspan=3 align=\"center\">" + "第6时段" + "</td>" +
-                          "<td rowspan=2 align=\"center\">" + Language.getInstance().GetString("此工号") + "<br>日IN次数合计" + "</td>" +
-                          "<td rowspan=2 align=\"center\">" + Language.getInstance().GetString("此工号") + "<br>日IN次数合计" + "</td>" +
-                        "</tr>" +
-                        "<tr>" +
-                          "<td></td>" +
-                          "<td align=\"center\">" + "电压<br>[V]" + "</td>" +
-                          "<td align=\"center\">" + "电流<br>[A]" + "</td>" +
-                          "<td align=\"center\">" + "电功率<br>[KW]" + "</td>" +
-                          "<td align=\"center\">" + "电压<br>[V]" + "</td>" +
-                          "<td align=\"center\">" + "电流<br>[A]" + "</td>" +
-                          "<td align=\"center\">" + "电功率<br>[KW]" + "</td>" +
-                          "<td align=\"center\">" + "电压<br>[V]" + "</td>" +
-                          "<td align=\"center\">" + "电流<br>[A]" + "</td>" +
-                          "<td align=\"center\">" + "电功率<br>[KW]" + "</td>" +
-                          "<td align=\"center\">" + "电压<br>[V]" + "</td>" +
-                          "<td align=\"center\">" + "电流<br>[A]" + "</td>" +
-                          "<td align=\"center\">" + "电功率<br>[KW]" + "</td>" +
-                          "<td align=\"center\">" + "电压<br>[V]" + "</td>" +
-                          "<td align=\"center\">" + "电流<br>[A]" + "</td>" +
-                          "<td align=\"center\">" + "电功率<br>[KW]" + "</td>" +
-                          "<td align=\"center\">" + "电压<br>[V]" + "</td>" +
-                          "<td align=\"center\">" + "电流<br>[A]" + "</td>" +
-                          "<td align=\"center\">" + "电功率<br>[KW]" + "</td>" +
-                          "</td>" +
-                        "</tr>");
+                // The header row repeats the grid's column headers.
+                string headerText = "<tr>";
+                foreach (DataGridViewColumn column in dataGridViewReport.Columns)
+                {
+                    headerText += "<td align=\"center\">" + column.HeaderText + "</td>";
+                }
+                tw.Write(headerText + "</tr>");
 
                 if (dataGridViewReport.Rows != null)
                 {

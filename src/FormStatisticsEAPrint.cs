@@ -113,7 +113,7 @@ namespace Norvavan.Tracking
             this.ClientSize = new System.Drawing.Size(783, 637);
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.printPreviewControl1);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = global::Norvavan.Tracking.Properties.Resources.logo;
             this.Name = "FormStatisticsEAPrint";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "EA Ödeme Tablosu";

@@ -63,6 +63,33 @@ namespace Norvavan.Tracking
         private NumericUpDown numericUpDownInterval;
 
         /// <summary>
+        /// The label, grid, energy data and the ten collections belong to the caller
+        /// (FormStatisticsEA_2) and are filled in place.
+        /// </summary>
+        public FormStatisticsEAReportSelection1(DeviceEA deviceEA, Label labelReportInfo1, DataGridView dataGridViewCompensation, EnergyDataEA energyData,
+            Dictionary<string, float> importInductiveRate, Dictionary<string, float> importCapacitiveRate, Dictionary<string, float> importActive, Dictionary<string, float> importInductive, Dictionary<string, float> importCapacitive,
+            Dictionary<string, float> exportInductiveRate, Dictionary<string, float> exportCapacitiveRate, Dictionary<string, float> exportActive, Dictionary<string, float> exportInductive, Dictionary<string, float> exportCapacitive)
+        {
+            this.InitializeComponent();
+            this._deviceEA = deviceEA;
+            this.labelReportInfo1 = labelReportInfo1;
+            this.dataGridViewCompensation = dataGridViewCompensation;
+            this._energyData = energyData;
+            this.dataImportInductiveRate = importInductiveRate;
+            this.dataImportCapacitiveRate = importCapacitiveRate;
+            this.dataImportActive = importActive;
+            this.dataImportInductive = importInductive;
+            this.dataImportCapacitive = importCapacitive;
+            this.dataExportInductiveRate = exportInductiveRate;
+            this.dataExportCapacitiveRate = exportCapacitiveRate;
+            this.dataExportActive = exportActive;
+            this.dataExportInductive = exportInductive;
+            this.dataExportCapacitive = exportCapacitive;
+            this.SetText();
+            this.Init();
+        }
+
+        /// <summary>
         /// Order matters. Setting SelectedIndex to 0 raises SelectedIndexChanged and shows panel 0.
         /// FillComboBoxes must run before any radio handler shows the combos. Checking the radio
         /// buttons raises their CheckedChanged handlers, which set which controls are visible.

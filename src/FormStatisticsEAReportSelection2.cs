@@ -237,6 +237,36 @@ namespace Norvavan.Tracking
         Dictionary<string, float> dataReactivePhase2;
         Dictionary<string, float> dataReactivePhase3;
         WrapperDateTime _wDateTime;
+
+        /// <summary>
+        /// The label, the twelve collections and the date range belong to the caller
+        /// (FormStatisticsEA_2) and are filled in place.
+        /// </summary>
+        public FormStatisticsEAReportSelection2(DeviceEA deviceEA, Label labelReportInfo2,
+            Dictionary<string, float> voltagePhase1, Dictionary<string, float> voltagePhase2, Dictionary<string, float> voltagePhase3,
+            Dictionary<string, float> currentPhase1, Dictionary<string, float> currentPhase2, Dictionary<string, float> currentPhase3,
+            Dictionary<string, float> activePhase1, Dictionary<string, float> activePhase2, Dictionary<string, float> activePhase3,
+            Dictionary<string, float> reactivePhase1, Dictionary<string, float> reactivePhase2, Dictionary<string, float> reactivePhase3, WrapperDateTime wDateTime)
+        {
+            InitializeComponent();
+            _deviceEA = deviceEA;
+            this.labelReportInfo2 = labelReportInfo2;
+            dataVoltagePhase1 = voltagePhase1;
+            dataVoltagePhase2 = voltagePhase2;
+            dataVoltagePhase3 = voltagePhase3;
+            dataCurrentPhase1 = currentPhase1;
+            dataCurrentPhase2 = currentPhase2;
+            dataCurrentPhase3 = currentPhase3;
+            dataActivePhase1 = activePhase1;
+            dataActivePhase2 = activePhase2;
+            dataActivePhase3 = activePhase3;
+            dataReactivePhase1 = reactivePhase1;
+            dataReactivePhase2 = reactivePhase2;
+            dataReactivePhase3 = reactivePhase3;
+            _wDateTime = wDateTime;
+            SetText();
+        }
+
         private void buttonCreate_Click(object sender, EventArgs e)
         {
             // The dictionaries are shared with the caller and cleared on every click. A failed

@@ -23,6 +23,34 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
+        /// The label, the twelve harmonic collections and the harmonic time belong to the caller
+        /// (FormStatisticsEA_2) and are filled in place.
+        /// </summary>
+        public FormStatisticsEAReportSelection4(DeviceEA deviceEA, Label labelReportInfo4,
+            Dictionary<string, float> voltagePhase1, Dictionary<string, float> voltagePhase2, Dictionary<string, float> voltagePhase3,
+            Dictionary<string, float> currentPhase1, Dictionary<string, float> currentPhase2, Dictionary<string, float> currentPhase3,
+            Dictionary<string, float> rateVoltagePhase1, Dictionary<string, float> rateVoltagePhase2, Dictionary<string, float> rateVoltagePhase3,
+            Dictionary<string, float> rateCurrentPhase1, Dictionary<string, float> rateCurrentPhase2, Dictionary<string, float> rateCurrentPhase3,
+            WrapperHarmonicDateTime wHDateTime) : this()
+        {
+            _deviceEA = deviceEA;
+            _labelReportInfo4 = labelReportInfo4;
+            dataHarmonicVoltagePhase1 = voltagePhase1;
+            dataHarmonicVoltagePhase2 = voltagePhase2;
+            dataHarmonicVoltagePhase3 = voltagePhase3;
+            dataHarmonicCurrentPhase1 = currentPhase1;
+            dataHarmonicCurrentPhase2 = currentPhase2;
+            dataHarmonicCurrentPhase3 = currentPhase3;
+            dataHarmonicRateVoltagePhase1 = rateVoltagePhase1;
+            dataHarmonicRateVoltagePhase2 = rateVoltagePhase2;
+            dataHarmonicRateVoltagePhase3 = rateVoltagePhase3;
+            dataHarmonicRateCurrentPhase1 = rateCurrentPhase1;
+            dataHarmonicRateCurrentPhase2 = rateCurrentPhase2;
+            dataHarmonicRateCurrentPhase3 = rateCurrentPhase3;
+            _wHDateTime = wHDateTime;
+        }
+
+        /// <summary>
         /// The data is filled before the dialog closes, so the tables are ready once the modal call
         /// returns.
         /// </summary>
@@ -73,7 +101,7 @@ namespace Norvavan.Tracking
                 {
                     return;
                 }
-                _wHDateTime.VTRF = recordMeasurementsEA.Values32[1] * 0.1f;
+                _wHDateTime.VTRF = recordMeasurementsEA.Values32[0] * 0.1f;
                 _wHDateTime.CTRF = recordMeasurementsEA.Values32[1];
                 // Time and the two record ids are stored only once all three records are present,
                 // so they always refer to the same sample.
@@ -224,50 +252,50 @@ namespace Norvavan.Tracking
 
             switch (iTmp3)
             {
-                // Slots 7 to 15 use the key fh followed by the slot number.
+                // Slots 7 to 15 hold the odd harmonics 15 to 31.
                 case 7:
                     {
-                        s = "fh7";
+                        s = "fh15";
                         break;
                     }
                 case 8:
                     {
-                        s = "fh8";
+                        s = "fh17";
                         break;
                     }
                 case 9:
                     {
-                        s = "fh9";
+                        s = "fh19";
                         break;
                     }
                 case 10:
                     {
-                        s = "fh10";
+                        s = "fh21";
                         break;
                     }
                 case 11:
                     {
-                        s = "fh11";
+                        s = "fh23";
                         break;
                     }
                 case 12:
                     {
-                        s = "fh12";
+                        s = "fh25";
                         break;
                     }
                 case 13:
                     {
-                        s = "fh13";
+                        s = "fh27";
                         break;
                     }
                 case 14:
                     {
-                        s = "fh14";
+                        s = "fh29";
                         break;
                     }
                 case 15:
                     {
-                        s = "fh15";
+                        s = "fh31";
                         break;
                     }
                 // Slot 0 of a block is the fundamental.

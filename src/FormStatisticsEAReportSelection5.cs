@@ -41,6 +41,34 @@ namespace Norvavan.Tracking
         private WrapperEnergy _wrapperEnergy;
         private FormStatisticsEA_2 parentform = null;
 
+        /// <summary>
+        /// The report is computed into the caller's wrapper; Cancel stays true unless Create
+        /// finishes. The price boxes start with the last prices used.
+        /// </summary>
+        public FormStatisticsEAReportSelection5(DeviceEA deviceEA, WrapperEnergy wrapperEnergy, FormStatisticsEA_2 parent)
+        {
+            InitializeComponent();
+            _deviceEA = deviceEA;
+            _wrapperEnergy = wrapperEnergy;
+            parentform = parent;
+
+            _wrapperEnergy.TotalEnergiesFor3Tariff = new double[4, 9];
+            _wrapperEnergy.TotalEnergiesFor1Tariff = new double[9];
+            _wrapperEnergy.TotalTimesFor3Tariff = new double[3, 3];
+            _wrapperEnergy.TotalTimesFor1Tariff = new double[3];
+            _wrapperEnergy.EnergyImportList = new System.Collections.Generic.List<EnergyInfo>();
+            _wrapperEnergy.EnergyExportList = new System.Collections.Generic.List<EnergyInfo>();
+            _wrapperEnergy.EnergyImportExportList = new System.Collections.Generic.List<EnergyInfo>();
+            _wrapperEnergy.Cancel = true;
+
+            SetText();
+            textBox1Time.Text = SettingAppearance.getInstance().LastSingleDayCoefficient.ToString();
+            textBoxDay.Text = SettingAppearance.getInstance().LastDayCoefficient.ToString();
+            textBoxPuant.Text = SettingAppearance.getInstance().LastPuantCoefficient.ToString();
+            textBoxNight.Text = SettingAppearance.getInstance().LastNightCoefficient.ToString();
+            comboBoxTariff.SelectedIndex = 0;
+        }
+
         // ***************************************************************************
         protected override void Dispose(bool d)
         {
@@ -1216,6 +1244,14 @@ namespace Norvavan.Tracking
             string str = "";
             str = start.ToString("dd/MM/yyyy") + " - " + end.ToString("dd/MM/yyyy");
             return str;
+        }
+
+        /// <summary>
+        /// The date range followed by the name of the tariff period (0 day, 1 peak, 2 night).
+        /// </summary>
+        private string GetTimeInfo(DateTime start, DateTime end, int tariff)
+        {
+            return start.ToString("dd/MM/yyyy HH:mm") + " - " + end.ToString("dd/MM/yyyy HH:mm") + " " + Language.getInstance().GetString("FormStatisticsEAReportSelection55_" + (tariff + 1).ToString());
         }
 
         private void button1_Click(object d, EventArgs e)

@@ -7,6 +7,112 @@ namespace Norvavan.Tracking
 
     public partial class FormStatisticsEA_2 : System.Windows.Forms.Form
     {
+        private DeviceEA _deviceEA;
+        private WrapperDateTime _wDateTime;
+        private WrapperHarmonicDateTime _wHDateTime;
+        private EnergyDataEA _energyData;
+        private WrapperEnergy _wrapperEnergy;
+        private string importExport;
+
+        // compensation report (FormStatisticsEAReportSelection1)
+        private Dictionary<string, float> dataImportInductiveRate;
+        private Dictionary<string, float> dataImportCapacitiveRate;
+        private Dictionary<string, float> dataImportActive;
+        private Dictionary<string, float> dataImportInductive;
+        private Dictionary<string, float> dataImportCapacitive;
+        private Dictionary<string, float> dataExportInductiveRate;
+        private Dictionary<string, float> dataExportCapacitiveRate;
+        private Dictionary<string, float> dataExportActive;
+        private Dictionary<string, float> dataExportInductive;
+        private Dictionary<string, float> dataExportCapacitive;
+
+        // measurements (FormStatisticsEAReportSelection2, day paging)
+        private Dictionary<string, float> dataVoltagePhase1;
+        private Dictionary<string, float> dataVoltagePhase2;
+        private Dictionary<string, float> dataVoltagePhase3;
+        private Dictionary<string, float> dataCurrentPhase1;
+        private Dictionary<string, float> dataCurrentPhase2;
+        private Dictionary<string, float> dataCurrentPhase3;
+        private Dictionary<string, float> dataActivePhase1;
+        private Dictionary<string, float> dataActivePhase2;
+        private Dictionary<string, float> dataActivePhase3;
+        private Dictionary<string, float> dataReactivePhase1;
+        private Dictionary<string, float> dataReactivePhase2;
+        private Dictionary<string, float> dataReactivePhase3;
+
+        // harmonics (FormStatisticsEAReportSelection4, record paging)
+        private Dictionary<string, float> dataHarmonicVoltagePhase1;
+        private Dictionary<string, float> dataHarmonicVoltagePhase2;
+        private Dictionary<string, float> dataHarmonicVoltagePhase3;
+        private Dictionary<string, float> dataHarmonicCurrentPhase1;
+        private Dictionary<string, float> dataHarmonicCurrentPhase2;
+        private Dictionary<string, float> dataHarmonicCurrentPhase3;
+        private Dictionary<string, float> dataHarmonicRateVoltagePhase1;
+        private Dictionary<string, float> dataHarmonicRateVoltagePhase2;
+        private Dictionary<string, float> dataHarmonicRateVoltagePhase3;
+        private Dictionary<string, float> dataHarmonicRateCurrentPhase1;
+        private Dictionary<string, float> dataHarmonicRateCurrentPhase2;
+        private Dictionary<string, float> dataHarmonicRateCurrentPhase3;
+
+        /// <summary>
+        /// Statistics window of one EA device; the device (and its database for the current year)
+        /// is loaded from the master database by the id of the given record.
+        /// </summary>
+        public FormStatisticsEA_2(RecordDeviceDetail0 recordDeviceDetail0, RecordDeviceDetail1 recordDeviceDetail1, int language)
+        {
+            InitializeComponent();
+            init0();
+            init1();
+
+            _deviceEA = new DeviceEA(recordDeviceDetail0.Id);
+            _wDateTime = new WrapperDateTime();
+            _wHDateTime = new WrapperHarmonicDateTime();
+            _energyData = new EnergyDataEA();
+            _wrapperEnergy = new WrapperEnergy();
+            importExport = "";
+
+            dataImportInductiveRate = new Dictionary<string, float>();
+            dataImportCapacitiveRate = new Dictionary<string, float>();
+            dataImportActive = new Dictionary<string, float>();
+            dataImportInductive = new Dictionary<string, float>();
+            dataImportCapacitive = new Dictionary<string, float>();
+            dataExportInductiveRate = new Dictionary<string, float>();
+            dataExportCapacitiveRate = new Dictionary<string, float>();
+            dataExportActive = new Dictionary<string, float>();
+            dataExportInductive = new Dictionary<string, float>();
+            dataExportCapacitive = new Dictionary<string, float>();
+
+            dataVoltagePhase1 = new Dictionary<string, float>();
+            dataVoltagePhase2 = new Dictionary<string, float>();
+            dataVoltagePhase3 = new Dictionary<string, float>();
+            dataCurrentPhase1 = new Dictionary<string, float>();
+            dataCurrentPhase2 = new Dictionary<string, float>();
+            dataCurrentPhase3 = new Dictionary<string, float>();
+            dataActivePhase1 = new Dictionary<string, float>();
+            dataActivePhase2 = new Dictionary<string, float>();
+            dataActivePhase3 = new Dictionary<string, float>();
+            dataReactivePhase1 = new Dictionary<string, float>();
+            dataReactivePhase2 = new Dictionary<string, float>();
+            dataReactivePhase3 = new Dictionary<string, float>();
+
+            dataHarmonicVoltagePhase1 = new Dictionary<string, float>();
+            dataHarmonicVoltagePhase2 = new Dictionary<string, float>();
+            dataHarmonicVoltagePhase3 = new Dictionary<string, float>();
+            dataHarmonicCurrentPhase1 = new Dictionary<string, float>();
+            dataHarmonicCurrentPhase2 = new Dictionary<string, float>();
+            dataHarmonicCurrentPhase3 = new Dictionary<string, float>();
+            dataHarmonicRateVoltagePhase1 = new Dictionary<string, float>();
+            dataHarmonicRateVoltagePhase2 = new Dictionary<string, float>();
+            dataHarmonicRateVoltagePhase3 = new Dictionary<string, float>();
+            dataHarmonicRateCurrentPhase1 = new Dictionary<string, float>();
+            dataHarmonicRateCurrentPhase2 = new Dictionary<string, float>();
+            dataHarmonicRateCurrentPhase3 = new Dictionary<string, float>();
+
+            SetText();
+            // The device description names the window; FormStatisticsEAPrint prints this title.
+            this.Text = recordDeviceDetail1.Description;
+        }
+
         /// <summary>
         /// This fills the twelve harmonic collections from the current part 1 record and its
         /// matching part 2 record. It returns without touching the collections or the Rh1Id/Rh2Id
@@ -54,9 +160,7 @@ namespace Norvavan.Tracking
                 this._wHDateTime.Rh2Id = this._wHDateTime.RecordHarmonics2EA.RecordId;
 
 
-                // Only "(PCC)" is replaced here, although the lookup key names "(CIRCUIT)". If the
-                // translated text has no "(PCC)", the time is not shown.
-                this.labelReportInfo4.Text = Language.getInstance().GetString("Table of harmonics in circuit: (CIRCUIT)").Replace("(PCC)", this._wHDateTime.Time.ToString("dd.MM.yyyy HH:mm:ss"));
+                this.labelReportInfo4.Text = Language.getInstance().GetString("Table of harmonics in circuit: (CIRCUIT)").Replace("(CIRCUIT)", this._wHDateTime.Time.ToString("dd.MM.yyyy HH:mm:ss"));
 
                 // Values32 is split into six 16-slot blocks: voltage phases at 0-15, 16-31 and
                 // 32-47, current phases at 48-63, 64-79 and 80-95. GetKey folds each index to
@@ -588,6 +692,450 @@ namespace Norvavan.Tracking
             {
                 this.ResizeTabPagePrice();
             }
+        }
+
+        private void linkLabelCreateReport1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // The dialog fills the grid, the label, _energyData and the ten collections in place.
+            FormStatisticsEAReportSelection1 formSelection = new FormStatisticsEAReportSelection1(this._deviceEA, this.labelReportInfo1,
+                this.dataGridViewCompensation, this._energyData,
+                this.dataImportInductiveRate, this.dataImportCapacitiveRate, this.dataImportActive, this.dataImportInductive, this.dataImportCapacitive,
+                this.dataExportInductiveRate, this.dataExportCapacitiveRate, this.dataExportActive, this.dataExportInductive, this.dataExportCapacitive);
+            formSelection.ShowDialog();
+
+            // Meter selection and day paging belong to the daily report only.
+            this.panelCounterSelection.Visible = this._energyData.dailyReport;
+            this.radioButton3D.Checked = true;
+            if (this._energyData.dailyReport)
+            {
+                if (this.radioButtonConsumed.Checked)
+                    this.radioButtonConsumed_CheckedChanged(null, null);
+                else
+                    this.radioButtonConsumed.Checked = true;
+            }
+            else if (this.radioButtonImportActiveInductiveCapacitive.Checked)
+            {
+                this.radioButtonActiveInductiveCapacitive_CheckedChanged(null, null);
+            }
+            else
+            {
+                this.radioButtonImportActiveInductiveCapacitive.Checked = true;
+            }
+        }
+
+        /// <summary>
+        /// The ten collections shown by the compensation chart, in the order import active,
+        /// inductive, capacitive, inductive rate, capacitive rate, then the same five for export.
+        /// A daily report shows the day collections of the selected meter.
+        /// </summary>
+        private Dictionary<string, float>[] GetCompensationData()
+        {
+            EnergyDataEA d = this._energyData;
+            if (!d.dailyReport)
+                return new Dictionary<string, float>[] { dataImportActive, dataImportInductive, dataImportCapacitive, dataImportInductiveRate, dataImportCapacitiveRate,
+                    dataExportActive, dataExportInductive, dataExportCapacitive, dataExportInductiveRate, dataExportCapacitiveRate };
+            if (this.radioButtonComputerMeter.Checked && this.checkBoxRelative.Checked)
+                return new Dictionary<string, float>[] { d.dataComputerMeterRelativeImportActive, d.dataComputerMeterRelativeImportInductive, d.dataComputerMeterRelativeImportCapacitive, d.dataComputerMeterRelativeImportInductiveRate, d.dataComputerMeterRelativeImportCapacitiveRate,
+                    d.dataComputerMeterRelativeExportActive, d.dataComputerMeterRelativeExportInductive, d.dataComputerMeterRelativeExportCapacitive, d.dataComputerMeterRelativeExportInductiveRate, d.dataComputerMeterRelativeExportCapacitiveRate };
+            if (this.radioButtonComputerMeter.Checked)
+                return new Dictionary<string, float>[] { d.dataComputerMeterImportActive, d.dataComputerMeterImportInductive, d.dataComputerMeterImportCapacitive, d.dataComputerMeterImportInductiveRate, d.dataComputerMeterImportCapacitiveRate,
+                    d.dataComputerMeterExportActive, d.dataComputerMeterExportInductive, d.dataComputerMeterExportCapacitive, d.dataComputerMeterExportInductiveRate, d.dataComputerMeterExportCapacitiveRate };
+            if (this.radioButtonDeviceMeter.Checked && this.checkBoxRelative.Checked)
+                return new Dictionary<string, float>[] { d.dataDeviceMeterRelativeImportActive, d.dataDeviceMeterRelativeImportInductive, d.dataDeviceMeterRelativeImportCapacitive, d.dataDeviceMeterRelativeImportInductiveRate, d.dataDeviceMeterRelativeImportCapacitiveRate,
+                    d.dataDeviceMeterRelativeExportActive, d.dataDeviceMeterRelativeExportInductive, d.dataDeviceMeterRelativeExportCapacitive, d.dataDeviceMeterRelativeExportInductiveRate, d.dataDeviceMeterRelativeExportCapacitiveRate };
+            if (this.radioButtonDeviceMeter.Checked)
+                return new Dictionary<string, float>[] { d.dataDeviceMeterImportActive, d.dataDeviceMeterImportInductive, d.dataDeviceMeterImportCapacitive, d.dataDeviceMeterImportInductiveRate, d.dataDeviceMeterImportCapacitiveRate,
+                    d.dataDeviceMeterExportActive, d.dataDeviceMeterExportInductive, d.dataDeviceMeterExportCapacitive, d.dataDeviceMeterExportInductiveRate, d.dataDeviceMeterExportCapacitiveRate };
+            return new Dictionary<string, float>[] { d.dataConsumedImportActive, d.dataConsumedImportInductive, d.dataConsumedImportCapacitive, d.dataConsumedImportInductiveRate, d.dataConsumedImportCapacitiveRate,
+                d.dataConsumedExportActive, d.dataConsumedExportInductive, d.dataConsumedExportCapacitive, d.dataConsumedExportInductiveRate, d.dataConsumedExportCapacitiveRate };
+        }
+
+        /// <summary>
+        /// Rebinds chart1 to the import (offset 0) or export (offset 5) collections: three column
+        /// series for active/inductive/capacitive, or two for the inductive/capacitive rates.
+        /// </summary>
+        private void ShowCompensationChart(int offset, bool rate)
+        {
+            Dictionary<string, float>[] data = this.GetCompensationData();
+            string direction = Language.getInstance().GetString(offset == 0 ? "Import" : "Export");
+
+            this.chart1.Series.Clear();
+            this.series0.Points.Clear();
+            this.series1.Points.Clear();
+            this.series2.Points.Clear();
+            this.series0.ChartType = SeriesChartType.Column;
+            this.series1.ChartType = SeriesChartType.Column;
+            this.series2.ChartType = SeriesChartType.Column;
+            if (rate)
+            {
+                this.chartArea1.AxisY.Title = "%";
+                this.series1.LegendText = direction + ": " + Language.getInstance().GetString("InductiveRate");
+                this.series2.LegendText = direction + ": " + Language.getInstance().GetString("CapacitiveRate");
+                this.chart1.Series.Add(this.series1);
+                this.chart1.Series.Add(this.series2);
+                this.series1.Points.DataBindXY(data[offset + 3].Keys, data[offset + 3].Values);
+                this.series2.Points.DataBindXY(data[offset + 4].Keys, data[offset + 4].Values);
+            }
+            else
+            {
+                this.chartArea1.AxisY.Title = "[kWh]";
+                this.series0.LegendText = direction + ": " + Language.getInstance().GetString("Active");
+                this.series1.LegendText = direction + ": " + Language.getInstance().GetString("Inductive");
+                this.series2.LegendText = direction + ": " + Language.getInstance().GetString("Capacitive");
+                this.chart1.Series.Add(this.series0);
+                this.chart1.Series.Add(this.series1);
+                this.chart1.Series.Add(this.series2);
+                this.series0.Points.DataBindXY(data[offset].Keys, data[offset].Values);
+                this.series1.Points.DataBindXY(data[offset + 1].Keys, data[offset + 1].Values);
+                this.series2.Points.DataBindXY(data[offset + 2].Keys, data[offset + 2].Values);
+            }
+        }
+
+        private void radioButtonActiveInductiveCapacitive_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonImportActiveInductiveCapacitive.Checked)
+                this.ShowCompensationChart(0, false);
+        }
+
+        private void radioButtonInductiveCapacitiveRate_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonImportInductiveCapacitiveRate.Checked)
+                this.ShowCompensationChart(0, true);
+        }
+
+        private void radioButtonExportActiveInductiveCapacitive_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonExportActiveInductiveCapacitive.Checked)
+                this.ShowCompensationChart(5, false);
+        }
+
+        private void radioButtonExportInductiveCapacitiveRate_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonExportInductiveCapacitiveRate.Checked)
+                this.ShowCompensationChart(5, true);
+        }
+
+        /// <summary>
+        /// Import active against export active energy, two column series.
+        /// </summary>
+        private void radioButtonImportExportActive_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!this.radioButtonImportExportActive.Checked)
+                return;
+
+            Dictionary<string, float>[] data = this.GetCompensationData();
+            this.chartArea1.AxisY.Title = "[kWh]";
+            this.chart1.Series.Clear();
+            this.series0.Points.Clear();
+            this.series1.Points.Clear();
+            this.series0.ChartType = SeriesChartType.Column;
+            this.series1.ChartType = SeriesChartType.Column;
+            this.series0.LegendText = Language.getInstance().GetString("Import") + ": " + Language.getInstance().GetString("Active");
+            this.series1.LegendText = Language.getInstance().GetString("Export") + ": " + Language.getInstance().GetString("Active");
+            this.chart1.Series.Add(this.series0);
+            this.chart1.Series.Add(this.series1);
+            this.series0.Points.DataBindXY(data[0].Keys, data[0].Values);
+            this.series1.Points.DataBindXY(data[5].Keys, data[5].Values);
+        }
+
+        private void radioButton2D_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButton2D.Checked)
+                this.chartArea1.Area3DStyle.Enable3D = false;
+        }
+
+        private void radioButton3D_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButton3D.Checked)
+                this.chartArea1.Area3DStyle.Enable3D = true;
+        }
+
+        private void linkLabelCreateReport2_Click(object sender, EventArgs e)
+        {
+            FormStatisticsEAReportSelection2 formSelection = new FormStatisticsEAReportSelection2(this._deviceEA, this.labelReportInfo2,
+                this.dataVoltagePhase1, this.dataVoltagePhase2, this.dataVoltagePhase3,
+                this.dataCurrentPhase1, this.dataCurrentPhase2, this.dataCurrentPhase3,
+                this.dataActivePhase1, this.dataActivePhase2, this.dataActivePhase3,
+                this.dataReactivePhase1, this.dataReactivePhase2, this.dataReactivePhase3, this._wDateTime);
+            formSelection.ShowDialog();
+
+            // Unchecking and checking again rebinds both charts even when voltage/current was
+            // already selected.
+            this.radioButtonVoltageCurrent.Checked = false;
+            this.radioButtonVoltageCurrent.Checked = true;
+            this.panelDayIterator.Visible = this._wDateTime.IsDailyReport;
+        }
+
+        /// <summary>
+        /// Tooltip with series name, date and value for the voltage chart, as chartCurrents_MouseMove.
+        /// </summary>
+        private void chartVoltages_MouseMove(object sender, MouseEventArgs e)
+        {
+            ToolTip tooltip = new ToolTip();
+            tooltip.RemoveAll();
+            foreach (HitTestResult result in this.chartVoltages.HitTest(e.X, e.Y, false, new ChartElementType[] { ChartElementType.DataPoint }))
+            {
+                DataPoint point = result.Object as DataPoint;
+                if (result.ChartElementType == ChartElementType.DataPoint && point != null)
+                {
+                    tooltip.Show(point.LegendText + "\nTarih: " + point.AxisLabel + "\nDeger: " + String.Format("{0:###,###,###,##0.00}", point.YValues[0]), this.chartVoltages, e.X, e.Y - 15, 1000);
+                }
+            }
+        }
+
+        private void linkLabelCreateReport4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // The dialog adds to the twelve collections, so they are emptied first.
+            this.ClearHarmonicsData();
+            FormStatisticsEAReportSelection4 formSelection = new FormStatisticsEAReportSelection4(this._deviceEA, this.labelReportInfo4,
+                this.dataHarmonicVoltagePhase1, this.dataHarmonicVoltagePhase2, this.dataHarmonicVoltagePhase3,
+                this.dataHarmonicCurrentPhase1, this.dataHarmonicCurrentPhase2, this.dataHarmonicCurrentPhase3,
+                this.dataHarmonicRateVoltagePhase1, this.dataHarmonicRateVoltagePhase2, this.dataHarmonicRateVoltagePhase3,
+                this.dataHarmonicRateCurrentPhase1, this.dataHarmonicRateCurrentPhase2, this.dataHarmonicRateCurrentPhase3, this._wHDateTime);
+            formSelection.ShowDialog();
+
+            this.radioButtonHarmonicRate_CheckedChanged(null, null);
+            this.radioButtonHarmonicAmp_CheckedChanged(null, null);
+            this.radioButtonHarmonicVoltage_CheckedChanged(null, null);
+            this.radioButtonHarmonicAmper_CheckedChanged(null, null);
+        }
+
+        private void radioButtonHarmonicRate_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonHarmonicRate.Checked)
+                this.ShowHarmonics();
+        }
+
+        private void radioButtonHarmonicAmp_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonHarmonicAmp.Checked)
+                this.ShowHarmonics();
+        }
+
+        private void radioButtonHarmonicVoltage_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonHarmonicVoltage.Checked)
+                this.ShowHarmonics();
+        }
+
+        private void radioButtonHarmonicAmper_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.radioButtonHarmonicAmper.Checked)
+                this.ShowHarmonics();
+        }
+
+        /// <summary>
+        /// Rate or amplitude (groupBox4) selects what the text boxes and the chart show; voltage or
+        /// current (groupBox8) selects which of the two the chart shows, one series per phase.
+        /// </summary>
+        private void ShowHarmonics()
+        {
+            bool rate = this.radioButtonHarmonicRate.Checked;
+            Dictionary<string, float>[] voltage = { dataHarmonicVoltagePhase1, dataHarmonicVoltagePhase2, dataHarmonicVoltagePhase3 };
+            Dictionary<string, float>[] current = { dataHarmonicCurrentPhase1, dataHarmonicCurrentPhase2, dataHarmonicCurrentPhase3 };
+            Dictionary<string, float>[] rateVoltage = { dataHarmonicRateVoltagePhase1, dataHarmonicRateVoltagePhase2, dataHarmonicRateVoltagePhase3 };
+            Dictionary<string, float>[] rateCurrent = { dataHarmonicRateCurrentPhase1, dataHarmonicRateCurrentPhase2, dataHarmonicRateCurrentPhase3 };
+
+            this.FillHarmonicTextBoxes(this.voltageGroupBox, "hdv", "Thdv", rate ? rateVoltage : voltage, voltage);
+            this.FillHarmonicTextBoxes(this.currentGroupBox, "hdc", "Thdc", rate ? rateCurrent : current, current);
+
+            Dictionary<string, float>[] shown = this.radioButtonHarmonicVoltage.Checked ? (rate ? rateVoltage : voltage) : (rate ? rateCurrent : current);
+            this.chartHarmonics.ChartAreas[0].AxisY.Title = rate ? "%" : (this.radioButtonHarmonicVoltage.Checked ? "[V]" : "[A]");
+            for (int phase = 0; phase < 3; phase++)
+            {
+                this.chartHarmonics.Series[phase].Points.DataBindXY(shown[phase].Keys, shown[phase].Values);
+            }
+        }
+
+        /// <summary>
+        /// The n-th value of a phase collection is the harmonic of order 2n+1 (box prefix + "01",
+        /// "03" ... "31" + "P" + phase). THD is the root sum square of orders 3 to 31 over the
+        /// fundamental, in percent, taken from the amplitudes.
+        /// </summary>
+        private void FillHarmonicTextBoxes(GroupBox box, string prefix, string thdPrefix, Dictionary<string, float>[] shown, Dictionary<string, float>[] amplitudes)
+        {
+            for (int phase = 0; phase < 3; phase++)
+            {
+                string suffix = "P" + (phase + 1).ToString();
+                for (int order = 1; order <= 31; order += 2)
+                    box.Controls[prefix + order.ToString("00") + suffix].Text = "";
+                box.Controls[thdPrefix + suffix].Text = "";
+
+                int n = 0;
+                foreach (float value in shown[phase].Values)
+                {
+                    box.Controls[prefix + (2 * n + 1).ToString("00") + suffix].Text = value.ToString("0.##");
+                    n++;
+                }
+
+                List<float> a = new List<float>(amplitudes[phase].Values);
+                if (a.Count > 0 && a[0] != 0f)
+                {
+                    double sum = 0;
+                    for (int j = 1; j < a.Count; j++)
+                        sum += a[j] * a[j];
+                    box.Controls[thdPrefix + suffix].Text = (Math.Sqrt(sum) / a[0] * 100.0).ToString("0.##");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Called by FormStatisticsEAReportSelection5 once a cost report exists.
+        /// </summary>
+        public void enableradiobuttons()
+        {
+            this.radioButtonImport.Enabled = true;
+            this.radioButtonExport.Enabled = true;
+            this.radioButtonImportExport.Enabled = true;
+        }
+
+        private void ClearTabPageCost()
+        {
+            this.dataGridViewCost1.Rows.Clear();
+            this.dataGridViewCost2.Rows.Clear();
+            this.chartEnergy.Series[0].Points.Clear();
+        }
+
+        /// <summary>
+        /// Unit price of a tariff period (0 day, 1 peak, 2 night) or of the single tariff; the
+        /// prices are entered scaled by 100, as FormStatisticsEAPrint reads them.
+        /// </summary>
+        private double GetUnitPrice(int timeFrame)
+        {
+            if (this._wrapperEnergy.Tariff == 0)
+                return this._wrapperEnergy.OneTimePrice * 0.01;
+            if (timeFrame == 0)
+                return this._wrapperEnergy.DayPrice * 0.01;
+            if (timeFrame == 1)
+                return this._wrapperEnergy.PuantPrice * 0.01;
+            return this._wrapperEnergy.NightPrice * 0.01;
+        }
+
+        /// <summary>
+        /// First start counter and last end counter of the slices that had records (timeFrame -1:
+        /// all slices).
+        /// </summary>
+        private double[] GetCounters(List<EnergyInfo> list, int timeFrame)
+        {
+            double[] counters = new double[2];
+            bool first = true;
+            foreach (EnergyInfo info in list)
+            {
+                if (info.RecordInfo == 0 || (timeFrame >= 0 && info.TimeFrame != timeFrame))
+                    continue;
+                if (first)
+                    counters[0] = info.StartEnergyCounter;
+                counters[1] = info.EndEnergyCounter;
+                first = false;
+            }
+            return counters;
+        }
+
+        /// <summary>
+        /// Fills the cost tab from _wrapperEnergy. index selects the energies: 0 import, 3 export,
+        /// 6 import + export (the columns of TotalEnergiesFor1Tariff/For3Tariff: active, inductive,
+        /// capacitive). dataGridViewCost1 lists the slices, dataGridViewCost2 the totals: one row
+        /// for the single tariff, or day, peak, night and total rows, as FormStatisticsEAPrint
+        /// reads them.
+        /// </summary>
+        private void FillTabPageCost(int index)
+        {
+            List<EnergyInfo> list;
+            if (index == 0)
+            {
+                list = this._wrapperEnergy.EnergyImportList;
+                this.importExport = this.radioButtonImport.Text;
+            }
+            else if (index == 3)
+            {
+                list = this._wrapperEnergy.EnergyExportList;
+                this.importExport = this.radioButtonExport.Text;
+            }
+            else
+            {
+                list = this._wrapperEnergy.EnergyImportExportList;
+                this.importExport = this.radioButtonImportExport.Text;
+            }
+
+            this.labelReportInfo5.Text = this._wrapperEnergy.Title + " " + this._wrapperEnergy.StartDateTime.ToString("dd.MM.yyyy HH:mm") + " - " + this._wrapperEnergy.EndDateTime.ToString("dd.MM.yyyy HH:mm") + " (" + this.importExport + ")";
+
+            foreach (EnergyInfo info in list)
+            {
+                this.dataGridViewCost1.Rows.Add(info.TimeInfo, info.Value, Math.Round(info.Value * this.GetUnitPrice(info.TimeFrame), 2),
+                    info.Value2, info.Value3, info.StartEnergyCounter, info.EndEnergyCounter);
+                this.chartEnergy.Series[0].Points.AddXY(info.TimeInfo, info.Value);
+            }
+
+            double[] counters;
+            if (this._wrapperEnergy.Tariff == 0)
+            {
+                double[] totals = this._wrapperEnergy.TotalEnergiesFor1Tariff;
+                counters = this.GetCounters(list, -1);
+                this.dataGridViewCost2.Rows.Add(this._wrapperEnergy.StartDateTime.ToString("dd/MM/yyyy") + " - " + this._wrapperEnergy.EndDateTime.ToString("dd/MM/yyyy"),
+                    totals[index], Math.Round(totals[index] * this.GetUnitPrice(0), 2), totals[index + 1], totals[index + 2], counters[0], counters[1]);
+            }
+            else
+            {
+                double[,] totals = this._wrapperEnergy.TotalEnergiesFor3Tariff;
+                double totalCost = 0;
+                for (int t = 0; t < 3; t++)
+                {
+                    double cost = Math.Round(totals[t, index] * this.GetUnitPrice(t), 2);
+                    totalCost += cost;
+                    counters = this.GetCounters(list, t);
+                    this.dataGridViewCost2.Rows.Add(Language.getInstance().GetString("FormStatisticsEAReportSelection55_" + (t + 1).ToString()),
+                        totals[t, index], cost, totals[t, index + 1], totals[t, index + 2], counters[0], counters[1]);
+                }
+                counters = this.GetCounters(list, -1);
+                this.dataGridViewCost2.Rows.Add(Language.getInstance().GetString("Total"),
+                    totals[3, index], Math.Round(totalCost, 2), totals[3, index + 1], totals[3, index + 2], counters[0], counters[1]);
+            }
+            this.ResizeTabPagePrice();
+        }
+
+        /// <summary>
+        /// Writes both cost grids to a ;-separated CSV file chosen by the user.
+        /// </summary>
+        private void buttonSave_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+            saveFileDialog1.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            saveFileDialog1.AddExtension = true;
+            saveFileDialog1.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
+            saveFileDialog1.RestoreDirectory = true;
+            saveFileDialog1.Title = Language.getInstance().GetString("saveas");
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK || saveFileDialog1.FileName == "")
+            {
+                saveFileDialog1.Dispose();
+                return;
+            }
+
+            try
+            {
+                using (System.IO.StreamWriter tw = new System.IO.StreamWriter(saveFileDialog1.FileName, false))
+                {
+                    tw.Write(this.Text + "; " + this.labelReportInfo5.Text + ";\n");
+                    foreach (DataGridView grid in new DataGridView[] { this.dataGridViewCost1, this.dataGridViewCost2 })
+                    {
+                        for (int headerindex = 0; headerindex < grid.Columns.Count; headerindex++)
+                            tw.Write("\"" + grid.Columns[headerindex].HeaderText + "\";");
+                        foreach (DataGridViewRow row in grid.Rows)
+                        {
+                            string buffer = "\n";
+                            for (int cellindex = 0; cellindex < row.Cells.Count; cellindex++)
+                                buffer += "\"" + row.Cells[cellindex].Value + "\";";
+                            tw.Write(buffer);
+                        }
+                        tw.Write("\n\n");
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.getInstance().Error(this._deviceEA.Info.rdd0.Id, "FormStatisticsEA_2", "buttonSave_Click()", ex.Message);
+                MessageBox.Show(Language.getInstance().GetString("error5"), Language.getInstance().GetString("attention"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            saveFileDialog1.Dispose();
         }
     }
 }

@@ -14,6 +14,32 @@ namespace Norvavan.Tracking
 
         #endregion
 
+        /// <summary>
+        /// The label and the twelve series belong to the calling statistics form, which reads them
+        /// and wDateTime after the dialog closes.
+        /// </summary>
+        public FormStatisticsM01ReportSelection2(DeviceM01 device, Label reportInfoLabel, Dictionary<string, float> voltagePhase1, Dictionary<string, float> voltagePhase2, Dictionary<string, float> voltagePhase3, Dictionary<string, float> currentPhase1, Dictionary<string, float> currentPhase2, Dictionary<string, float> currentPhase3, Dictionary<string, float> activePhase1, Dictionary<string, float> activePhase2, Dictionary<string, float> activePhase3, Dictionary<string, float> reactivePhase1, Dictionary<string, float> reactivePhase2, Dictionary<string, float> reactivePhase3, WrapperDateTime wDateTime)
+        {
+            _deviceM01 = device;
+            labelReportInfo2 = reportInfoLabel;
+            dataInstantVoltagePhase1 = voltagePhase1;
+            dataInstantVoltagePhase2 = voltagePhase2;
+            dataInstantVoltagePhase3 = voltagePhase3;
+            dataInstantCurrentPhase1 = currentPhase1;
+            dataInstantCurrentPhase2 = currentPhase2;
+            dataInstantCurrentPhase3 = currentPhase3;
+            dataInstantActivePhase1 = activePhase1;
+            dataInstantActivePhase2 = activePhase2;
+            dataInstantActivePhase3 = activePhase3;
+            dataInstantReactivePhase1 = reactivePhase1;
+            dataInstantReactivePhase2 = reactivePhase2;
+            dataInstantReactivePhase3 = reactivePhase3;
+            _wDateTime = wDateTime;
+            InitializeComponent();
+            SetText();
+            comboBoxReports.SelectedIndex = 0;
+        }
+
         #region Methods
 
         private void comboBoxReports_SelectedIndexChanged(object sender, EventArgs e)
@@ -84,7 +110,7 @@ namespace Norvavan.Tracking
                     continue;
                 // The device is switched to this year's database before any query, so
                 // TableInstantValues reads from the right file.
-                _deviceM01.DbDevice.SetDatabase(device);
+                ((DatabaseDeviceM01)_deviceM01.DbDevice).SetDatabase(device);
                 DateTime start, end;
                 // Inner years take the whole year, and the first and last years are clipped to the
                 // picked start and end.
@@ -103,7 +129,7 @@ namespace Norvavan.Tracking
                     {
                         end = new DateTime(i, 12, 30, 23, 59, 59);
                     }
-                var records = _deviceM01.DbDevice.TableInstantValues.GetRecords(start, end);
+                var records = ((DatabaseDeviceM01)_deviceM01.DbDevice).TableInstantValues.GetRecords(start, end);
                 if (records == null)
                     continue;
                 foreach (var record in records)
@@ -161,8 +187,8 @@ namespace Norvavan.Tracking
                 MessageBox.Show(Language.getInstance().GetString("m_error_value_day_nodb_msg"), Language.getInstance().GetString("text_error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            _deviceM01.DbDevice.SetDatabase(device);
-            var records = _deviceM01.DbDevice.TableInstantValues.GetRecords(_wDateTime.Start, _wDateTime.End);
+            ((DatabaseDeviceM01)_deviceM01.DbDevice).SetDatabase(device);
+            var records = ((DatabaseDeviceM01)_deviceM01.DbDevice).TableInstantValues.GetRecords(_wDateTime.Start, _wDateTime.End);
             // A null result returns without Close, so the dialog stays open with empty series.
             if (records == null)
                 return;

@@ -1062,6 +1062,43 @@ namespace Norvavan.Tracking
         private Dictionary<string, float> dataInstantReactivePhase1;
         private Dictionary<string, float> dataInstantReactivePhase2;
         private Dictionary<string, float> dataInstantReactivePhase3;
+
+        /// <summary>
+        /// Opens the statistics of the M01 device of rdd0, titled with its description (rdd1); the
+        /// window's texts are set in the given language.
+        /// </summary>
+        public FormStatisticsM01_2(RecordDeviceDetail0 rdd0, RecordDeviceDetail1 rdd1, int language)
+        {
+            _deviceM01 = new DeviceM01(rdd0.Id);
+            _wDateTime = new WrapperDateTime();
+            _wDateTime.Start = _wDateTime.End = DateTime.Now;
+            dataImportInductiveRate = new Dictionary<string, float>();
+            dataImportCapacitiveRate = new Dictionary<string, float>();
+            dataImportActive = new Dictionary<string, float>();
+            dataImportInductive = new Dictionary<string, float>();
+            dataImportCapacitive = new Dictionary<string, float>();
+            dataInstantVoltagePhase1 = new Dictionary<string, float>();
+            dataInstantVoltagePhase2 = new Dictionary<string, float>();
+            dataInstantVoltagePhase3 = new Dictionary<string, float>();
+            dataInstantCurrentPhase1 = new Dictionary<string, float>();
+            dataInstantCurrentPhase2 = new Dictionary<string, float>();
+            dataInstantCurrentPhase3 = new Dictionary<string, float>();
+            dataInstantActivePhase1 = new Dictionary<string, float>();
+            dataInstantActivePhase2 = new Dictionary<string, float>();
+            dataInstantActivePhase3 = new Dictionary<string, float>();
+            dataInstantReactivePhase1 = new Dictionary<string, float>();
+            dataInstantReactivePhase2 = new Dictionary<string, float>();
+            dataInstantReactivePhase3 = new Dictionary<string, float>();
+            InitializeComponent();
+            init0();
+            init1();
+            Language.getInstance().SetLanguage(language);
+            SetText();
+            Language.getInstance().SetLanguage(SettingLanguage.Language);
+            this.Text = labelTitle.Text + " - " + rdd1.Description;
+            Init_dataGridViewCompensation();
+        }
+
         /// <summary>
         /// 添加日期至图像显示
         /// linkLabelCreateReport2

@@ -42,6 +42,32 @@ namespace Norvavan.Tracking
         private Dictionary<string, float> dataReactivePhase3;
         private WrapperDateTime _wDateTime;
 
+        /// <summary>
+        /// The label and the twelve series belong to the calling statistics form, which reads them
+        /// and wDateTime after the dialog closes.
+        /// </summary>
+        public FormStatisticsV12ReportSelection2(DeviceV12 device, Label reportInfoLabel, Dictionary<string, float> voltagePhase1, Dictionary<string, float> voltagePhase2, Dictionary<string, float> voltagePhase3, Dictionary<string, float> currentPhase1, Dictionary<string, float> currentPhase2, Dictionary<string, float> currentPhase3, Dictionary<string, float> activePhase1, Dictionary<string, float> activePhase2, Dictionary<string, float> activePhase3, Dictionary<string, float> reactivePhase1, Dictionary<string, float> reactivePhase2, Dictionary<string, float> reactivePhase3, WrapperDateTime wDateTime)
+        {
+            _deviceV12 = device;
+            labelReportInfo2 = reportInfoLabel;
+            dataVoltagePhase1 = voltagePhase1;
+            dataVoltagePhase2 = voltagePhase2;
+            dataVoltagePhase3 = voltagePhase3;
+            dataCurrentPhase1 = currentPhase1;
+            dataCurrentPhase2 = currentPhase2;
+            dataCurrentPhase3 = currentPhase3;
+            dataActivePhase1 = activePhase1;
+            dataActivePhase2 = activePhase2;
+            dataActivePhase3 = activePhase3;
+            dataReactivePhase1 = reactivePhase1;
+            dataReactivePhase2 = reactivePhase2;
+            dataReactivePhase3 = reactivePhase3;
+            _wDateTime = wDateTime;
+            InitializeComponent();
+            SetText();
+            comboBoxReports.SelectedIndex = 0;
+        }
+
         protected override void Dispose(bool d)
         {
             if (d && (components != null)) components.Dispose();

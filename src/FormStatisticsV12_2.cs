@@ -127,6 +127,45 @@ namespace Norvavan.Tracking {
       private System.Collections.Generic.Dictionary<string, float> dataReactivePhase1, dataReactivePhase2, dataReactivePhase3;
 
       /// <summary>
+      /// Opens the statistics of the V12 device of rdd0, titled with its description (rdd1); the
+      /// window's texts are set in the given language.
+      /// </summary>
+      public FormStatisticsV12_2(RecordDeviceDetail0 rdd0, RecordDeviceDetail1 rdd1, int language) {
+         _deviceV12 = new DeviceV12(rdd0.Id);
+         _wDateTime = new WrapperDateTime();
+         _wDateTime.Start = _wDateTime.End = DateTime.Now;
+         dataInductiveRate = new Dictionary<string, float>();
+         dataCapacitiveRate = new Dictionary<string, float>();
+         dataActive = new Dictionary<string, float>();
+         dataInductive = new Dictionary<string, float>();
+         dataCapacitive = new Dictionary<string, float>();
+         dataVoltagePhase1 = new Dictionary<string, float>();
+         dataVoltagePhase2 = new Dictionary<string, float>();
+         dataVoltagePhase3 = new Dictionary<string, float>();
+         dataCurrentPhase1 = new Dictionary<string, float>();
+         dataCurrentPhase2 = new Dictionary<string, float>();
+         dataCurrentPhase3 = new Dictionary<string, float>();
+         dataActivePhase1 = new Dictionary<string, float>();
+         dataActivePhase2 = new Dictionary<string, float>();
+         dataActivePhase3 = new Dictionary<string, float>();
+         dataReactivePhase1 = new Dictionary<string, float>();
+         dataReactivePhase2 = new Dictionary<string, float>();
+         dataReactivePhase3 = new Dictionary<string, float>();
+         InitializeComponent();
+         init0();
+         init1();
+         _operationAlarmDGV = new OperationsFormStatisticsV12AlarmDataGridViews(this, _deviceV12,
+            new CheckBox[] { checkBoxPhaseOverVoltage, checkBoxPhaseUnderVoltage, checkBoxPhaseOverCurrent,
+                             checkBoxPhaseOverCompensation, checkBoxPhaseUnderCompensation, checkBoxPhaseMissingPhase },
+            new CheckBox[] { checkBoxTotalOverCompensation, checkBoxTotalUnderCompensation, checkBoxSystemError, checkBoxOverHeatBit });
+         Language.getInstance().SetLanguage(language);
+         SetText();
+         Language.getInstance().SetLanguage(SettingLanguage.Language);
+         this.Text = labelTitle.Text + " - " + rdd1.Description;
+         Init_dataGridViewCompensation();
+      }
+
+      /// <summary>
       /// Releases the designer component container before the base form is disposed.
       /// </summary>
       protected override void Dispose(bool d) {

@@ -24,10 +24,10 @@ namespace Norvavan.Tracking
             _utility = new Utility();
             _deviceIdBehaviorList = new Dictionary<int, int>();
 
-            // A device that appears more than once keeps only its first behavior, so each meter is
-            // counted once in every total. A value of 0 means the meter adds to the virtual meter,
-            // and any other value means it subtracts.
-            foreach (var element in DatabaseDeviceMaster.getInstance().TableVirtualDeviceSet.GetDeviceIdBehaviorList(_virtualDeviceId))
+            // Nested virtual devices are expanded into their meters; a device that appears more than
+            // once keeps only its first behavior, so each meter is counted once in every total. A
+            // value of 0 means the meter adds to the virtual meter, and any other value subtracts.
+            foreach (var element in getDeviceList(DatabaseDeviceMaster.getInstance().TableVirtualDeviceSet.GetDeviceIdBehaviorList(_virtualDeviceId)))
                 if (!_deviceIdBehaviorList.ContainsKey(element.Key))
                     _deviceIdBehaviorList.Add(element.Key, element.Value);
 
@@ -99,19 +99,19 @@ namespace Norvavan.Tracking
             // month from 1 to 12.
             comboBoxMonth.SelectedIndex = 0;
 
-            // The order total, inductive, capacitive fixes the indexes 0, 1, 2 that every report
+            // The order total, capacitive, inductive fixes the indexes 0, 1, 2 that every report
             // method branches on.
             comboBoxEnergyType.Items.Clear();
             comboBoxEnergyType.Items.Add(Language.getInstance().GetString("common.en")); //toplam
-            comboBoxEnergyType.Items.Add(Language.getInstance().GetString("common.ie")); //endüktif
             comboBoxEnergyType.Items.Add(Language.getInstance().GetString("common.ce")); //kapasitif
+            comboBoxEnergyType.Items.Add(Language.getInstance().GetString("common.ie")); //endüktif
             comboBoxEnergyType.SelectedIndex = 0;
 
             // The date-range report uses this second combo with the same item order.
             comboBoxEnergyType2.Items.Clear();
             comboBoxEnergyType2.Items.Add(Language.getInstance().GetString("common.en")); //toplam
-            comboBoxEnergyType2.Items.Add(Language.getInstance().GetString("common.ie")); //endüktif
             comboBoxEnergyType2.Items.Add(Language.getInstance().GetString("common.ce")); //kapasitif
+            comboBoxEnergyType2.Items.Add(Language.getInstance().GetString("common.ie")); //endüktif
             comboBoxEnergyType2.SelectedIndex = 0;
         }
 

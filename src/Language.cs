@@ -17,6 +17,8 @@ namespace Norvavan.Tracking
         private Language()
         {
             RM = new ResourceManager("Norvavan.Tracking.Language", typeof(Language).Assembly);
+            // The code asks for some keys in other letter cases ("CANCEL", "Cancel").
+            RM.IgnoreCase = true;
             SetLanguage(SettingLanguage.Language);
         }
 

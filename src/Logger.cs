@@ -22,6 +22,8 @@ namespace Norvavan.Tracking
         /// </summary>
         private static Logger _instance = null;
         private static object obj = new object();  //singleton pattern
+        // Action text of errors that nothing more specific describes.
+        public const string ERROR_UNEXPECTED_STR = "Unexpected error";
         private Logger()
         {
             logLevel = 2; //default debugLevel

@@ -604,13 +604,13 @@ namespace Norvavan.Tracking {
         }
         public RecordEventChangeEA(DataRow row)
         {
-            // Columns are read by position: ID, TIME, TYPE, RULE, ACTIVE. TYPE and ACTIVE must fit
-            // in a byte (0..255), otherwise Byte.Parse throws.
+            // Columns are read by position: ID, TIME, TYPE, RULE, ACTIVE. TYPE must fit in a byte
+            // (0..255), otherwise Byte.Parse throws; the ACTIVE bit comes back as True or False.
             _recordId = Int32.Parse(row[0].ToString());
             _time = DateTime.Parse(row[1].ToString());
             _type = Byte.Parse(row[2].ToString());
             _ruleId = Int32.Parse(row[3].ToString());
-            _active = Byte.Parse(row[4].ToString());
+            _active = Convert.ToByte(Convert.ToBoolean(row[4].ToString()));
         }
     }
 
@@ -676,8 +676,21 @@ namespace Norvavan.Tracking {
         public Dictionary<string, float> dataDeviceMeterRelativeExportInductive;
         public Dictionary<string, float> dataDeviceMeterRelativeExportCapacitive;
 
+        // Every dictionary above, created empty.
+        public EnergyDataEA()
+        {
+            foreach (System.Reflection.FieldInfo field in GetType().GetFields())
+            {
+                if (field.FieldType == typeof(Dictionary<string, float>)) field.SetValue(this, new Dictionary<string, float>());
+            }
+        }
+
         public void Clear()
         {
+            foreach (System.Reflection.FieldInfo field in GetType().GetFields())
+            {
+                if (field.FieldType == typeof(Dictionary<string, float>)) ((Dictionary<string, float>)field.GetValue(this)).Clear();
+            }
         }
     }
 }

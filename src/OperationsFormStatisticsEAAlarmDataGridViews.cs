@@ -38,6 +38,21 @@ namespace Norvavan.Tracking
 		private DataGridViewTextBoxColumn ColumnUnderCompensationTotal;
 		private DataGridViewTextBoxColumn ColumnUnderCompensationBound;
 
+		/// <summary>
+		/// Works on the grids and radio buttons of the given alarm viewer and on the device's
+		/// database. Check box i of each array stands for bit i of the phase/global alarm mask.
+		/// </summary>
+		public OperationsFormStatisticsEAAlarmDataGridViews(FormAlarmViewerEA formAlarmViewer, DatabaseDeviceEA dbDevice, CheckBox[] phaseAlarms, CheckBox[] globalAlarms)
+		{
+			_formAlarmViewer = formAlarmViewer;
+			_dbDevice = dbDevice;
+			_phaseAlarms = phaseAlarms;
+			_globalAlarms = globalAlarms;
+			globalAlarmsList = new Dictionary<RecordGlobalAlarmsEA, DateTime>();
+			phaseAlarmsList1 = new Dictionary<RecordPhaseAlarmsEA, DateTime>();
+			InitComponents();
+		}
+
 		public void FillAlarms(DateTime d, DateTime e)
 		{
 			// Both maps are cleared before reloading so a period change does not mix in older

@@ -59,6 +59,21 @@ namespace Norvavan.Tracking
 		
 		private DataGridViewTextBoxColumn ColumnTemperatureBound;
 
+		/// <summary>
+		/// phaseAlarms and globalAlarms hold the form's filter checkboxes in the order
+		/// GetPhaseAlarmCheckBox and GetGlobalAlarmCheckBox index them.
+		/// </summary>
+		public OperationsFormStatisticsV12AlarmDataGridViews(FormStatisticsV12_2 form, DeviceV12 device, CheckBox[] phaseAlarms, CheckBox[] globalAlarms)
+		{
+			_formStatistics = form;
+			_deviceV12 = device;
+			_phaseAlarms = phaseAlarms;
+			_globalAlarms = globalAlarms;
+			globalAlarmsList = new Dictionary<RecordGlobalAlarmsV12, DateTime>();
+			phaseAlarmsList1 = new Dictionary<RecordPhaseAlarmsV12, DateTime>();
+			InitComponents();
+		}
+
 		public void FillAlarms(DateTime d, DateTime e)
 		{
 			globalAlarmsList.Clear();

@@ -63,6 +63,20 @@ namespace Norvavan.Tracking
 
         #endregion
 
+        /// <summary>
+        /// phaseAlarms and globalAlarms hold the form's filter checkboxes in alarm-bit order.
+        /// </summary>
+        public OperationsFormStatisticsV18AlarmDataGridViews(FormStatisticsV18_2 form, DeviceV18 device, CheckBox[] phaseAlarms, CheckBox[] globalAlarms)
+        {
+            _formStatistics = form;
+            _deviceV18 = device;
+            _phaseAlarms = phaseAlarms;
+            _globalAlarms = globalAlarms;
+            globalAlarmsList = new Dictionary<RecordGlobalAlarmsV18, DateTime>();
+            phaseAlarmsList1 = new Dictionary<RecordPhaseAlarmsV18, DateTime>();
+            InitComponents();
+        }
+
         #region Public methods
 
         /// <summary>

@@ -11,6 +11,8 @@ namespace Norvavan.Tracking
     public class TableHarmonics1EA
     {
         private DataAccessLayer dal;
+        // The 102 harmonic values the device sends (RecordHarmonics1EA.Values32), one column each.
+        private static readonly string valueColumns = string.Join(", ", Enumerable.Range(1, 102).Select(n => "value" + n));
 
         public TableHarmonics1EA(string d)
         {
@@ -43,9 +45,7 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // The values32 column holds up to 12000 characters, so long harmonic series fit in
-                // one row.
-                dal.ExecuteNonQuery("create table harmonics (recordid int, time datetime null, values32 nvarchar(12000) null)");
+                dal.ExecuteNonQuery("create table harmonics (recordid int primary key identity, time datetime null, " + valueColumns.Replace(",", " int null,") + " int null)");
             }
             catch (Exception ex)
             {
@@ -78,7 +78,7 @@ namespace Norvavan.Tracking
             int result = 0;
             // The same fixed time format is used here so the stored text matches the time lookups
             // below.
-            string s = ", '" + r.Time.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+            string s = "('" + r.Time.ToString("yyyy/MM/dd HH:mm:ss") + "', ";
 
             for (int i = 0; i < r.Values32.Length; i++)
             {
@@ -86,12 +86,12 @@ namespace Norvavan.Tracking
                 if (i != r.Values32.Length - 1)
                     s += ",";
                 else
-                    s += "')";
+                    s += ")";
             }
 
             try
             {
-                result = int.Parse(dal.ExecuteScaler("INSERT INTO harmonics(values32, time) Values" + s + " ;SELECT Cast(SCOPE_IDENTITY() AS INT)").ToString());
+                result = int.Parse(dal.ExecuteScaler("INSERT INTO harmonics(time, " + valueColumns + ") Values" + s + " ;SELECT Cast(SCOPE_IDENTITY() AS INT)").ToString());
             }
             catch (Exception ex)
             {

@@ -70,7 +70,7 @@ namespace Norvavan.Tracking
             }
             // The OUTPUT clause captures the identity into @output, and the trailing select
             // returns it as the scalar that int.Parse reads.
-            try { id = int.Parse(dal.ExecuteScaler(@"SET DATEFORMAT dmy; declare @output table (tmpid int);INSERT INTO tblInstantValuesM01 (Time, T, RH, RH2, Pa, Pt, WVDkm, WS, WG, WLL, BATT, DD, DEV, WDkm, WD, Rc, Rd, Ri, Hc, Hd, Hi, Vs, Ac, Ad, Ai, Rain, StW, ST1, ST2, ST3, Isal, Stz, SatV, Stlat) output INSERTED.RecordId into @output VALUES(" + values + @" select tmpid from @output").ToString()); d.RecordId = id; }
+            try { id = int.Parse(dal.ExecuteScaler(@"declare @output table (tmpid int);INSERT INTO tblInstantValuesM01 (Time, T, RH, RH2, Pa, Pt, WVDkm, WS, WG, WLL, BATT, DD, DEV, WDkm, WD, Rc, Rd, Ri, Hc, Hd, Hi, Vs, Ac, Ad, Ai, Rain, StW, ST1, ST2, ST3, Isal, Stz, SatV, Stlat) output INSERTED.RecordId into @output VALUES(" + values + @" select tmpid from @output").ToString()); d.RecordId = id; }
             catch (Exception ex) { throw ex; }
             return id;
         }

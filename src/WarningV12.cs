@@ -37,6 +37,33 @@ namespace Norvavan.Tracking
         private float capacitiveTotal;
         private float capacitiveBound;
 
+        /// <summary>
+        /// Inductive and capacitive energy of the record in percent of its active energy, per
+        /// phase and in total, with the limits RecordEnergiesV12 marks the warning by: minimum and
+        /// maximum moved by the distance of the base (parameter 0) from 75.
+        /// </summary>
+        public WarningV12(IDevice d, RecordEnergiesV12 e)
+        {
+            device = d as DeviceV12;
+            if (device == null)
+                return;
+            dateTime = e.Time;
+            RecordParametersV12 p = ((DatabaseDeviceV12)device.DbDevice).tableParameters.GetLastRecord();
+            if (p != null)
+            {
+                inductiveBound = p.Values32[1] + (75f - p.Values32[0]);
+                capacitiveBound = p.Values32[2] - (75f - p.Values32[0]);
+            }
+            inductiveF1 = (float)e.Values64[7] / e.Values64[4] * 100f;
+            inductiveF2 = (float)e.Values64[8] / e.Values64[5] * 100f;
+            inductiveF3 = (float)e.Values64[9] / e.Values64[6] * 100f;
+            inductiveTotal = (float)e.Values64[2] / e.Values64[1] * 100f;
+            capacitiveF1 = (float)e.Values64[10] / e.Values64[4] * 100f;
+            capacitiveF2 = (float)e.Values64[11] / e.Values64[5] * 100f;
+            capacitiveF3 = (float)e.Values64[12] / e.Values64[6] * 100f;
+            capacitiveTotal = (float)e.Values64[3] / e.Values64[1] * 100f;
+        }
+
         public string ToHtml()
         {
             string html = "";

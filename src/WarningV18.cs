@@ -31,6 +31,33 @@ namespace Norvavan.Tracking
             "               <td width='20'>&nbsp;</td>" +
             "               <td path='0' align='right'>";
 
+        /// <summary>
+        /// Inductive and capacitive energy of the record in percent of its active energy, per
+        /// phase and in total, with the penalty limits RecordEnergiesV18 marks the warning by
+        /// (parameters 3 and 4).
+        /// </summary>
+        public WarningV18(IDevice d, RecordEnergiesV18 e)
+        {
+            device = d as DeviceV18;
+            if (device == null)
+                return;
+            dateTime = e.Time;
+            RecordParametersV18 p = ((DatabaseDeviceV18)device.DbDevice).tableParameters.GetLastRecord();
+            if (p != null)
+            {
+                inductiveBound = p.Values32[3];
+                capacitiveBound = p.Values32[4];
+            }
+            inductiveF1 = (float)e.Values64[8] / e.Values64[5] * 100f;
+            inductiveF2 = (float)e.Values64[9] / e.Values64[6] * 100f;
+            inductiveF3 = (float)e.Values64[10] / e.Values64[7] * 100f;
+            inductiveTotal = (float)e.Values64[2] / e.Values64[1] * 100f;
+            capacitiveF1 = (float)e.Values64[11] / e.Values64[5] * 100f;
+            capacitiveF2 = (float)e.Values64[12] / e.Values64[6] * 100f;
+            capacitiveF3 = (float)e.Values64[13] / e.Values64[7] * 100f;
+            capacitiveTotal = (float)e.Values64[3] / e.Values64[1] * 100f;
+        }
+
         public string ToHtml()
         {
             string html = "";

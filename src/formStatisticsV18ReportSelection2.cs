@@ -29,6 +29,32 @@ namespace Norvavan.Tracking
         private Dictionary<string, float> dataReactivePhase3;
         //---------------------------------------------------------------        
 
+        /// <summary>
+        /// The label and the twelve series belong to the calling statistics form, which reads them
+        /// and wDateTime after the dialog closes.
+        /// </summary>
+        public FormStatisticsV18ReportSelection2(DeviceV18 device, Label reportInfoLabel, Dictionary<string, float> voltagePhase1, Dictionary<string, float> voltagePhase2, Dictionary<string, float> voltagePhase3, Dictionary<string, float> currentPhase1, Dictionary<string, float> currentPhase2, Dictionary<string, float> currentPhase3, Dictionary<string, float> activePhase1, Dictionary<string, float> activePhase2, Dictionary<string, float> activePhase3, Dictionary<string, float> reactivePhase1, Dictionary<string, float> reactivePhase2, Dictionary<string, float> reactivePhase3, WrapperDateTime wDateTime)
+        {
+            _deviceV18 = device;
+            labelReportInfo2 = reportInfoLabel;
+            dataVoltagePhase1 = voltagePhase1;
+            dataVoltagePhase2 = voltagePhase2;
+            dataVoltagePhase3 = voltagePhase3;
+            dataCurrentPhase1 = currentPhase1;
+            dataCurrentPhase2 = currentPhase2;
+            dataCurrentPhase3 = currentPhase3;
+            dataActivePhase1 = activePhase1;
+            dataActivePhase2 = activePhase2;
+            dataActivePhase3 = activePhase3;
+            dataReactivePhase1 = reactivePhase1;
+            dataReactivePhase2 = reactivePhase2;
+            dataReactivePhase3 = reactivePhase3;
+            _wDateTime = wDateTime;
+            InitializeComponent();
+            SetText();
+            comboBoxReports.SelectedIndex = 0;
+        }
+
         protected override void Dispose(bool d)
         {
             if (d && (components != null)) { components.Dispose(); }
@@ -313,29 +339,29 @@ namespace Norvavan.Tracking
                     {
                         try
                         {
-                            // Every series is keyed by time of day only, so a second record with
-                            // the same HH:mm:ss throws on Add and the catch skips it; that
-                            // includes a reading from another day in the range. Because the twelve
-                            // Adds share one try, a throw partway leaves the earlier series with a
-                            // point the later ones lack.
-                            dataVoltagePhase1.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[2] * 0.1f);
-                            dataVoltagePhase2.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[3] * 0.1f);
-                            dataVoltagePhase3.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[4] * 0.1f);
+                            // Every series is keyed by date and time, so readings of different days
+                            // in the range stay apart; a second record with the same second throws
+                            // on Add and the catch skips it. Because the twelve Adds share one try,
+                            // a throw partway leaves the earlier series with a point the later ones
+                            // lack.
+                            dataVoltagePhase1.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[2] * 0.1f);
+                            dataVoltagePhase2.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[3] * 0.1f);
+                            dataVoltagePhase3.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[4] * 0.1f);
                             // Current is a raw count in thousandths times Values32[0]. For
                             // example, 1500 raw with Values32[0] = 40 gives 1.5 * 40 = 60.
-                            dataCurrentPhase1.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[5] * 0.001f * recM.Values32[0]);
-                            dataCurrentPhase2.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[6] * 0.001f * recM.Values32[0]);
-                            dataCurrentPhase3.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[7] * 0.001f * recM.Values32[0]);
+                            dataCurrentPhase1.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[5] * 0.001f * recM.Values32[0]);
+                            dataCurrentPhase2.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[6] * 0.001f * recM.Values32[0]);
+                            dataCurrentPhase3.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[7] * 0.001f * recM.Values32[0]);
                             // Here the integer product Values32[8] * Values32[0] is formed before
                             // scaling to float, so very large raw values can overflow before the
                             // 0.001 factor applies. For example, 2500 * 40 = 100000, which becomes
                             // 100.0.
-                            dataActivePhase1.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[8] * recM.Values32[0] * 0.001f);
-                            dataActivePhase2.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[9] * recM.Values32[0] * 0.001f);
-                            dataActivePhase3.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[10] * recM.Values32[0] * 0.001f);
-                            dataReactivePhase1.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[11] * recM.Values32[0] * 0.001f);
-                            dataReactivePhase2.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[12] * recM.Values32[0] * 0.001f);
-                            dataReactivePhase3.Add(recM.Time.ToString("HH:mm:ss"), recM.Values32[13] * recM.Values32[0] * 0.001f);
+                            dataActivePhase1.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[8] * recM.Values32[0] * 0.001f);
+                            dataActivePhase2.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[9] * recM.Values32[0] * 0.001f);
+                            dataActivePhase3.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[10] * recM.Values32[0] * 0.001f);
+                            dataReactivePhase1.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[11] * recM.Values32[0] * 0.001f);
+                            dataReactivePhase2.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[12] * recM.Values32[0] * 0.001f);
+                            dataReactivePhase3.Add(recM.Time.ToString("yyyy/MM/dd HH:mm:ss"), recM.Values32[13] * recM.Values32[0] * 0.001f);
                         }
                         catch { }
                     }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Security.Cryptography;
 
 namespace KoWh1av00sH1tT6WOM
 {
@@ -22,6 +24,33 @@ namespace KoWh1av00sH1tT6WOM
         public static bool FTont100d(int id)
         {
             return TrueIds.Contains(id);
+        }
+
+        /// <summary>
+        /// The MD5 hash of the data (the licence check accepts only an MD5 DigestInfo).
+        /// </summary>
+        public static byte[] WUxH8x2mf(byte[] data)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                return md5.ComputeHash(data);
+            }
+        }
+
+        /// <summary>
+        /// A new AES (Rijndael) instance; callers set CBC mode and pass a 32-byte key and a 16-byte IV.
+        /// </summary>
+        public static SymmetricAlgorithm M1mZb7qww()
+        {
+            return new RijndaelManaged();
+        }
+
+        /// <summary>
+        /// The file path of the assembly.
+        /// </summary>
+        public static object k5oeeEd8Q(Assembly assembly)
+        {
+            return assembly.Location;
         }
     }
 }

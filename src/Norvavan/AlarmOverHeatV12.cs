@@ -12,6 +12,27 @@ namespace Norvavan
             private int temperature;
             private int temperatureBound;
 
+            /// <summary>
+            /// Device temperature (measurement 16) against its limit (parameter 12), in whole
+            /// degrees.
+            /// </summary>
+            public AlarmOverHeatV12(IDevice d, RecordGlobalAlarmsV12 e)
+            {
+                dateTime = DateTime.Now;
+                device = d as DeviceV12;
+                if (device == null)
+                    return;
+                DatabaseDeviceV12 db = (DatabaseDeviceV12)device.DbDevice;
+                RecordParametersV12 p = db.tableParameters.GetLastRecord();
+                if (p != null)
+                    temperatureBound = p.Values32[12];
+                RecordMeasurementsV12 m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+                if (m == null)
+                    return;
+                dateTime = m.Time;
+                temperature = m.Values32[16];
+            }
+
             public string ToHtml()
             {
 

@@ -16,8 +16,38 @@ namespace Norvavan
             private string _html;
 
             /// <summary>
-            /// Builds the markup but is never called within this class; ToHtml returns the _html
-            /// field instead.
+            /// The strongest active harmonic event of this phase for alarm bit 9 (HARMONIC_EVENTS, value in
+            /// tenths of a percent, order 1 = THD) and its alarm boundary.
+            /// </summary>
+            public AlarmPhaseOverHDCV18(IDevice d, RecordPhaseAlarmsV18 e)
+            {
+                _dateTime = DateTime.Now;
+                _device = d as DeviceV18;
+                if (_device == null)
+                    return;
+                _phaseOrder = e.PhaseOrder;
+                bool found = false;
+                System.Collections.Generic.List<RecordHarmonicEvents> events = ((DatabaseDeviceV18)_device.DbDevice).tableHarmonicEvents.GetActiveRecords();
+                if (events != null)
+                {
+                    foreach (RecordHarmonicEvents h in events)
+                    {
+                        if (h.PhaseOrder != _phaseOrder || h.DataType != 9)
+                            continue;
+                        if (found && Math.Abs(h.HarmonicValue * 0.1) <= Math.Abs(_maxHarmonicRate))
+                            continue;
+                        _dateTime = h.Time;
+                        _harmonicOrder = h.HarmonicOrder.ToString();
+                        _maxHarmonicRate = h.HarmonicValue * 0.1;
+                        _setRate = h.AlarmBoundary;
+                        found = true;
+                    }
+                }
+                _html = found ? getHtml() : "";
+            }
+
+            /// <summary>
+            /// Builds the markup once, in the constructor; ToHtml returns the _html field.
             /// </summary>
             private string getHtml()
             {

@@ -15,6 +15,35 @@ namespace Norvavan
             private int _setRate;
             private bool _succes;
           
+            /// <summary>
+            /// The strongest active harmonic event of this phase for alarm bit 8 (HARMONIC_EVENTS, value in
+            /// tenths of a percent, order 1 = THD) and its alarm boundary.
+            /// </summary>
+            public AlarmPhaseOverTHDCV18(IDevice d, RecordPhaseAlarmsV18 e)
+            {
+                _dateTime = DateTime.Now;
+                _device = d as DeviceV18;
+                if (_device == null)
+                    return;
+                _phaseOrder = e.PhaseOrder;
+                System.Collections.Generic.List<RecordHarmonicEvents> events = ((DatabaseDeviceV18)_device.DbDevice).tableHarmonicEvents.GetActiveRecords();
+                if (events != null)
+                {
+                    foreach (RecordHarmonicEvents h in events)
+                    {
+                        if (h.PhaseOrder != _phaseOrder || h.DataType != 8)
+                            continue;
+                        if (_succes && Math.Abs(h.HarmonicValue * 0.1) <= Math.Abs(_maxHarmonicRate))
+                            continue;
+                        _dateTime = h.Time;
+                        _harmonicOrder = h.HarmonicOrder.ToString();
+                        _maxHarmonicRate = h.HarmonicValue * 0.1;
+                        _setRate = h.AlarmBoundary;
+                        _succes = true;
+                    }
+                }
+            }
+
             public string ToHtml()
             {
 

@@ -14,6 +14,30 @@ namespace Norvavan
             private double _L3V;
             private double _SetV;
             private int _phaseOrder;
+            /// <summary>
+            /// Phase voltages of the measurement that raised the alarm and the low voltage limit
+            /// (parameter 11), both in tenths of a volt.
+            /// </summary>
+            public AlarmPhaseUnderVoltageV12(IDevice d, RecordPhaseAlarmsV12 e)
+            {
+                _dateTime = DateTime.Now;
+                _device = d as DeviceV12;
+                if (_device == null)
+                    return;
+                _phaseOrder = e.PhaseOrder;
+                DatabaseDeviceV12 db = (DatabaseDeviceV12)_device.DbDevice;
+                RecordParametersV12 p = db.tableParameters.GetLastRecord();
+                if (p != null)
+                    _SetV = p.Values32[11] * 0.1;
+                RecordMeasurementsV12 m = db.tableMeasuremnets.GetRecord(e.MRecordId);
+                if (m == null)
+                    return;
+                _dateTime = m.Time;
+                _L1V = m.Values32[2] * 0.1;
+                _L2V = m.Values32[3] * 0.1;
+                _L3V = m.Values32[4] * 0.1;
+            }
+
             public string ToHtml()
             {
                 // Empty string, not null, when no device is set, so callers can concatenate the

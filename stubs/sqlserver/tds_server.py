@@ -14,6 +14,7 @@ import struct
 import sys
 import threading
 
+sys.dont_write_bytecode = True        # keep the checkout free of __pycache__
 sys.path.insert(0, os.path.dirname(os.path.abspath(__file__)))
 from tsql import Batch, Engine, Session  # noqa: E402
 from tsql_dates import SqlError, to_datetime  # noqa: E402
@@ -116,7 +117,7 @@ def encode(items, rpc=False):
             cols, rows = it[1], it[2]
             out += b'\x81' + struct.pack('<H', len(cols))
             for name, t in cols:
-                out += struct.pack('<IH', 0, 0x0001) + type_info(t) + b_varchar(name)
+                out += struct.pack('<IH', 0, 0x0001) + type_info(t) + b_varchar(name[:128])
             for r in rows:
                 out += b'\xD1' + b''.join(value(t, v) for (_, t), v in zip(cols, r))
         elif it[0] == 'done':
@@ -321,11 +322,9 @@ class Connection(threading.Thread):
             while r.pos < len(data) and data[r.pos] not in (0x80, 0xFF):
                 name = r.take(2 * r.u('B')).decode('utf-16-le')
                 r.u('B')
-                params.append((name or None, r.typed_value()))
-            if proc.lower() != 'sp_executesql':
-                raise SqlError(2812, "Could not find stored procedure '%s'." % proc)
+                params.append((name.lower() or None, r.typed_value()))
             with engine.lock:
-                items = Batch(engine, self.session, {k: v for k, v in params[2:] if k}).run(params[0][1] if params else '')
+                items = Batch(engine, self.session).run(None, call=(proc, params))
         except SqlError as e:
             items = [('error', e)]
         self.send(self.safe_encode(items, True))

@@ -22,17 +22,15 @@ STARTS = {'SELECT', 'INSERT', 'UPDATE', 'DELETE', 'CREATE', 'DROP', 'ALTER', 'IF
           'RETURN'}
 RESERVED = STARTS | {
     'ADD', 'ALL', 'AND', 'ANY', 'AS', 'ASC', 'BETWEEN', 'BY', 'CASCADE', 'CASE', 'CHECK', 'CLUSTERED', 'COLLATE',
-    'COLUMN', 'CONSTRAINT', 'CROSS', 'CURRENT_TIMESTAMP', 'DATABASE', 'DEFAULT', 'DESC', 'DISTINCT', 'ESCAPE', 'EXCEPT',
+    'COLUMN', 'CONSTRAINT', 'CROSS', 'DATABASE', 'DEFAULT', 'DESC', 'DISTINCT', 'ESCAPE', 'EXCEPT',
     'EXISTS', 'FOREIGN', 'FROM', 'FULL', 'FUNCTION', 'GROUP', 'HAVING', 'IDENTITY', 'IN', 'INDEX', 'INNER', 'INTERSECT',
     'INTO', 'IS', 'JOIN', 'KEY', 'LEFT', 'LIKE', 'NONCLUSTERED', 'NOT', 'NULL', 'OF', 'OFF', 'ON', 'OR', 'ORDER',
     'OUTER', 'PERCENT', 'PRIMARY', 'PROC', 'PROCEDURE', 'REFERENCES', 'RIGHT', 'SOME', 'TABLE', 'THEN', 'TO', 'TOP',
     'TRAN', 'TRANSACTION', 'UNION', 'UNIQUE', 'VALUES', 'VIEW', 'WHEN', 'WHERE', 'WITH'}
 FUNCS = {'COUNT': 'count', 'MAX': 'max', 'MIN': 'min', 'SUM': 'sum', 'AVG': 'tsql_avg', 'ABS': 'abs', 'ROUND': 'round',
          'COALESCE': 'coalesce', 'NULLIF': 'nullif', 'ISNULL': 'ifnull', 'UPPER': 'upper', 'LOWER': 'lower',
-         'LTRIM': 'ltrim', 'RTRIM': 'rtrim', 'REPLACE': 'replace', 'SUBSTRING': 'substr', 'LEN': 'tsql_len',
-         'DATALENGTH': 'length', 'CHARINDEX': 'tsql_charindex', 'LEFT': 'tsql_left', 'RIGHT': 'tsql_right',
-         'FLOOR': 'tsql_floor', 'CEILING': 'tsql_ceiling', 'GETDATE': 'tsql_getdate', 'SYSDATETIME': 'tsql_getdate',
-         'GETUTCDATE': 'tsql_getutcdate', 'SCOPE_IDENTITY': 'tsql_ident', 'IIF': 'iif'}
+         'LTRIM': 'ltrim', 'RTRIM': 'rtrim', 'REPLACE': 'replace', 'SUBSTRING': 'substr', 'GETDATE': 'tsql_getdate',
+         'SCOPE_IDENTITY': 'tsql_ident'}
 CMP = {'=', '<', '>', '<=', '>=', '<>', '!='}
 SET_OPTIONS = {'ANSI_NULLS', 'ANSI_PADDING', 'ANSI_WARNINGS', 'ANSI_NULL_DFLT_ON', 'QUOTED_IDENTIFIER', 'ARITHABORT',
                'CONCAT_NULL_YIELDS_NULL', 'XACT_ABORT', 'TEXTSIZE', 'LANGUAGE', 'DATEFIRST', 'LOCK_TIMEOUT',
@@ -273,13 +271,17 @@ class Batch:
         self.eng, self.s, self.out, self.tvars, self.first = eng, sess, [], {}, True
         self.vars = {k.lower(): (None, v) for k, v in (params or {}).items()}
 
-    def run(self, sql):
+    def run(self, sql, call=None):
+        """Runs a batch (sql) or an RPC call of a procedure (call = (name, [(param name, value)]))."""
         CURRENT.error = None
-        CURRENT.dateformat, CURRENT.identity, CURRENT.rowcount = self.s.dateformat, self.s.identity, self.s.rowcount
+        CURRENT.dateformat, CURRENT.identity = self.s.dateformat, self.s.identity
         try:
             if not self.eng.db_name(self.s.db):
                 raise no_db(self.s.db)
-            for st in parse(tokenize(sql))[0]:
+            if call:
+                self.binds, self.colmap = {}, {}
+                self.call(*call)
+            for st in parse(tokenize(sql))[0] if sql else []:
                 try:
                     self.stmt(st)
                 except SqlError as e:
@@ -289,6 +291,8 @@ class Batch:
                 self.first = False
         except SqlError as e:
             self.out.append(('error', e))
+        except Exception as e:          # a statement the stand-in cannot handle: an error, not a dropped link
+            self.out.append(('error', SqlError(50000, 'The SQL Server stand-in could not run this: %r' % e)))
         finally:
             for tv in self.tvars.values():
                 self.conn.execute('DROP TABLE IF EXISTS temp.%s' % ident(tv))
@@ -299,8 +303,6 @@ class Batch:
         return self.eng.conn(self.s.db)
 
     def done(self, count=None, cmd=0):
-        if count is not None:
-            self.s.rowcount = CURRENT.rowcount = count
         self.out.append(('done', None if self.s.nocount else count, cmd))
 
     # ---- running SQLite ------------------------------------------------------------------------------
@@ -333,6 +335,7 @@ class Batch:
                 (r'NOT NULL constraint failed: (.+)', 515, "Cannot insert the value NULL into column '%s'; column does not allow nulls. INSERT fails."),
                 (r'(\d+ values for \d+ columns)', 213, 'Column name or number of supplied values does not match table definition.'),
                 (r'near "(.*)": syntax error', 102, "Incorrect syntax near '%s'."),
+                (r'(incomplete input)', 102, 'Incorrect syntax near the end of the statement.'),
                 (r'unknown database (.+)', 208, "Invalid object name '%s'."),
                 (r'duplicate column name: (.+)', 2705, "Column names in each table must be unique. Column name '%s' is specified more than once."),
                 (r'ambiguous column name: (.+)', 209, "Ambiguous column name '%s'."),
@@ -641,13 +644,15 @@ class Batch:
         out, limits, depth, i, n = [], [], 0, 0, len(toks)
         while i < n:
             k, v = toks[i]
-            u, nx, prev = v.upper() if k == 'id' else '', at(toks, i + 1) or ('', ''), at(toks, i - 1)
+            u, nx, prev = v.upper() if k == 'id' else '', at(toks, i + 1) or ('', ''), at(toks, i - 1) or ('', '')
             if k == 'op':
                 depth += {'(': 1, ')': -1}.get(v, 0)
                 while v == ')' and limits and limits[-1][0] > depth:       # TOP n of a subquery ends here
                     out.append('LIMIT ' + limits.pop()[1])
                 out.append('||' if v == '+' and (prev[0] == 'str' or nx[0] == 'str') else v)
             elif k == 'str' or k == 'var' and v[:2] != '@@' and v.lower() not in self.tvars:
+                if k == 'str' and kw(prev, 'FROM', 'JOIN', 'INTO', 'UPDATE', 'TABLE'):     # 'name' is no table name
+                    raise syntax(toks, i)
                 val = v if k == 'str' else self.var_value(v)
                 d = self.ctx_decl(toks, i)
                 if d and parse_decl(d)[0] in DATES | {'bit'}:
@@ -658,8 +663,7 @@ class Batch:
                 else:
                     out.append(self.bind(val) if k == 'var' else q(val) if isinstance(val, str) else str(val))
             elif k == 'var':
-                special = {'@@IDENTITY': 'tsql_ident()', '@@ROWCOUNT': 'tsql_rowcount()', '@@ERROR': '0',
-                           '@@TRANCOUNT': '0', '@@SPID': str(self.s.spid), '@@VERSION': q('Microsoft SQL Server')}
+                special = {'@@IDENTITY': 'tsql_ident()', '@@SPID': str(self.s.spid), '@@VERSION': q('Microsoft SQL Server')}
                 if v.lower() in self.tvars:
                     self.note_table('temp', self.tvars[v.lower()])
                     out.append('temp.' + ident(self.tvars[v.lower()]))
@@ -667,6 +671,8 @@ class Batch:
                     out.append(special[v.upper()])
                 else:
                     raise SqlError(137, 'Must declare the scalar variable "%s".' % v)
+            elif k == 'num' and parse_decl(self.ctx_decl(toks, i))[0] in DATES:   # a number compared with a datetime
+                out.append(q(convert(self.ctx_decl(toks, i), float(v) if re.search(r'[.eE]', v) else int(v))))
             elif k in ('num', 'bin'):
                 out.append(v if k == 'num' else "X'%s'" % v[2:].rjust(len(v) - 1 & ~1, '0'))
             elif u == 'SELECT':
@@ -680,7 +686,7 @@ class Batch:
                     i = j
                     if kw(at(toks, i + 1), 'PERCENT', 'WITH'):
                         raise syntax(toks, i + 1)
-            elif k == 'id' and nx == ('op', '(') and (u not in RESERVED or u in ('LEFT', 'RIGHT')):
+            elif k == 'id' and nx == ('op', '(') and u not in RESERVED:
                 i = self.function(toks, i, out)
             elif u in ('ALL', 'ANY', 'SOME') and nx == ('op', '(') and prev[1] in ('<', '>', '<=', '>=') \
                     and kw(at(toks, i + 2), 'SELECT'):                       # x >= ALL(SELECT c ...) -> x >= (SELECT MAX(c) ...)
@@ -690,7 +696,7 @@ class Batch:
                 out.append(self.xl([('op', '('), toks[i + 2], ('id', agg), ('op', '(')] + toks[i + 3:frm]
                                    + [('op', ')')] + toks[frm:j + 1]))
                 i = j
-            elif k == 'id' and u in RESERVED and u != 'CURRENT_TIMESTAMP':
+            elif k == 'id' and u in RESERVED:
                 if u in ('TOP', 'TABLE', 'DATABASE') or u == 'EXISTS' and (kw(prev, 'SELECT') or prev == ('op', ',')):
                     raise syntax(toks, i)
                 out.append('COLLATE ' + ('BINARY' if '_CS' in nx[1].upper() else 'NOCASE') if u == 'COLLATE' else u)
@@ -716,7 +722,7 @@ class Batch:
                 raise SqlError(189, 'The convert function requires 2 to 3 arguments.')
             out.append('tsql_convert(%s, %s, %s)' % (q(type_text(args[0])), self.xl(args[1]),
                                                      self.xl(args[2]) if len(args) > 2 else 'NULL'))
-        elif u in ('DATEADD', 'DATEDIFF', 'DATEPART'):
+        elif u in ('DATEADD', 'DATEPART'):
             if not args[0] or args[0][0][0] not in ('id', 'qid', 'str'):
                 raise syntax(toks, i + 2)
             out.append('tsql_%s(%s)' % (u.lower(), ', '.join([q(args[0][0][1])] + [self.xl(a) for a in args[1:]])))
@@ -754,9 +760,6 @@ class Batch:
                 raise syntax(toks, i)
             if u in ('TRUE', 'FALSE'):
                 raise SqlError(207, "Invalid column name '%s'." % parts[0])
-            if u == 'CURRENT_TIMESTAMP':
-                out.append('tsql_getdate()')
-                return j
         if low[-1] in ('sysobjects', 'syscolumns', 'sysdatabases') and prev in ('FROM', 'JOIN') and (
                 len(parts) == 1 or len(parts) <= 3 and low[-2] in ('', 'dbo')):
             return self.catalog(low[-1], parts[0] if len(parts) == 3 else self.s.db, parts[-1], toks, j, out)
@@ -1199,4 +1202,4 @@ class Session:
         self.reset()
 
     def reset(self):
-        self.db, self.dateformat, self.nocount, self.identity, self.rowcount = self.login_db, 'mdy', False, None, 0
+        self.db, self.dateformat, self.nocount, self.identity = self.login_db, 'mdy', False, None

@@ -13,7 +13,7 @@ class SqlError(Exception):
         self.num, self.msg, self.cls, self.state = num, msg, cls, state
 
 
-# State of the session whose batch runs (set by the engine): DATEFORMAT, SCOPE_IDENTITY, @@ROWCOUNT,
+# State of the session whose batch runs (set by the engine): DATEFORMAT and SCOPE_IDENTITY,
 # and the error a function raised (SQLite itself only reports "user-defined function raised exception").
 CURRENT = threading.local()
 
@@ -56,7 +56,10 @@ def to_datetime(v, base='datetime', literal=False):
     if v is None or isinstance(v, dt.datetime):
         return v
     if isinstance(v, (int, float)):
-        return dt.datetime(1900, 1, 1) + dt.timedelta(days=v)
+        try:
+            return dt.datetime(1900, 1, 1) + dt.timedelta(days=v)
+        except OverflowError:
+            raise SqlError(8115, 'Arithmetic overflow error converting expression to data type datetime.')
     s = (v.decode('latin-1') if isinstance(v, bytes) else str(v)).strip()
     fmt = getattr(CURRENT, 'dateformat', 'mdy')
     m = None if literal and not re.match(r'^\d{4}-\d\d-\d\dT', s) else ISO_RE.match(s)
@@ -178,16 +181,6 @@ def dateadd(p, n, d):
     return canon(d + dt.timedelta(seconds=n * SECONDS[p]))
 
 
-def datediff(p, a, b):
-    if a is None or b is None:
-        return None
-    p, a, b = part(p), to_datetime(a), to_datetime(b)
-    if p in ('year', 'month'):
-        return (b.year - a.year) * (12 if p == 'month' else 1) + (b.month - a.month if p == 'month' else 0)
-    start = dt.datetime(1900, 1, 1)
-    return int((b - start).total_seconds() // SECONDS[p] - (a - start).total_seconds() // SECONDS[p])
-
-
 def datepart(p, d):
     if d is None:
         return None
@@ -237,18 +230,9 @@ FUNCTIONS = {
     'tsql_val': (2, lambda decl, v: convert(decl, v)),
     'tsql_convert': (3, convert),
     'tsql_getdate': (0, lambda: canon(dt.datetime.now())),
-    'tsql_getutcdate': (0, lambda: canon(dt.datetime.utcnow())),
     'tsql_dateadd': (3, dateadd),
-    'tsql_datediff': (3, datediff),
     'tsql_datepart': (2, datepart),
     'tsql_ident': (0, lambda: getattr(CURRENT, 'identity', None)),
-    'tsql_rowcount': (0, lambda: getattr(CURRENT, 'rowcount', 0)),
-    'tsql_len': (1, lambda s: None if s is None else len(str(s).rstrip(' '))),
-    'tsql_charindex': (-1, lambda a, b, st=1: None if a is None or b is None else str(b).lower().find(str(a).lower(), max(int(st), 1) - 1) + 1),
-    'tsql_left': (2, lambda s, n: None if s is None else str(s)[:max(int(n), 0)]),
-    'tsql_right': (2, lambda s, n: None if s is None else str(s)[len(str(s)) - max(int(n), 0):]),
-    'tsql_floor': (1, lambda v: None if v is None else v // 1),
-    'tsql_ceiling': (1, lambda v: None if v is None else -((-v) // 1)),
     'tsql_objname': (1, lambda s: None if s is None else re.sub(r'^(\[?dbo\]?)?\.', '', str(s).split('.', 1)[-1] if str(s).count('.') == 2 else str(s), flags=re.I).strip('[]')),
     'tsql_basetype': (1, lambda d: parse_decl(d)[0]),
     'tsql_typelen': (1, lambda d: decl_info(d)[0]),
