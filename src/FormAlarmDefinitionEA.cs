@@ -73,6 +73,12 @@ namespace Norvavan.Tracking
                                            checkBoxUnderCompensation, checkBoxMissingPhase, checkBoxOverTHDV, checkBoxOverHDV,
                                            checkBoxOverTHDC, checkBoxOverHDC };
             cbGlobalList = new CheckBox[] { checkBoxTotalOverCompensation, checkBoxTotalUnderCompensation, checkBoxVoltageConnectionError };
+            // Text without the mask's literals, so buttonApply_Click can parse the digits as int.
+            foreach (MaskedTextBox mtb in new MaskedTextBox[] { maskedTextBoxOverVoltage, maskedTextBoxUnderVoltage, maskedTextBoxOverCurrent,
+                maskedTextBoxOverCompensation, maskedTextBoxUnderCompensation, maskedTextBoxOverTHDV, maskedTextBoxOverHDV, maskedTextBoxOverTHDC, maskedTextBoxOverHDC })
+            {
+                mtb.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
+            }
             SetText();
             _deviceId = d;
             RecordDeviceDatabaseFile r = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_deviceId, DateTime.Now.Year);

@@ -295,17 +295,17 @@ namespace Norvavan.Tracking
             this.buttonAdd.UseVisualStyleBackColor = true;
             this.buttonAdd.Click += new System.EventHandler(this.buttonAdd_Click);
 
-            this.buttonDeviceAdd.Location = new System.Drawing.Point(318, 8);
+            this.buttonDeviceAdd.Location = new System.Drawing.Point(270, 8);
             this.buttonDeviceAdd.Name = "buttonDeviceAdd";
-            this.buttonDeviceAdd.Size = new System.Drawing.Size(65, 23);
+            this.buttonDeviceAdd.Size = new System.Drawing.Size(90, 23);
             this.buttonDeviceAdd.TabIndex = 16;
             this.buttonDeviceAdd.Text = "Add device";
             this.buttonDeviceAdd.UseVisualStyleBackColor = true;
             this.buttonDeviceAdd.Click += new System.EventHandler(this.buttonDeviceAdd_Click);
 
-            this.buttonDeviceDelete.Location = new System.Drawing.Point(389, 8);
+            this.buttonDeviceDelete.Location = new System.Drawing.Point(366, 8);
             this.buttonDeviceDelete.Name = "buttonDeviceDelete";
-            this.buttonDeviceDelete.Size = new System.Drawing.Size(65, 23);
+            this.buttonDeviceDelete.Size = new System.Drawing.Size(90, 23);
             this.buttonDeviceDelete.TabIndex = 17;
             this.buttonDeviceDelete.Text = "Remove device";
             this.buttonDeviceDelete.UseVisualStyleBackColor = true;

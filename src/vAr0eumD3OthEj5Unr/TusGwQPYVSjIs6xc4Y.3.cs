@@ -121,7 +121,7 @@ namespace vAr0eumD3OthEj5Unr
             }
         }
 
-        private class RuntimeLicense : License
+        private class RuntimeLicense : System.ComponentModel.License
         {
             private object owner;
 

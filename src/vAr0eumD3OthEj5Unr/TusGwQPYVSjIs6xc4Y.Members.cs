@@ -50,7 +50,7 @@ namespace vAr0eumD3OthEj5Unr
             }
             if (allowExceptions)
             {
-                throw new LicenseException(type, instance);
+                throw new LicenseException(type);
             }
             return null;
         }
