@@ -546,18 +546,18 @@ namespace Norvavan.Tracking
 
         private string returnmail(string item)
         {
-            if (item.Contains("|"))
+            if (item.Contains("*"))
             {
-                item = item.Substring(0, item.IndexOf("|"));
+                item = item.Substring(0, item.IndexOf("*"));
             }
             return item;
         }
 
         private string returnsmtpusername(string item)
         {
-            if (item.Contains("|"))
+            if (item.Contains("*"))
             {
-                item = item.Substring(item.IndexOf("|") + 1);
+                item = item.Substring(item.IndexOf("*") + 1);
             }
             return item;
         }

@@ -25,8 +25,37 @@ namespace Norvavan.Tracking
             util = new Utility();
         }
 
+        /// <summary>
+        /// One row for each folder under idLocation (FolderId set, DeviceId -1) and one for each
+        /// device filed in it (FolderId -1, DeviceId set), then the values as UpdateDataGridView
+        /// shows them.
+        /// </summary>
         public void FillDataGridViewByFolder(int idLocation)
         {
+            dataGridViewDeviceList.Rows.Clear();
+            _rowInfoList.Clear();
+            foreach (RecordFolders folder in DatabaseDeviceMaster.getInstance().tableFolders.GetRecords(idLocation))
+            {
+                AddRow(false, folder.RecordId, folder.Description, Properties.Resources.folder, folder.RecordId, Global.NO_DEVICE);
+            }
+            foreach (RecordDeviceDetail1 device in DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecords(idLocation))
+            {
+                RecordDeviceDetail0 record0 = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(device.DeviceId);
+                AddRow(true, device.DeviceId, device.Description, record0 == null ? null : Utility.GetDeviceImage(record0.DeviceType), Global.NO_DEVICE, device.DeviceId);
+            }
+            UpdateDataGridView();
+        }
+
+        private void AddRow(bool isDevice, int id, string description, System.Drawing.Bitmap image, int folderId, int deviceId)
+        {
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(dataGridViewDeviceList);
+            row.Cells[1].Value = image;
+            row.Cells[2].Value = description;
+            row.Cells[29].Value = folderId.ToString();
+            row.Cells[30].Value = deviceId.ToString();
+            dataGridViewDeviceList.Rows.Add(row);
+            _rowInfoList.Add(new RowInfo(isDevice, id, DateTime.MinValue, row));
         }
 
         public void FillDataGridViewByHost(int hostNumber)

@@ -239,7 +239,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     float px = (float)area.AxisX.ValueToPixelPosition(ticks[k]);
                     g.DrawLine(grid, px, plot.Top, px, plot.Bottom + 3);
                     float y = plot.Bottom + 4 + (area.AxisX.LabelStyle.IsStaggered && k % 2 == 1 ? fh : 0);
-                    g.DrawString(labels[k], Font, text, new RectangleF(px - 100, y, 200, fh + 2), new StringFormat { Alignment = StringAlignment.Center });
+                    float w = g.MeasureString(labels[k], Font).Width;
+                    g.DrawString(labels[k], Font, text, Math.Max(0, Math.Min(Width - w, px - w / 2)), y);
                 }
             }
             g.DrawLine(Pens.Gray, plot.Left, plot.Top, plot.Left, plot.Bottom);
