@@ -190,7 +190,7 @@ namespace Norvavan.Tracking.Tests
         private void RemoveDevices()
         {
             if (master.Exist())
-                foreach (RecordDeviceDetail0 device in master.tableDevicesDetails0.GetAllRecords())
+                foreach (RecordDeviceDetail0 device in master.tableDevicesDetails0.GetAllRecords() ?? new List<RecordDeviceDetail0>())
                     DeviceController.RemoveDevice(device.Id);
         }
     }
