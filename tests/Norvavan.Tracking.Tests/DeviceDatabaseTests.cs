@@ -11,6 +11,13 @@ namespace Norvavan.Tracking.Tests
         public DeviceDatabaseTests()
         {
             StandIn.UseSqlServer();
+            // The program creates the master database first; CreateTables looks up last year's file there.
+            DatabaseDeviceMaster master = DatabaseDeviceMaster.getInstance();
+            if (!master.Exist())
+            {
+                master.Create();
+                master.CreateTables();
+            }
         }
 
         [Theory]

@@ -10,13 +10,14 @@ namespace Norvavan.Tracking.Tests
     public class DeviceTests : IDisposable
     {
         private static readonly DateTime Never = new DateTime(2000, 1, 1);
-        private readonly DatabaseDeviceMaster master = DatabaseDeviceMaster.getInstance();
+        private readonly DatabaseDeviceMaster master;
         private readonly List<DeviceStandIn> standIns = new List<DeviceStandIn>();
         private readonly int rootFolder;
 
         public DeviceTests()
         {
             StandIn.UseSqlServer();
+            master = DatabaseDeviceMaster.getInstance();
             // EA alarms would otherwise show a message box for 10 s.
             SettingAppearance.getInstance().AlarmNotification = false;
             RemoveDevices();
