@@ -146,6 +146,29 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(1, rdd2.Active);
         }
 
+        [Fact]
+        public void UpdatedDeviceIsReadBackAndRemovedDeviceLeavesNoTrace()
+        {
+            DeviceStandIn device = Start("V18");
+            int id = Add("V18", device.Port).Info.rdd0.Id;
+
+            // As FormDeviceUpdate saves a new description and interval, in the master and in the device's database.
+            IDevice updated = Builder.CreateDeviceObject(id);
+            updated.Info.rdd1.Description = "Renamed";
+            updated.Info.rdd2.Interval = 30;
+            master.tableDevicesDetails1.UpdateRecord(updated.Info.rdd1);
+            updated.DbDevice.tableDevicesDetails1.UpdateRecord(updated.Info.rdd1);
+            master.tableDevicesDetails2.UpdateRecord(updated.Info.rdd2);
+            Assert.Equal("Renamed", master.tableDevicesDetails1.GetRecord(id).Description);
+            Assert.Equal("Renamed", updated.DbDevice.tableDevicesDetails1.GetRecord(id).Description);
+            Assert.Equal(30, master.tableDevicesDetails2.GetRecord(id).Interval);
+
+            Assert.True(DeviceController.RemoveDevice(id));
+            Assert.Null(master.tableDevicesDetails0.GetRecord(id));
+            Assert.Empty(master.tableDevicesDatabaseFiles.GetRecords(id) ?? new List<RecordDeviceDatabaseFile>());
+            Assert.False(updated.DbDevice.Exist());
+        }
+
         private DeviceStandIn Start(string type)
         {
             DeviceStandIn device = new DeviceStandIn(type);
