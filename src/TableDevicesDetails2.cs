@@ -212,7 +212,7 @@ namespace Norvavan.Tracking
         /// Fornisce tutti i dettagli dei device relativi alla data e al device specificato
         /// </summary>
         /// <param name="d">Data</param>
-        /// <param name="id">Device id</param>
+        /// <param name="id">Host id</param>
         /// <returns>Lista dei dettagli</returns>
         public List<RecordDeviceDetail2> GetRecords(DateTime d, int id)
         {
@@ -225,8 +225,8 @@ namespace Norvavan.Tracking
                 {
                     dt = this.dal.ExecuteReader(
                         "SELECT * FROM DevicesDetails2 WHERE " +
-                        "(StartTime <='" + d.ToString(SETTINGS.DBTIMEFORMAT) + "') " +
-                        "AND DeviceId =" + id + " ORDER BY DeviceId");
+                        "(NextAccess <='" + d.ToString(SETTINGS.DBTIMEFORMAT) + "') " +
+                        "AND DeviceId IN (SELECT deviceId FROM HostDevicesRel WHERE hostId=" + id + ") ORDER BY DeviceId");
                 }
                 catch (System.Threading.ThreadAbortException) { throw; }
                 catch (Exception ex) 
