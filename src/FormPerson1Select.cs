@@ -6,11 +6,12 @@ namespace Norvavan.Tracking
 {
     /// <summary>
     /// Lets the user pick a recipient (TableEmailsTo) and sets _RecordEmailTo of the calling e-mail form.
+    /// FormPerson2Select does the same for the sender accounts.
     /// </summary>
     public class FormPerson1Select : Form
     {
-        private DatabaseDeviceMaster dbDeviceMaster;
-        private IFormEmail formEmail;
+        protected DatabaseDeviceMaster dbDeviceMaster;
+        protected IFormEmail formEmail;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.DataGridView dataGridView1;
@@ -37,14 +38,38 @@ namespace Norvavan.Tracking
         private void FillDataGridView1()
         {
             dataGridView1.Rows.Clear();
-
-            List<RecordEmailTo> r = dbDeviceMaster.TableEmailsTo.GetAllRecords();
-            if (r == null) return;
-            foreach (RecordEmailTo rec in r)
+            foreach (object[] row in Rows())
             {
-                dataGridView1.Rows.Add(new Object[] { rec.RecordId.ToString(), rec.Name, rec.Surname, rec.Email, rec.Phone });
+                dataGridView1.Rows.Add(row);
             }
         }
+
+        /// <summary>
+        /// Id, name, surname, e-mail and detail of each person.
+        /// </summary>
+        protected virtual List<object[]> Rows()
+        {
+            List<object[]> rows = new List<object[]>();
+            foreach (RecordEmailTo rec in dbDeviceMaster.TableEmailsTo.GetAllRecords() ?? new List<RecordEmailTo>())
+            {
+                rows.Add(new Object[] { rec.RecordId.ToString(), rec.Name, rec.Surname, rec.Email, rec.Phone });
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Hands the person to the calling form; false when it is not found.
+        /// </summary>
+        protected virtual bool Select(int recordId)
+        {
+            RecordEmailTo record = dbDeviceMaster.TableEmailsTo.GetRecord(recordId);
+            if (record == null) return false;
+            formEmail._RecordEmailTo = record;
+            return true;
+        }
+
+        protected virtual string TitleKey { get { return "persons1"; } }
+        protected virtual string DetailHeader { get { return "Phone"; } }
 
         /// <summary>
         /// Hands the selected record to the calling form and closes; without a selection nothing
@@ -55,11 +80,7 @@ namespace Norvavan.Tracking
             if (dataGridView1.SelectedRows.Count != 1) return;
 
             Int32 recordId = Int32.Parse(dataGridView1.SelectedRows[0].Cells["ColumnRecordId"].Value.ToString());
-            RecordEmailTo record = dbDeviceMaster.TableEmailsTo.GetRecord(recordId);
-            if (record == null) return;
-
-            formEmail._RecordEmailTo = record;
-            this.Close();
+            if (Select(recordId)) this.Close();
         }
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -81,7 +102,7 @@ namespace Norvavan.Tracking
         private void SetText()
         {
             Language lan = Language.getInstance();
-            this.Text = lan.RM.GetString("persons1", lan.Culture);
+            this.Text = lan.RM.GetString(TitleKey, lan.Culture);
             ColumnName.HeaderText = lan.RM.GetString("name", lan.Culture);
             ColumnSurname.HeaderText = lan.RM.GetString("surname", lan.Culture);
             ColumnEmail.HeaderText = lan.RM.GetString("email", lan.Culture);
@@ -167,7 +188,7 @@ namespace Norvavan.Tracking
             // 
             // ColumnDetail
             // 
-            this.ColumnDetail.HeaderText = "Phone";
+            this.ColumnDetail.HeaderText = DetailHeader;
             this.ColumnDetail.Name = "ColumnDetail";
             this.ColumnDetail.ReadOnly = true;
             this.ColumnDetail.Width = 120;
@@ -202,10 +223,10 @@ namespace Norvavan.Tracking
             this.Controls.Add(this.dataGridView1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
-            this.Name = "FormPerson1Select";
+            this.Name = GetType().Name;
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "FormPerson1Select";
+            this.Text = GetType().Name;
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FormPerson1Select_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);

@@ -9,23 +9,29 @@ namespace Norvavan.Tracking
 {
     /// <summary>
     /// Tabular report of a V12 device's measurements (U, I, P, Q per phase) between two times,
-    /// read year by year from the device's databases; can be saved as an .htm page.
+    /// read year by year from the device's databases; can be saved as an .htm page. FormReportV18
+    /// is the same report of a V18 device.
     /// </summary>
     class FormReportV12 : Form
     {
         DateTime _startTime;
         DateTime _endTime;
-        DeviceV12 _deviceV12;
+        protected IDevice _device;
 
         private DataGridView dataGridViewReport;
         private Panel panelBottom;
         private Button buttonSave;
 
         public FormReportV12(DateTime startTime, DateTime endTime, DeviceV12 deviceV12)
+            : this(startTime, endTime, (IDevice)deviceV12)
+        {
+        }
+
+        protected FormReportV12(DateTime startTime, DateTime endTime, IDevice device)
         {
             _startTime = startTime;
             _endTime = endTime;
-            _deviceV12 = deviceV12;
+            _device = device;
 
             InitializeComponent();
             Init_DataGridViewReport();
@@ -68,7 +74,7 @@ namespace Norvavan.Tracking
             this.ClientSize = new Size(900, 511);
             this.Controls.Add(this.dataGridViewReport);
             this.Controls.Add(this.panelBottom);
-            this.Name = "FormReportV12";
+            this.Name = GetType().Name;
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterParent;
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewReport)).EndInit();
@@ -102,36 +108,46 @@ namespace Norvavan.Tracking
             dataGridViewReport.Rows.Clear();
             for (int year = _startTime.Year; year <= _endTime.Year; year++)
             {
-                RecordDeviceDatabaseFile record = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_deviceV12.Info.rdd0.Id, year);
+                RecordDeviceDatabaseFile record = DatabaseDeviceMaster.getInstance().tableDevicesDatabaseFiles.GetRecord(_device.Info.rdd0.Id, year);
                 if (record == null) continue;
-                ((DatabaseDeviceV12)_deviceV12.DbDevice).SetDatabase(record);
 
                 DateTime start = year == _startTime.Year ? _startTime : new DateTime(year, 1, 1, 0, 0, 0);
                 DateTime end = year == _endTime.Year ? _endTime : new DateTime(year, 12, 31, 23, 59, 59);
-                List<RecordMeasurementsV12> measurements = ((DatabaseDeviceV12)_deviceV12.DbDevice).tableMeasuremnets.GetRecords(start, end);
+                List<KeyValuePair<DateTime, int[]>> measurements = ReadMeasurements(record, start, end);
                 if (measurements == null) continue;
 
-                foreach (RecordMeasurementsV12 rm in measurements)
+                foreach (KeyValuePair<DateTime, int[]> rm in measurements)
                 {
                     try
                     {
                         object[] cells = new object[13];
-                        cells[0] = rm.Time.ToString("yyyy/MM/dd HH:mm:ss");
+                        cells[0] = rm.Key.ToString("yyyy/MM/dd HH:mm:ss");
                         for (int i = 0; i < 3; i++)
                         {
-                            cells[1 + i] = Math.Round(rm.Values32[2 + i] * 0.1, 1);
-                            cells[4 + i] = Math.Round(rm.Values32[5 + i] * 0.001 * rm.Values32[0], 2);
-                            cells[7 + i] = Math.Round(rm.Values32[8 + i] * 0.001 * rm.Values32[0], 2);
-                            cells[10 + i] = Math.Round(rm.Values32[11 + i] * 0.001 * rm.Values32[0], 2);
+                            cells[1 + i] = Math.Round(rm.Value[2 + i] * 0.1, 1);
+                            cells[4 + i] = Math.Round(rm.Value[5 + i] * 0.001 * rm.Value[0], 2);
+                            cells[7 + i] = Math.Round(rm.Value[8 + i] * 0.001 * rm.Value[0], 2);
+                            cells[10 + i] = Math.Round(rm.Value[11 + i] * 0.001 * rm.Value[0], 2);
                         }
                         dataGridViewReport.Rows.Add(cells);
                     }
                     catch (Exception err)
                     {
-                        Logger.getInstance().Error(_deviceV12.Info.rdd0.Id, "FormReportV12", "FillDataGridViewReport", err.Message);
+                        Logger.getInstance().Error(_device.Info.rdd0.Id, GetType().Name, "FillDataGridViewReport", err.Message);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Time and values of each measurement in the given database file between start and end.
+        /// </summary>
+        protected virtual List<KeyValuePair<DateTime, int[]>> ReadMeasurements(RecordDeviceDatabaseFile record, DateTime start, DateTime end)
+        {
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)_device.DbDevice;
+            db.SetDatabase(record);
+            List<RecordMeasurementsV12> measurements = db.tableMeasuremnets.GetRecords(start, end);
+            return measurements == null ? null : measurements.ConvertAll(m => new KeyValuePair<DateTime, int[]>(m.Time, m.Values32));
         }
 
         private void buttonSave_Click(object sender, EventArgs e)
@@ -175,14 +191,14 @@ namespace Norvavan.Tracking
             }
             catch (Exception err)
             {
-                Logger.getInstance().Error(_deviceV12.Info.rdd0.Id, "FormReportV12", "SaveFile", err.Message);
+                Logger.getInstance().Error(_device.Info.rdd0.Id, GetType().Name, "SaveFile", err.Message);
                 MessageBox.Show(Language.getInstance().GetString("The file could not be saved."), Language.getInstance().GetString("Attention"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
         private void SetText()
         {
-            this.Text = Language.getInstance().GetString("Measurement report") + " - " + _deviceV12.Info.rdd1.Description
+            this.Text = Language.getInstance().GetString("Measurement report") + " - " + _device.Info.rdd1.Description
                 + " [" + _startTime.ToString("yyyy/MM/dd HH:mm") + " - " + _endTime.ToString("yyyy/MM/dd HH:mm") + "]";
             buttonSave.Text = Language.getInstance().GetString("Save as");
         }
