@@ -33,7 +33,7 @@ namespace Norvavan.Tracking
                 RecordDeviceDetail0 r = null;
                 if (recordDeviceDetail0.IpSelection == 1)
                 {
-                    r = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.BaudRate, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.ModbusVersion);
+                    r = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.DeviceType, recordDeviceDetail0.BaudRate);
                     if (r != null && r.Id != recordDeviceDetail0.Id)
                         result = false;
                 }
@@ -42,7 +42,7 @@ namespace Norvavan.Tracking
                     // For a serial link, every stored device with the same settings is fetched. A
                     // match counts as a clash only when that device is attached to this
                     // workstation.
-                    List<RecordDeviceDetail0> records = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecords(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.BaudRate, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.ModbusVersion);
+                    List<RecordDeviceDetail0> records = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecords(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.DeviceType, recordDeviceDetail0.BaudRate);
                     // This workstation's host row is found by its MAC address. Serial settings on
                     // other hosts name their own ports, so they are not compared.
                     int Id = DatabaseDeviceMaster.getInstance().tableHost.GetRecord(RecordHost.GetMacAddress()).RecordId;
@@ -76,13 +76,13 @@ namespace Norvavan.Tracking
             {
                 if (recordDeviceDetail0.IpSelection == 1)
                 {
-                    RecordDeviceDetail0 r = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.BaudRate, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.ModbusVersion);
+                    RecordDeviceDetail0 r = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecord(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.DeviceType, recordDeviceDetail0.BaudRate);
                     if (r != null && r.Id != d.Info.rdd0.Id)
                         result = false;
                 }
                 else if (recordDeviceDetail0.IpSelection == 0)
                 {
-                    List<RecordDeviceDetail0> records = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecords(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.BaudRate, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.ModbusVersion);
+                    List<RecordDeviceDetail0> records = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecords(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.DeviceType, recordDeviceDetail0.BaudRate);
                     int Id = DatabaseDeviceMaster.getInstance().tableHost.GetRecord(RecordHost.GetMacAddress()).RecordId;
                     int hostId;
                     foreach (RecordDeviceDetail0 recordDevice in records)
