@@ -358,7 +358,7 @@ namespace Norvavan.Tracking
                 if (host != null)
                 {
                     Logger.getInstance().Warning(-1, g5MAsX4E16bjtuUKn3.oLkPKwsry(299194), g5MAsX4E16bjtuUKn3.oLkPKwsry(299230), string.Format(g5MAsX4E16bjtuUKn3.oLkPKwsry(299258), host.RecordId));
-                    list = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetAllRecords(host.RecordId);
+                    list = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetAllRecords().FindAll(d => DatabaseDeviceMaster.getInstance().tableHostDevice.GetHostId(d.Id) == host.RecordId);
                     Logger.getInstance().Warning(-1, g5MAsX4E16bjtuUKn3.oLkPKwsry(299194), g5MAsX4E16bjtuUKn3.oLkPKwsry(299290), string.Format(g5MAsX4E16bjtuUKn3.oLkPKwsry(299328), list.Count));
                 }
                 else
@@ -440,7 +440,7 @@ namespace Norvavan.Tracking
                 List<RecordDeviceDetail2> rddList = null;
                 if (host != null)
                 {
-                    rddList = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetAllRecords(host.RecordId);
+                    rddList = (DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetAllRecords() ?? new List<RecordDeviceDetail2>()).FindAll(r => DatabaseDeviceMaster.getInstance().tableHostDevice.GetHostId(r.DeviceId) == host.RecordId);
                 }
                 if ((rddList != null) && (rddList.Count != 0))
                 {
