@@ -8,7 +8,7 @@ namespace Norvavan.Tracking.Tests
     /// Runs stubs/device/modbus_device.py for one device type on a free port of 127.0.0.1; the
     /// registers it serves can be changed while it runs with Set.
     /// </summary>
-    sealed class DeviceStandIn : IDisposable
+    public sealed class DeviceStandIn : IDisposable
     {
         private readonly Process process;
         private readonly string registers = Path.GetTempFileName();
