@@ -345,10 +345,10 @@ namespace Norvavan.Tracking
 			{
 				result = new ModelInfo(productCode, 256);
 			}
-			else if (productCode == 88503)
+			else if (productCode == 88503 || productCode == 88506)
 			{
 				// The same check as above, so it is always true at this point.
-				if (productCode == 88503)
+				if (productCode == 88503 || productCode == 88506)
 				{
 					if (programVersion == 256)
 					{
@@ -409,9 +409,9 @@ namespace Norvavan.Tracking
 								{
 									result = new ModelInfo(recordDeviceDetail.DeviceType, 256);
 								}
-								else if (recordDeviceDetail.DeviceType == 88503)
+								else if (recordDeviceDetail.DeviceType == 88503 || recordDeviceDetail.DeviceType == 88506)
 								{
-									if (recordHeader.ProductCode == 88503)
+									if (recordHeader.ProductCode == recordDeviceDetail.DeviceType)
 									{
 										if (recordHeader.ProgramVersion == 256)
 										{

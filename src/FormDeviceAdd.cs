@@ -332,7 +332,7 @@ namespace Norvavan.Tracking
         /// </summary>
         private void btnSave_Click(Object sender, EventArgs e)
         {
-            if (this.maskedTextBoxInterval.Text.Trim() == "")
+            if (this.maskedTextBoxInterval.Text.Trim().Trim('0') == "")
             {
                 // These assignments also overwrite the form caption with each message text.
                 MessageBox.Show(this.Text = Language.getInstance().GetString("Please_Enter_an_Interval"),
@@ -348,7 +348,7 @@ namespace Norvavan.Tracking
             try
             {
                 // The interval comes from a mask of up to five digits, so it parses to an int
-                // between 0 and 99999. The two fixed dates of 2000-01-01 are passed as initial
+                // between 1 and 99999. The two fixed dates of 2000-01-01 are passed as initial
                 // values.
                 rdd2 = new RecordDeviceDetail2(
                     int.Parse(this.maskedTextBoxInterval.Text.Trim()),

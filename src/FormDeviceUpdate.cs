@@ -438,7 +438,7 @@ namespace Norvavan.Tracking
         private void buttonnSave3_Click(object sender, System.EventArgs e)
         {
 
-            if (this.maskedTextBoxInterval.Text.Trim() == "")
+            if (this.maskedTextBoxInterval.Text.Trim().Trim('0') == "")
             {
                 // The assignments inside the arguments also change the form's title, first to the
                 // message and then to the caption.
@@ -447,8 +447,8 @@ namespace Norvavan.Tracking
             else
             {
                 this._device.Info.rdd2.NextAccess = this.dateTimePickerNextTime.Value;
-                // The mask "9999" allows at most four digits, so the interval is 0 to 9999
-                // minutes. A blank entry is caught above.
+                // The mask "9999" allows at most four digits, so the interval is 1 to 9999
+                // minutes. A blank or zero entry is caught above.
                 this._device.Info.rdd2.Interval = int.Parse(this.maskedTextBoxInterval.Text.Trim());
                 try
                 {

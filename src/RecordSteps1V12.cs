@@ -32,15 +32,16 @@ namespace Norvavan.Tracking
 
         public RecordSteps1V12(DataRow data)
         {
-            // The row is read by position: column 0 is the ID, column 1 the time, columns 2 to 49
-            // the values.
+            // The row is read by position: column 0 is the ID, column 1 the time, column 2 the
+            // values joined by commas, as TableSteps1V12 stores them.
             _values32 = new int[48];
 
             _recordId = int.Parse(data[0].ToString());
             _time = DateTime.Parse(data[1].ToString());
+            string[] values = data[2].ToString().Split(',');
             for (int i = 0; i < 48; i++)
             {
-                _values32[i] = int.Parse(data[i + 2].ToString());
+                _values32[i] = int.Parse(values[i]);
             }
         }
 

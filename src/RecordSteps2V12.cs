@@ -23,8 +23,8 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Column 0 is the id, column 1 the time and columns 2 to 49 the 48 values, so the row must
-        /// have at least 50 columns.
+        /// Column 0 is the id, column 1 the time and column 2 the 48 values joined by commas, as
+        /// TableSteps2V12 stores them.
         /// </summary>
         public RecordSteps2V12(System.Data.DataRow dr)
         {
@@ -32,9 +32,10 @@ namespace Norvavan.Tracking
             _recordId = int.Parse(dr[0].ToString());
             _time = DateTime.Parse(dr[1].ToString());
 
+            string[] values = dr[2].ToString().Split(',');
             for (int i = 0; i < 48; i++)
             {
-                _values32[i] = int.Parse(dr[i + 2].ToString ());
+                _values32[i] = int.Parse(values[i]);
             }
         }
 

@@ -214,11 +214,11 @@ namespace Norvavan.Tracking
                     // value matches by IP address and port.
                     if (ipSelection == 0)
                     {
-                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND DeviceOrder = " + modbusAdd + " AND DeviceType = " + deviceType + ";");
+                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND DeviceOrder = " + modbusAdd + ";");
                     }
                     else
                     {
-                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE IpAddress = '" + EscapeSql(ipAddress) + "' AND Port = " + port + " AND DeviceOrder = " + modbusAdd + " AND DeviceType = " + deviceType + ";");
+                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE IpAddress = '" + EscapeSql(ipAddress) + "' AND Port = " + port + " AND DeviceOrder = " + modbusAdd + ";");
                     }
                 }
                 catch (Exception e)
@@ -252,7 +252,7 @@ namespace Norvavan.Tracking
                 {
                     if (ipSelection == 0)
                     {
-                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND DeviceOrder = " + modbusAdd + " AND DeviceType = " + deviceType + " AND BaudRate = " + baudRate + ";");
+                        record = dal.ExecuteReader("SELECT * FROM DevicesDetails WHERE ComAddress = '" + EscapeSql(comAddress) + "' AND DeviceOrder = " + modbusAdd + " AND BaudRate = " + baudRate + ";");
                     }
                 }
                 catch (Exception)

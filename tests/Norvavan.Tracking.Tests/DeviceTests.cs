@@ -13,9 +13,11 @@ namespace Norvavan.Tracking.Tests
         [InlineData("V18", 88111)]
         [InlineData("V12", 88100)]
         [InlineData("EA", 88503)]
+        [InlineData("EA", 88506)]
         public void AddedDeviceIsInTheMasterWithItsYearlyDatabase(string type, int deviceType)
         {
             DeviceStandIn device = Start(type);
+            device.Set("2 " + (deviceType >> 16) + " " + (deviceType & 0xFFFF) + "   # product code");
             int id = Add(type, device.Port).Info.rdd0.Id;
 
             RecordDeviceDetail0 rdd0 = master.tableDevicesDetails0.GetRecord(id);
@@ -23,6 +25,8 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal("127.0.0.1", rdd0.IpAddress);
             Assert.Equal(device.Port, rdd0.Port);
             Assert.Equal(type + " device", master.tableDevicesDetails1.GetRecord(id).Description);
+            // As FormDeviceUpdate's save finds the model again.
+            Assert.Equal(rdd0.ModbusVersion, Builder.ModelFinder(id).ProgramVersion);
             Assert.Equal(1, master.tableDevicesDetails2.GetRecord(id).Active);
             Assert.NotNull(master.tableDevicesDetails3.GetRecord(id));
             Assert.Equal(master.tableHost.GetRecord(RecordHost.GetMacAddress()).RecordId, master.tableHostDevice.GetHostId(id));
@@ -59,6 +63,42 @@ namespace Norvavan.Tracking.Tests
             Assert.NotNull(measurement);
             Assert.Equal(2345, measurement.Values32[voltageIndex]);
             Assert.Equal(new long[] { 60, 1234, 56, 7 }, polled.DbDevice.tableEnergies.GetLastRecord().Values64.Take(4));
+        }
+
+        [Fact]
+        public void DeviceAtAnAddressInUseIsRefused()
+        {
+            DeviceStandIn first = Start("V18"), second = Start("V18");
+            IDevice added = Add("V18", first.Port);
+            IDevice other = Add("V18", second.Port);
+            // As the Add and Update forms' btnTest_Click build it, before the device type is known.
+            RecordDeviceDetail0 address = new RecordDeviceDetail0(1, "", "127.0.0.1", first.Port, 9600, 1, 0, 0);
+
+            Assert.False(new DeviceController().AddressConflinct(address));
+            Assert.False(new DeviceController().AddressConflinct(other, address));
+            Assert.True(new DeviceController().AddressConflinct(added, address));
+        }
+
+        [Fact]
+        public void RepeatedV12PollsAreStoredAndNotFailed()
+        {
+            DeviceStandIn device = Start("V12");
+            int id = Add("V12", device.Port).Info.rdd0.Id;
+            // Step words from 0x3008 are the records' slots 0 (Steps1 compares it under mask 0x38)
+            // and 1 (Steps2 compares its size), so both polls' steps are stored.
+            device.Set("0x3008 0x08 12");
+            Poll(id);
+            Thread.Sleep(1000); // one measurement per second
+            device.Set("0x3008 0x18 80");
+            IDevice polled = Poll(id);
+
+            RecordDeviceDetail2 rdd2 = master.tableDevicesDetails2.GetRecord(id);
+            Assert.Equal(Never, rdd2.LastFailedAccess);
+            Assert.True(rdd2.LastSuccessAccess > DateTime.Now.AddSeconds(-5));
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)polled.DbDevice;
+            Assert.Equal(2, db.tableMeasuremnets.GetAllRecords().Count);
+            Assert.Equal(new[] { 0x08, 0x18 }, db.tableSteps1.GetAllRecords().Select(r => r.Values32[0]));
+            Assert.Equal(new[] { 12, 80 }, db.tableSteps2.GetAllRecords().Select(r => r.Values32[1]));
         }
 
         [Theory]
