@@ -628,9 +628,8 @@ namespace Norvavan.Tracking
         /// <returns></returns>
         public RecordEnergiesV18[] GetFirstLastRecords2(DateTime from, DateTime to)
         {
-            // Order is reversed from the by-year, by-month and by-day methods: element 0 is the
-            // latest and element 1 the earliest record in the inclusive range. This method takes
-            // no lock.
+            // Element 0 is the earliest and element 1 the latest record in the inclusive range, as
+            // in the by-year, by-month and by-day methods. This method takes no lock.
             RecordEnergiesV18[] result = new RecordEnergiesV18[2];
             DataTable dataTable1 = null;
             DataTable dataTable2 = null;
@@ -658,8 +657,8 @@ namespace Norvavan.Tracking
             if (dataTable1.Rows[0].ItemArray.Length != 23 ||
                 dataTable2.Rows[0].ItemArray.Length != 23)
                 return null;
-            result[0] = new RecordEnergiesV18(dataTable1.Rows[0]);
-            result[1] = new RecordEnergiesV18(dataTable2.Rows[0]);
+            result[0] = new RecordEnergiesV18(dataTable2.Rows[0]);
+            result[1] = new RecordEnergiesV18(dataTable1.Rows[0]);
             return result;
         }
 
