@@ -825,8 +825,8 @@ namespace Norvavan.Tracking
 
                 if (reRecord != null)
                 {
-                    // The loop ends in one of two ways. Either no record is found one interval
-                    // later, or a step lands on a day number greater than the selected day. In the
+                    // The loop ends in one of two ways. Either no later record is found, or a
+                    // step lands on a day number greater than the selected day. In the
                     // second case the step that crossed midnight is still reported once, with a
                     // full date-and-time key.
                     while (true)
@@ -835,6 +835,12 @@ namespace Norvavan.Tracking
                         // records are missing, the step distance may not match the interval
                         // exactly; that depends on what GetRecord2 returns.
                         reRecord2 = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetRecord2(reRecord.Time.AddMinutes(interval));
+                        // When no later record lies within the interval, GetRecord2 returns
+                        // reRecord itself: the step ends at the next record instead.
+                        if (reRecord2 != null && reRecord2.Time <= reRecord.Time)
+                        {
+                            reRecord2 = ((TableEnergiesEA)((DatabaseDeviceEA)this._deviceEA.DbDevice).tableEnergies).GetNextRecord(reRecord);
+                        }
                         if (reRecord2 == null)
                         {
                             // This is the end of data. The counter reading at the last reached

@@ -197,12 +197,16 @@ namespace Norvavan.Tracking
 
 			if (read1 != null)
 			{
-				// The loop ends when no reading exists one interval after read1, or after the
+				// The loop ends when no reading follows read1, or after the
 				// first pair whose later reading falls on the next day. That pair is kept so the
 				// last slot of the day, such as 23:45 to 00:00, is counted.
 				while (true)
 				{
 					read2 = ((TableEnergiesEA)((DatabaseDeviceEA)_deviceEA.DbDevice).tableEnergies).GetRecord2(read1.Time.AddMinutes(currentInterval));
+					// When no later reading lies within the interval, GetRecord2 returns read1 itself:
+					// the pair ends at the next reading instead.
+					if (read2 != null && read2.Time <= read1.Time)
+						read2 = ((TableEnergiesEA)((DatabaseDeviceEA)_deviceEA.DbDevice).tableEnergies).GetNextRecord(read1);
 					if (read2 == null)
 					{
 						// On the last reading, its meter values are scaled with the ratios of the

@@ -648,6 +648,10 @@ namespace Norvavan.Tracking
 			while(re != null)
 			{
 				RecordEnergiesV18 re2 = ((TableEnergiesV18)(((DatabaseDeviceV18)_deviceV18.DbDevice).tableEnergies)).GetRecord2(re.Time.AddMinutes(interval));
+				// When no later record lies within the interval, GetRecord2 returns re itself: the
+				// pair ends at the next record instead.
+				if(re2 != null && re2.Time <= re.Time)
+					re2 = ((TableEnergiesV18)(((DatabaseDeviceV18)_deviceV18.DbDevice).tableEnergies)).GetNextRecord(re);
 				// When no record follows the current one, the walk stops and the rows built so far
 				// stay in place.
 				if(re2 == null)
