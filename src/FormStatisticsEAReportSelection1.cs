@@ -1116,6 +1116,7 @@ namespace Norvavan.Tracking
         /// </summary>
         private void FillForDates()
         {
+            this._energyData.dailyReport = false;
             double[] totals = new double[6];
             DateTime startValue;
             DateTime endValue;
@@ -1299,6 +1300,7 @@ namespace Norvavan.Tracking
         /// </summary>
         private void FillFor3Times()
         {
+            this._energyData.dailyReport = false;
             double[,] totals = new double[4, 6];
             DateTime startValue;
             DateTime endValue;
