@@ -234,8 +234,8 @@ namespace Norvavan.Tracking
 			{
 				RecordMeasurementsV18 recordM = ((DatabaseDeviceV18)_deviceV18.DbDevice).tableMeasuremnets.GetRecord(record.Time);
 
-				// 18 steps per record: record.Values32 needs 72 entries (4*17+3 = 71) and
-				// step3.Values32 needs 36 (2*17+1 = 35).
+				// 18 steps per record: record.Values32 needs 72 entries (4*17+3 = 71); step3 holds
+				// 13 values, so cells 5-6 are filled only for the steps it covers.
 				for (int count = 0; count < 18; ++count)
 				{
 					DataGridViewRow row = new DataGridViewRow();
@@ -249,8 +249,11 @@ namespace Norvavan.Tracking
 					row.Cells[3].Value = (record.Values32[4*count + 2] * recordM.Values32[0] * 0.1) + "m"; //da 12 a 1
 					row.Cells[4].Value = (record.Values32[4*count + 3]* recordM.Values32[0] * 0.1) + "m"; //totale
 					// Divides by 60 and formats with two decimals, e.g. 90 becomes "1.50 seconds".
-					row.Cells[5].Value = (((float)(step3.Values32[2*count] / 60f)).ToString("F") + " seconds"); //tempo per raggiungere openDoor
-					row.Cells[6].Value = step3.Values32[2*count + 1].ToString(); //numero di porte attraversate da 1 a 12, da 12 a 1
+					if (step3 != null && 2*count + 1 < step3.Values32.Length)
+					{
+						row.Cells[5].Value = (((float)(step3.Values32[2*count] / 60f)).ToString("F") + " seconds"); //tempo per raggiungere openDoor
+						row.Cells[6].Value = step3.Values32[2*count + 1].ToString(); //numero di porte attraversate da 1 a 12, da 12 a 1
+					}
 					l.Add(row);
 				}
 			}
