@@ -475,8 +475,8 @@ namespace Norvavan.Tracking
             }
         }
         /// <summary>
-        /// Each query returns null unless exactly one row exists for the year. The asc and desc
-        /// orders by _recId pick the first and last by id.
+        /// Null when the year has no row. The asc and desc orders by _recId pick the first and
+        /// last by id.
         /// </summary>
         public RecordEnergiesEA[] GetFirstLastRecordsByYear(int year)
         {
@@ -490,12 +490,12 @@ namespace Norvavan.Tracking
                 try
                 {
                     dt = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where YEAR([_date])= '"
                                + year.ToString()
                                + @"' order by _recId asc" + " \r\n");
                     dt2 = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where YEAR([_date])= '"
                                + year.ToString()
                                + @"' order by _recId desc" + " \r\n");
@@ -520,7 +520,7 @@ namespace Norvavan.Tracking
             }
         }
         /// <summary>
-        /// Returns null unless exactly one row falls in the month. Elements 0 and 1 come from
+        /// Returns null when no row falls in the month. Elements 0 and 1 are the first rows of
         /// ascending and descending _recId order.
         /// </summary>
         public RecordEnergiesEA[] GetFirstLastRecordsByMonth(int year, int month)
@@ -535,14 +535,14 @@ namespace Norvavan.Tracking
                 try
                 {
                     dt = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where YEAR([_date])= '"
                                + year.ToString()
                                + @"' and month([_date])= '"
                                + month.ToString()
                                + @"' order by _recId asc" + " \r\n");
                     dt2 = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where YEAR([_date])= '"
                                + year.ToString()
                                + @"' and month([_date])= '"
@@ -569,7 +569,7 @@ namespace Norvavan.Tracking
             }
         }
         /// <summary>
-        /// Returns null unless exactly one row falls on the day. Elements 0 and 1 come from
+        /// Returns null when no row falls on the day. Elements 0 and 1 are the first rows of
         /// ascending and descending _recId order.
         /// </summary>
         public RecordEnergiesEA[] GetFirstLastRecordsByDay(int year, int month, int day)
@@ -584,7 +584,7 @@ namespace Norvavan.Tracking
                 try
                 {
                     dt = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where YEAR([_date])= '"
                                + year.ToString()
                                + @"' and month([_date])= '"
@@ -593,7 +593,7 @@ namespace Norvavan.Tracking
                                + day.ToString()
                                + @"' order by _recId asc" + " \r\n");
                     dt2 = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where YEAR([_date])= '"
                                + year.ToString()
                                + @"' and month([_date])= '"
@@ -1141,7 +1141,7 @@ namespace Norvavan.Tracking
         #endregion
         #region Tree query methods
         /// <summary>
-        /// Returns null unless exactly one reading exists on that day.
+        /// First reading of that day by _recId; null when the day has none.
         /// </summary>
         public RecordEnergiesEA GetFirstRecord(int year, int month, int day)
         {
@@ -1152,7 +1152,7 @@ namespace Norvavan.Tracking
                 try
                 {
                     dt = this.dal.ExecuteReader
-                               ("select * from " + Consts.EA_TableEnegiesEA
+                               ("select top 1 * from " + Consts.EA_TableEnegiesEA
                                + " where YEAR([_date])= '"
                                + year.ToString()
                                + @"' and month([_date])= '"

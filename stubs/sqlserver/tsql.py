@@ -726,8 +726,8 @@ class Batch:
             if not args[0] or args[0][0][0] not in ('id', 'qid', 'str'):
                 raise syntax(toks, i + 2)
             out.append('tsql_%s(%s)' % (u.lower(), ', '.join([q(args[0][0][1])] + [self.xl(a) for a in args[1:]])))
-        elif u in ('YEAR', 'MONTH', 'DAY'):
-            out.append('tsql_datepart(%s, %s)' % (q(u.lower()), self.xl(args[0])))
+        elif u in ('YEAR', 'MONTH', 'DAY'):                                # int: YEAR(d) = '2026' converts '2026'
+            out.append('CAST(tsql_datepart(%s, %s) AS INTEGER)' % (q(u.lower()), self.xl(args[0])))
         elif u == 'OBJECT_ID':
             schema, db, arg = 'main', self.s.db, args[0]
             if len(arg) == 1 and arg[0][0] == 'str':
