@@ -1,13 +1,14 @@
 namespace Norvavan.Tracking
 {
     /// <summary>
-    /// How a member device shows in a virtual device; stored as its int value (2 and 3 mark members
-    /// that are themselves virtual devices).
+    /// How a member device shows in a virtual device; stored as its int value, which the report
+    /// and the device lists read as 0 add, 1 subtract, 2 add and 3 subtract a member that is
+    /// itself a virtual device. Hide and ShowHidden are the adding states.
     /// </summary>
     public enum DeviceStatusType
     {
-        Show = 0,
-        Hide = 1,
+        Hide = 0,
+        Show = 1,
         ShowHidden = 2,
         HideShown = 3
     }

@@ -911,8 +911,8 @@ namespace Norvavan.Tracking
                     // For this device type, the counter at the chosen column is multiplied by its
                     // measurement multiplier and divided by 1000. For example, a counter of 5000
                     // with multiplier 2 gives 10.00.
-                    energyStart = start.Values64[columnIndex] * voltageMultiplier / 1000;
-                    energyEnd = end.Values64[columnIndex] * supplyVoltMultiplier / 1000;
+                    energyStart = start.Values64[columnIndex] * voltageMultiplier / 1000.0;
+                    energyEnd = end.Values64[columnIndex] * supplyVoltMultiplier / 1000.0;
                     consumption = energyEnd - energyStart;
                 }
                 else if (deviceDetail0.DeviceType == 88100)
@@ -920,8 +920,8 @@ namespace Norvavan.Tracking
                     int voltageMultiplier = measurementStart.Values32[0];
                     int supplyVoltMultiplier = measurementEnd.Values32[0];
 
-                    energyStart = start.Values64[columnIndex] * voltageMultiplier / 3600000;
-                    energyEnd = end.Values64[columnIndex] * supplyVoltMultiplier / 3600000;
+                    energyStart = start.Values64[columnIndex] * voltageMultiplier / 3600000.0;
+                    energyEnd = end.Values64[columnIndex] * supplyVoltMultiplier / 3600000.0;
                     consumption = energyEnd - energyStart;
                 }else if (deviceDetail0.DeviceType == 88503)
                 {
@@ -950,8 +950,8 @@ namespace Norvavan.Tracking
                 }else if(deviceDetail0.DeviceType == 88498)
                 {
                     // This type needs no multiplier, only the division by 1000.
-                    energyStart = start.Values64[columnIndex] / 1000;
-                    energyEnd = end.Values64[columnIndex] / 1000;
+                    energyStart = start.Values64[columnIndex] / 1000.0;
+                    energyEnd = end.Values64[columnIndex] / 1000.0;
                     consumption = energyEnd - energyStart;
                 }
 

@@ -88,11 +88,12 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    // The device record is removed before its set records; if the second call
-                    // throws, the first deletion has already happened and the error message is
-                    // shown.
+                    // The device record is removed before its set records and the set records
+                    // of the virtual devices it is a member of; if a later call throws, the
+                    // earlier deletions have already happened and the error message is shown.
                     DatabaseDeviceMaster.getInstance().TableVirtualDevice.DeleteRecord(_id);
                     DatabaseDeviceMaster.getInstance().TableVirtualDeviceSet.DeleteRecords(_id);
+                    DatabaseDeviceMaster.getInstance().TableVirtualDeviceSet.DeleteRecordsByDeviceId(_id);
 
                     MessageBox.Show("The selected Virtual Device has been deleted.", Language.getInstance().GetString("Information"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -134,6 +135,7 @@ namespace Norvavan.Tracking
 
         private void FormVirtualDeviceSettings_Load(object sender, EventArgs e)
         {
+            FillDataGridViewVirtualDevice();
         }
 
         #region Windows Form Designer generated code

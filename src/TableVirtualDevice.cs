@@ -51,10 +51,11 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // The id column is the key and is auto-incremented, and FolderId is 0 when no
-                // value is given.
+                // The id column is the key and is auto-incremented from 1000000, so that a virtual
+                // device id never equals a device id (those count from 1) where both stand in one
+                // list; FolderId is 0 when no value is given.
                 dal.ExecuteNonQuery("IF OBJECT_ID('" + _tableName + "', 'U') IS NULL CREATE TABLE [" + _tableName + "](" +
-                    "[id] Int NOT NULL IDENTITY(1,1) , " +
+                    "[id] Int NOT NULL IDENTITY(1000000,1) , " +
                     "[Description] VarChar(50)," +
                     "[FolderId] Int Default 0," +
                     "Constraint [PK_" + _tableName + "] primary key ([id]));");
