@@ -223,16 +223,16 @@ namespace Norvavan.Tracking
             // every energy total at zero, and both ratios then return zero.
             switch (SettingAppearance.getInstance().Interval)
             {
-                case "Last 1 Day":
+                case "DAILY":
                     SetImportExportTotalEnergies_Last_1_Day();
                     break;
-                case "Last 1 Week":
+                case "WEEKLY":
                     SetImportExportTotalEnergies_Last_1_Week();
                     break;
-                case "Last 1 Month":
+                case "MONTHLY":
                     SetImportExportTotalEnergies_Last_1_Month();
                     break;
-                case "Monthly":
+                case "CIRCLE":
                     SetImportExportTotalEnergies_Monthly();
                     break;
                 default:

@@ -159,16 +159,16 @@ namespace Norvavan.Tracking
             // at its default of zero, so both ratios also read zero.
             switch(SettingAppearance.getInstance().Interval)
             {
-                case "1 Day":
+                case "DAILY":
                     SetImportExportTotalEnergies_Last_1_Day();
                     break;
-                case "1 Week":
+                case "WEEKLY":
                     SetImportExportTotalEnergies_Last_1_Week();
                     break;
-                case "1 Month":
+                case "MONTHLY":
                     SetImportExportTotalEnergies_Last_1_Month();
                     break;
-                case "Monthly":
+                case "CIRCLE":
                     SetImportExportTotalEnergies_Monthly();
                     break;
                 default:

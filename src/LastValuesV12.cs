@@ -277,16 +277,16 @@ namespace Norvavan.Tracking
             // matches no case, which leaves all import energies at zero.
             switch (SettingAppearance.getInstance().Interval)
             {
-                case "آخرین دوره 1 روزه":
+                case "DAILY":
                     SetImportTotalEnergies_Last_1_Day();
                     break;
-                case "آخرین دوره 1 هفته":
+                case "WEEKLY":
                     SetImportTotalEnergies_Last_1_Week();
                     break;
-                case "آخرین دوره 1 ماهه":
+                case "MONTHLY":
                     SetImportTotalEnergies_Last_1_Month();
                     break;
-                case "ماه های شروع از:":
+                case "CIRCLE":
                     SetImportTotalEnergies_Monthly();
                     break;
             }

@@ -171,16 +171,16 @@ namespace Norvavan.Tracking
             // An unknown interval leaves all import totals at their default of 0.
             switch (SettingAppearance.getInstance().Interval)
             {
-                case "Last 1 Day":
+                case "DAILY":
                     SetImportTotalEnergies_Last_1_Day();
                     break;
-                case "Last 1 Week":
+                case "WEEKLY":
                     SetImportTotalEnergies_Last_1_Week();
                     break;
-                case "Last 1 Month":
+                case "MONTHLY":
                     SetImportTotalEnergies_Last_1_Month();
                     break;
-                case "Monthly":
+                case "CIRCLE":
                     SetImportTotalEnergies_Monthly();
                     break;
                 default:
@@ -225,10 +225,10 @@ namespace Norvavan.Tracking
             // Counters are scaled by Values32[0] at each end before subtracting, so a change of
             // that factor between the two records is accounted for; the /1000 gives kWh, e.g.
             // (5000*2 - 4000*2)/1000 = 2.
-            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000;
+            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000.0;
         }
 
         private void SetImportTotalEnergies_Last_1_Week()
@@ -260,10 +260,10 @@ namespace Norvavan.Tracking
             if (toRecordMeasurements == null || fromRecordMeasurements == null)
                 return;
 
-            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000;
+            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000.0;
         }
 
         private void SetImportTotalEnergies_Last_1_Month()
@@ -295,10 +295,10 @@ namespace Norvavan.Tracking
             if (toRecordMeasurements == null || fromRecordMeasurements == null)
                 return;
 
-            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000;
+            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000.0;
          
         }
 
@@ -350,10 +350,10 @@ namespace Norvavan.Tracking
             if (toRecordMeasurements == null || fromRecordMeasurements == null)
                 return;
 
-            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000;
-            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000;
+            importTotalPositiviActiveEnergy = (toRecordEnergies.Values64[1] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[1] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalInductiveReactiveEnergy = (toRecordEnergies.Values64[2] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[2] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalCapacitiveReactiveEnergy = (toRecordEnergies.Values64[3] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[3] * fromRecordMeasurements.Values32[0]) / 1000.0;
+            importTotalAppearedEnergy = (toRecordEnergies.Values64[4] * toRecordMeasurements.Values32[0] - fromRecordEnergies.Values64[4] * fromRecordMeasurements.Values32[0]) / 1000.0;
         }
 
         private void SetExportTotalEnergies()
