@@ -102,16 +102,20 @@ namespace Norvavan.Tracking
             try
             {
                 int[] values = ReadCurrentTable();
+                // The cell and its bitmap belong to the UI thread of the list that shows the row.
                 if (_row != null)
                 {
-                    if (values == null)
+                    _row.DataGridView.BeginInvoke(new MethodInvoker(delegate
                     {
-                        _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOff;
-                    }
-                    else
-                    {
-                        _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOn;
-                    }
+                        if (values == null)
+                        {
+                            _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOff;
+                        }
+                        else
+                        {
+                            _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOn;
+                        }
+                    }));
                 }
             }
             catch (ThreadAbortException ex)

@@ -121,53 +121,69 @@ namespace Norvavan.Tracking
             if (_row != null)
             {
                 int[] values = ReadCurrentTable();
+                // The cells and their bitmaps belong to the UI thread of the list that shows the
+                // row, so the values read here are written there; the run counts as completed
+                // once they are handed over. A row that is no longer in a list gets nothing.
                 try
                 {
-                    if (values != null)
+                    _row.DataGridView.BeginInvoke(new MethodInvoker(delegate
                     {
-                        for (int i = 0; i < values.Length; i++)
+                        try
                         {
-                            if ((i >= 11 && i <= 13) || (i >= 17 && i <= 24) || i == 28 || i == 31)
+                            if (values != null)
                             {
-                                if (values[i] > 32767) values[i] = values[i] - 65536;
+                                for (int i = 0; i < values.Length; i++)
+                                {
+                                    if ((i >= 11 && i <= 13) || (i >= 17 && i <= 24) || i == 28 || i == 31)
+                                    {
+                                        if (values[i] > 32767) values[i] = values[i] - 65536;
+                                    }
+                                }
+                                _row.Cells[13].Value = Math.Round(values[27] * values[0] * 0.001, 2);
+                                _row.Cells[14].Value = Math.Round(values[26] * values[0] * 0.001, 2);
+                                _row.Cells[15].Value = Math.Round(values[25] * values[0] * 0.001, 2);
+                                _row.Cells[16].Value = Math.Round(values[29] * values[0] * 0.001, 2);
+                                _row.Cells[17].Value = Math.Round(values[2] * 0.1, 2);
+                                _row.Cells[18].Value = Math.Round(values[3] * 0.1, 2);
+                                _row.Cells[19].Value = Math.Round(values[4] * 0.1, 2);
+                                _row.Cells[20].Value = Math.Round(values[5] * values[0] * 0.001, 2);
+                                _row.Cells[21].Value = Math.Round(values[6] * values[0] * 0.001, 2);
+                                _row.Cells[22].Value = Math.Round(values[7] * values[0] * 0.001, 2);
+                                _row.Cells[23].Value = Math.Round(values[17] * 0.001, 2);
+                                _row.Cells[24].Value = Math.Round(values[18] * 0.001, 2);
+                                _row.Cells[25].Value = Math.Round(values[19] * 0.001, 2);
                             }
                         }
-                        _row.Cells[13].Value = Math.Round(values[27] * values[0] * 0.001, 2);
-                        _row.Cells[14].Value = Math.Round(values[26] * values[0] * 0.001, 2);
-                        _row.Cells[15].Value = Math.Round(values[25] * values[0] * 0.001, 2);
-                        _row.Cells[16].Value = Math.Round(values[29] * values[0] * 0.001, 2);
-                        _row.Cells[17].Value = Math.Round(values[2] * 0.1, 2);
-                        _row.Cells[18].Value = Math.Round(values[3] * 0.1, 2);
-                        _row.Cells[19].Value = Math.Round(values[4] * 0.1, 2);
-                        _row.Cells[20].Value = Math.Round(values[5] * values[0] * 0.001, 2);
-                        _row.Cells[21].Value = Math.Round(values[6] * values[0] * 0.001, 2);
-                        _row.Cells[22].Value = Math.Round(values[7] * values[0] * 0.001, 2);
-                        _row.Cells[23].Value = Math.Round(values[17] * 0.001, 2);
-                        _row.Cells[24].Value = Math.Round(values[18] * 0.001, 2);
-                        _row.Cells[25].Value = Math.Round(values[19] * 0.001, 2);
-                    }
-                }
-                catch (System.Threading.ThreadAbortException e)
-                {
-                    Logger.getInstance().Warning(_rdd0.Id, "Device2V18", "Run", e.Message);
+                        catch (System.Threading.ThreadAbortException e)
+                        {
+                            Logger.getInstance().Warning(_rdd0.Id, "Device2V18", "Run", e.Message);
+                        }
+                        catch (Exception e)
+                        {
+                            Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
+                        }
+                        finally
+                        {
+                            try
+                            {
+                                _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
+                                _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
+                            }
+                            catch (Exception e)
+                            {
+                                Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
+                                _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionUnknown;
+                            }
+                        }
+                    }));
                 }
                 catch (Exception e)
                 {
-                    Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
+                    Logger.getInstance().Warning(_rdd0.Id, "Device2V18", "WaitCallbackRun", e.Message);
                 }
                 finally
                 {
                     _isCompleted = true;
-                    try
-                    {
-                        _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
-                        _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
-                    }
-                    catch (Exception e)
-                    {
-                        Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
-                        _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionUnknown;
-                    }
                 }
             }          
         }     

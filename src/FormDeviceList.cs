@@ -13,6 +13,7 @@ namespace Norvavan.Tracking
         #region Types
 
         private delegate void FillDataGridViewCallback();
+        private delegate void FillDataGridViewArgsCallback(int tabPageIndex, int selectedObjectIndex, bool initList);
         public delegate void FillDataGridView_VDCallback();
         public delegate void UpdateRowListCallback();
 
@@ -46,12 +47,14 @@ namespace Norvavan.Tracking
         #region Callbacks
         public static FillDataGridView_VDCallback _fillDataGridView_VDCallback;
         public static UpdateRowListCallback _updateMainController2_DeviceList;
-        private FillDataGridViewCallback _delegateFillDataGridView;
+        private FillDataGridViewArgsCallback _delegateFillDataGridView;
         private FillDataGridViewCallback _delegateFillDataGridView_VD;
         #endregion
 
         private int _tabPageIndex;
         private int _selectedObjectIndex;
+        // Set by an init fill of the device rows; the next virtual device fill builds its rows
+        // and clears it, later ones only update them.
         private bool _initList;
 
         /// <summary>
@@ -97,7 +100,7 @@ namespace Norvavan.Tracking
             SetText();
 
             // Callback
-            _delegateFillDataGridView = new FillDataGridViewCallback(FillDataGridView);
+            _delegateFillDataGridView = new FillDataGridViewArgsCallback(FillDataGridView);
             _delegateFillDataGridView_VD = new FillDataGridViewCallback(FillDataGridView_VD);
 
         }
@@ -437,23 +440,17 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// The parameters are stored in fields because the worker thread and the marshalled call
-        /// read them later. The thread only hops back to the UI thread through Invoke, so a second
-        /// call before it runs can overwrite these fields.
+        /// The parameters go with the fill to its thread and through Invoke, so a second call (a
+        /// refresh) before it runs cannot change what the first (an init) fills. The tab and
+        /// object are also kept for the virtual device fill.
         /// </summary>
         public void FillDeviceList(int tabPageIndex, int selectedFolder, bool initList)
         {
             _tabPageIndex = tabPageIndex;
             _selectedObjectIndex = selectedFolder;
-            _initList = initList;
 
-            Thread thread = new Thread(new ThreadStart(FillDeviceListThreadSafe));
+            Thread thread = new Thread(delegate() { FillDataGridView(tabPageIndex, selectedFolder, initList); });
             thread.Start();
-        }
-
-        private void FillDeviceListThreadSafe()
-        {
-            FillDataGridView();
         }
 
         /// <summary>
@@ -461,29 +458,30 @@ namespace Norvavan.Tracking
         /// until that run completes. As a result the begin and finish entries are logged on both
         /// threads. Only the UI-thread pass touches the grid.
         /// </summary>
-        private void FillDataGridView()
+        private void FillDataGridView(int tabPageIndex, int selectedObjectIndex, bool initList)
         {
             Logger.getInstance().Debug(-1, NorvavanLanguage.FormDeviceList_FillDataGridView_Begin, "", "");
 
             if (dataGridViewDeviceList.InvokeRequired)
             {
-                Invoke(_delegateFillDataGridView);
+                Invoke(_delegateFillDataGridView, tabPageIndex, selectedObjectIndex, initList);
             }
             else
             {
-                switch (_tabPageIndex)
+                switch (tabPageIndex)
                 {
                     case 0: //folder
                         // Folder 0 means no folder selected, and the grid is then left as it is. A
                         // host tab accepts index 0, which UpdateJointList treats as all hosts.
-                        if (_selectedObjectIndex != 0)
+                        if (selectedObjectIndex != 0)
                         {
                             // initList rebuilds the rows and reports completion to the shared
                             // counter. Otherwise only existing rows are refreshed, and no
                             // completion is counted.
-                            if (_initList)
+                            if (initList)
                             {
-                                _FillDataGridViewByFolder(_selectedObjectIndex);
+                                _FillDataGridViewByFolder(selectedObjectIndex);
+                                _initList = true;
                                 CompletedDeviceListCount++;
                             }
                             else
@@ -491,9 +489,10 @@ namespace Norvavan.Tracking
                         }
                         break;
                     case 1: //host
-                        if (_initList)
+                        if (initList)
                         {
-                            _FillDataGridViewByHost(_selectedObjectIndex);
+                            _FillDataGridViewByHost(selectedObjectIndex);
+                            _initList = true;
                             CompletedDeviceListCount++;
                         }
                         else
@@ -808,6 +807,7 @@ namespace Norvavan.Tracking
                     {
                         if (_initList)
                         {
+                            _initList = false;
                             _FillDataGridViewByFolder_VD();
                             CompletedDeviceListCount2++;
                         }
@@ -820,6 +820,7 @@ namespace Norvavan.Tracking
                 case 1: //host
                     if (_initList)
                     {
+                        _initList = false;
                         CompletedDeviceListCount2++;
                     }
                     break;
@@ -1036,7 +1037,7 @@ namespace Norvavan.Tracking
 
         /// <summary>
         /// Every virtual row is recomputed on each update, since it has no access timestamp to
-        /// compare. Rows whose record was removed would make record null here.
+        /// compare. A row whose record was deleted is left as it is until the list is filled anew.
         /// </summary>
         private void _UpdateDataGridView_VD()
         {
@@ -1047,6 +1048,8 @@ namespace Norvavan.Tracking
                     if (rowInfo.IsDevice)
                     {
                         RecordVirtualDevice record = DatabaseDeviceMaster.getInstance().TableVirtualDevice.GetRecord(rowInfo.Id);
+                        if (record == null)
+                            continue;
                         importexport _importexport_VD = new importexport();
                         _importexport_VD = VDRecursive(record);
 
