@@ -756,6 +756,8 @@ namespace Norvavan.Tracking
 			if (selIndex1 != -1 && selIndex2 != -1)
 			{
 				// restore
+				dataGridViewHosts1.ClearSelection();
+				dataGridViewHosts2.ClearSelection();
 				dataGridViewHosts1.Rows[selIndex1].Selected = true;
 				dataGridViewHosts2.Rows[selIndex2].Selected = true;
 			}

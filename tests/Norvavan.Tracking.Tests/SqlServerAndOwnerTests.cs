@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
 using Norvavan.Tracking;
 using Xunit;
 
@@ -75,6 +77,11 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(server, SettingDatabase.getInstance().Server);
         }
 
+        private static DataGridView Grid(Form form, string name)
+        {
+            return (DataGridView)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         [Fact]
         public void DeviceMovedToAnotherHostIsPolledThereAndNoLongerHere()
         {
@@ -83,8 +90,19 @@ namespace Norvavan.Tracking.Tests
             int other = master.tableHost.AddRecord(new RecordHost("020000000007", "OTHER-PC", ""));
             Assert.True(Utility.IsOwner(id));
 
-            // FormDeviceOwnerSettings: this host on the left, the other on the right, the device moved right.
-            master.tableHostDevice.TransferOwnership(here, other, id);
+            // FormDeviceOwnerSettings: this host on the left, the other on the right, the device moved
+            // right (buttonRShift2_Click past its confirmation) and the grids filled again.
+            using (FormDeviceOwnerSettings form = new FormDeviceOwnerSettings())
+            {
+                form.Show();
+                DataGridView hosts = Grid(form, "dataGridViewHosts2");
+                hosts.CurrentCell = hosts.Rows[1].Cells[1]; // a click on OTHER-PC
+                master.tableHostDevice.TransferOwnership(here, other, id);
+                form.GetType().GetMethod("FillDataGridViewHosts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Assert.Equal(other, (int)Assert.Single(hosts.SelectedRows.Cast<DataGridViewRow>()).Cells[0].Value);
+                Assert.Equal(id, (int)Assert.Single(Grid(form, "dataGridViewDevices2").Rows.Cast<DataGridViewRow>()).Cells[0].Value);
+                Assert.Empty(Grid(form, "dataGridViewDevices1").Rows);
+            }
             Assert.False(Utility.IsOwner(id));
             Assert.Empty(master.tableDevicesDetails2.GetRecords(DateTime.Now, here));
             Assert.Equal(id, Assert.Single(master.tableDevicesDetails2.GetRecords(DateTime.Now, other)).DeviceId);
