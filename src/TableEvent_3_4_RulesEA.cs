@@ -132,8 +132,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// The query has no filter on Active; a row is kept only when it has exactly 12 columns, so
-        /// inactive rules are returned as well.
+        /// Rules with Active = 1; a row is kept only when it has exactly 12 columns.
         /// </summary>
         public List<RecordEvent_3_4_RuleEA> GetAllActiveRecords()
         {
@@ -142,7 +141,7 @@ namespace Norvavan.Tracking
                 List<RecordEvent_3_4_RuleEA> list = new List<RecordEvent_3_4_RuleEA>();
                 DataTable dt = null;
                 try
-                { dt = dal.ExecuteReader("SELECT * FROM Event_3_4_Rules ORDER BY Time ASC"); }
+                { dt = dal.ExecuteReader("SELECT * FROM Event_3_4_Rules WHERE Active = 1 ORDER BY Time ASC"); }
                 catch (System.Threading.ThreadAbortException abex)
                 { throw abex; }
                 catch (System.Exception ex)
@@ -158,7 +157,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Returns every Id regardless of Active, in Time order.
+        /// Returns the Ids of the rules with Active = 1, in Time order.
         /// </summary>
         public List<int> GetAllActiveRecordIds()
         {
@@ -167,7 +166,7 @@ namespace Norvavan.Tracking
                 List<int> list = new List<int> ();
                 DataTable dt = null;
                 try
-                { dt = dal.ExecuteReader("SELECT Id FROM Event_3_4_Rules ORDER BY Time ASC"); }
+                { dt = dal.ExecuteReader("SELECT Id FROM Event_3_4_Rules WHERE Active = 1 ORDER BY Time ASC"); }
                 catch (System.Threading.ThreadAbortException abex)
                 { throw abex; }
                 catch (System.Exception ex)

@@ -114,10 +114,9 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Moves one pending event from TR_events into kb_EVENTS with Complete set to 0. The insert
-        /// runs before the delete, so the row is copied before it is removed. A thread abort is
-        /// rethrown so it is not swallowed. Other errors are only logged, and the method then
-        /// returns false.
+        /// Starts a pending event (meter ids -1, Complete 0) in kb_EVENTS for the rule with this id,
+        /// unless the rule already has one that is not complete. A thread abort is rethrown so it
+        /// is not swallowed. Other errors are only logged, and the method then returns false.
         /// </summary>
         public bool _AddRecord(int number)
         {
@@ -126,9 +125,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    // TR_events stores the meter columns as Meter1Id..Meter3Id; they map in order
-                    // onto M1Id..M3Id.
-                    result = dal._ExecuteNonQuery("INSERT INTO kb_EVENTS ( RuleId, M1Id, M2Id, M3Id, Complete) select RuleId, Meter1Id, Meter2Id, Meter3Id, 0 from TR_events where EventId=" + number + ";delete from TR_events where EventId=" + number + ";");
+                    result = dal._ExecuteNonQuery("INSERT INTO kb_EVENTS ( RuleId, M1Id, M2Id, M3Id, Complete) select RecordId, -1, -1, -1, 0 from Event_1_2_Rules where RecordId=" + number + " and not exists (select * from kb_EVENTS where RuleId=" + number + " and Complete=0);");
                 }
                 catch (System.Threading.ThreadAbortException ex) { throw ex; }
                 catch (Exception exp)
@@ -140,7 +137,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Does the same move as _AddRecord, but only when Globals.Test_For_VSPP is set. Otherwise
+        /// Starts the same pending event as _AddRecord, but only when Globals.Test_For_VSPP is set. Otherwise
         /// nothing happens, and no result is returned either way.
         /// </summary>
         public void AddRecord(int number)
@@ -151,7 +148,7 @@ namespace Norvavan.Tracking
                 {
                     try
                     {
-                        dal.ExecuteNonQuery("INSERT INTO kb_EVENTS ( RuleId, M1Id, M2Id, M3Id, Complete) select RuleId, Meter1Id, Meter2Id, Meter3Id, 0 from TR_events where EventId=" + number + ";delete from TR_events where EventId=" + number + ";");
+                        dal.ExecuteNonQuery("INSERT INTO kb_EVENTS ( RuleId, M1Id, M2Id, M3Id, Complete) select RecordId, -1, -1, -1, 0 from Event_1_2_Rules where RecordId=" + number + " and not exists (select * from kb_EVENTS where RuleId=" + number + " and Complete=0);");
                     }
                     catch (System.Threading.ThreadAbortException ex) { throw ex; }
                     catch (Exception exp)
@@ -359,7 +356,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Returns records with Complete = 0, the state that moved events start in.
+        /// Returns records with Complete = 0, the state that pending events start in.
         /// </summary>
         public System.Collections.Generic.List<RecordEvent_1_2_EA> GetInCompleteRecords()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Data.SqlClient;
 using System.Threading;
 
 namespace Norvavan.Tracking
@@ -116,17 +117,20 @@ namespace Norvavan.Tracking
             }
 		}
 
-		// 测试时删除第二条 第一条不用删除 第二条是当前状态
+		/// <summary>
+		/// Starts a pending event (no ids, complete 0) for the rule, unless the rule already has
+		/// one that is not complete.
+		/// </summary>
 		public void AddRecord(int ruleId)
 		{
             lock(this)
             {
                 try
                 {                    
-                    dal.ExecuteNonQuery("INSERT INTO [Events_3_4_EA] VALUES('"
-                    + ruleId + "',null,null,null,null,null,getdate()) "
-                    + "INSERT INTO [Events_3_4_EA] VALUES('"
-                    + ruleId + "',null,null,null,null,null,dateadd(second,-1,getdate()))"
+                    dal.ExecuteNonQuery("INSERT INTO [Events_3_4_EA] SELECT '"
+                    + ruleId + "',null,null,null,null,0,getdate() "
+                    + "WHERE NOT EXISTS (SELECT * FROM [Events_3_4_EA] WHERE ruleId="
+                    + ruleId + " AND complete=0)"
                     );
                 }
                 catch (ThreadAbortException e)
@@ -292,7 +296,7 @@ namespace Norvavan.Tracking
                     // The custom format truncates to whole seconds, so 09:05:07.5 becomes
                     // 09:05:07. HH gives a 24-hour clock. The ':' in the format is replaced by the
                     // current culture's time separator.
-                    result = dal.ExecuteReader("select m2Id,m3Id,m4Id,complete,timeStamp from Events_3_4_EA where timeStamp <'" + start.ToString("yyyy-MM-dd HH:mm:ss") + "' and timeStamp <'" + end.ToString("yyyy-MM-dd HH:mm:ss") + "' and complete=1 and ruleId=" + ruleId + " order by recordId desc");
+                    result = dal.ExecuteReader("select recordId,ruleId,m1Id,m2Id,m3Id,m4Id,complete from Events_3_4_EA where timeStamp >='" + start.ToString("yyyy-MM-dd HH:mm:ss") + "' and timeStamp <'" + end.ToString("yyyy-MM-dd HH:mm:ss") + "' and complete=1 and ruleId=" + ruleId + " order by recordId desc");
                 }
                 catch (ThreadAbortException e)
                 {
@@ -357,8 +361,26 @@ namespace Norvavan.Tracking
                 return ret;
             }
 		}
+		/// <summary>
+		/// Overwrites the ids and complete of the row with the record's id and stamps it with the
+		/// time of the change; an unknown id changes nothing.
+		/// </summary>
 		public void UpdateRecord(RecordEvent_3_4_EA r)
 		{
+            lock (this)
+            {
+                try
+                {
+                    dal.ExecuteNonQuery("update [Events_3_4_EA] set m1Id=@m1Id, m2Id=@m2Id, m3Id=@m3Id, m4Id=@m4Id, complete=@complete, timeStamp=getdate() where recordId=@recordId",
+                        new SqlParameter("@m1Id", r.M1Id.ToString()), new SqlParameter("@m2Id", r.M2Id.ToString()),
+                        new SqlParameter("@m3Id", r.M3Id.ToString()), new SqlParameter("@m4Id", r.M4Id.ToString()),
+                        new SqlParameter("@complete", (int)r.Complete), new SqlParameter("@recordId", r.RecordId));
+                }
+                catch (Exception e)
+                {
+                    throw e;
+                }
+            }
 		}
 
 		/// <summary>

@@ -58,9 +58,9 @@ namespace Norvavan.Tracking
                     "create table tbPhaseAlarms " +
                     "( " +
 		            "RecordId int identity (1,1) not null, " +
-		            "MRecordId int, " +
                     "PhaseOrder int, " +
                     "AlarmType int, " +
+		            "MRecordId int, " +
 		            "Active int, " +
                     ")"
                     );
@@ -170,11 +170,12 @@ namespace Norvavan.Tracking
                 DataTable dt = null;
                 try
                 {
-                    // The bounds are formatted with milliseconds and between includes both ends,
-                    // so a row exactly at dtEnd is returned.
+                    // tbPhaseAlarms has no time of its own, so the range goes through the linked
+                    // measurements row. The bounds are formatted with milliseconds and between
+                    // includes both ends, so a row exactly at dtEnd is returned.
                     dt =
                         dal.ExecuteReader(
-                        "select * from tbPhaseAlarms where Time between '" +
+                        "select tbPhaseAlarms.* from tbPhaseAlarms inner join measurements on tbPhaseAlarms.MRecordId = measurements.recordid where measurements.time between '" +
                         dtBegin.ToString("yyyy-MM-dd HH:mm:ss.fff") +
                         "' and '" +
                         dtEnd.ToString("yyyy-MM-dd HH:mm:ss.fff") +
@@ -336,16 +337,16 @@ namespace Norvavan.Tracking
         }
 
         /// ---------------------------------------------------------------------------------|-----
-        /// Busca um registro específico
+        /// Busca o alarme ativo de uma fase
         /// 
-        public RecordPhaseAlarmsEA FindRecord(int recordId)
+        public RecordPhaseAlarmsEA FindRecord(int phaseOrder)
         {
             DataTable dt = null;
             try
             {
                 dt =
                     dal.ExecuteReader(
-                        "select * from tbPhaseAlarms where RecordId = " + recordId + ""
+                        "select * from tbPhaseAlarms where PhaseOrder = " + phaseOrder + " and Active <> 0"
                         );
             }
             catch (System.Threading.ThreadAbortException tae)

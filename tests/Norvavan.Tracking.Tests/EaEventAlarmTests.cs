@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Norvavan.Tracking;
+using Xunit;
+
+namespace Norvavan.Tracking.Tests
+{
+    /// <summary>
+    /// EA events and phase alarms as DeviceEA finds them while polling a device stand-in whose
+    /// phase 1 voltage crosses the limits and comes back.
+    /// </summary>
+    public class EaEventAlarmTests : DeviceTestBase
+    {
+        private DeviceStandIn device;
+        private int id;
+        private DatabaseDeviceEA db;
+
+        public EaEventAlarmTests()
+        {
+            // Completed events would otherwise show a message box for 10 s.
+            SettingAppearance.getInstance().EventNotification = false;
+            device = Start("EA");
+            id = Add("EA", device.Port).Info.rdd0.Id;
+            db = (DatabaseDeviceEA)Builder.CreateDatabaseDeviceObject(id, DateTime.Now.Year);
+        }
+
+        /// <summary>
+        /// One poll per phase 1 voltage (in 0.1 V), a second apart; returns the measurement ids.
+        /// </summary>
+        private int[] PollAt(params int[] voltages)
+        {
+            List<int> ids = new List<int>();
+            foreach (int voltage in voltages)
+            {
+                device.Set("0x1003 " + voltage);
+                Thread.Sleep(1000); // one measurement per second
+                ids.Add(((DeviceEA)Poll(id)).Data.Measurements.RecordId);
+            }
+            return ids.ToArray();
+        }
+
+        [Fact]
+        public void TypeOneEventStartsBelowTheRuleAndCompletesWhenTheVoltageReturns()
+        {
+            // As FormEventCreateEA saves a type I rule: L1 voltage below 220 V, time 0, hysteresis 0.
+            RecordEvent_1_2_RuleEA rule = new RecordEvent_1_2_RuleEA(DateTime.Now, 0, 0, 0, 220, 220, 0, 0, 1);
+            db.tableEvent_1_2_Rules.AddRecord(rule);
+            DateTime start = DateTime.Now;
+
+            int[] m = PollAt(2300, 2100, 2300, 2300);
+
+            RecordEvent_1_2_EA e = Assert.Single(db.tableEvents_1_2_.GetCompleteRecords(rule.RecordId, start, DateTime.Now.AddMinutes(1)));
+            Assert.Equal(new[] { m[1], m[2], m[2] }, new[] { e.M1Id, e.M2Id, e.M3Id });
+            // The next event of the rule waits alone.
+            Assert.Equal(-1, Assert.Single(db.tableEvents_1_2_.GetInCompleteRecords()).M1Id);
+        }
+
+        [Fact]
+        public void TypeFourEventOfAnActiveRuleCompletesOncePerCrossing()
+        {
+            // As FormEventCreateEA saves a type IV rule: L1 voltage above 240 V, back under 240 V,
+            // time 0 sec, hysteresis 0; a second one switched off as FormEventDefineEA does.
+            RecordEvent_3_4_RuleEA rule = new RecordEvent_3_4_RuleEA(DateTime.Now, 0, 3, 0, 240, 240, 0, 240, 1, 0, 1);
+            RecordEvent_3_4_RuleEA off = new RecordEvent_3_4_RuleEA(DateTime.Now, 0, 3, 0, 240, 240, 0, 240, 1, 0, 1);
+            db.tableEvent_3_4_Rules.AddRecord(rule);
+            db.tableEvent_3_4_Rules.AddRecord(off);
+            db.tableEvent_3_4_Rules.UpdateRecord(off.RecordId, 0);
+            DateTime start = DateTime.Now;
+
+            int[] m = PollAt(2300, 2500, 2300, 2500);
+
+            RecordEvent_3_4_EA e = Assert.Single(db.tableEvents_3_4_.GetCompleteRecords(rule.RecordId, start, DateTime.Now.AddMinutes(1)));
+            Assert.Equal(new[] { m[1], m[2], m[2], m[3] }, new[] { e.M1Id, e.M2Id, e.M3Id, e.M4Id });
+            // The next event of the rule has started on the last crossing; the rule switched off has none.
+            Assert.Equal(m[3], Assert.Single(db.tableEvents_3_4_.GetInCompleteRecords()).M1Id);
+            Assert.DoesNotContain(db.tableEvents_3_4_.GetAllRecords(), r => r.RuleId == off.RecordId);
+        }
+
+        [Fact]
+        public void PhaseAlarmIsStoredPerOccurrenceAndShownInTheAlarmViewerAndItsReport()
+        {
+            // As FormAlarmDefinitionEA saves it: phase under-voltage (bit 1) below 220 V.
+            db.tableAlarmDefinition.AddRecord(new RecordAlarmDefinitionEA(DateTime.Now, 2, 0, 0, 220, 0, 0, 0, 0, 0, 0, 0));
+            DateTime start = DateTime.Now;
+
+            int[] m = PollAt(2100, 2300, 2100);
+
+            RecordPhaseAlarmsEA alarm = (RecordPhaseAlarmsEA)Assert.Single(db.tablePhaseAlarms.GetActiveRecords());
+            Assert.Equal(new[] { 1, 2, m[2] }, new[] { alarm.PhaseOrder, alarm.AlarmType, alarm.MRecordId });
+
+            using (FormAlarmViewerEA viewer = new FormAlarmViewerEA(id))
+            {
+                typeof(FormAlarmViewerEA).GetMethod("timerScreenRefresh_Tick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(viewer, new object[] { null, EventArgs.Empty });
+                // The report for the range, as linkLabelCreateReport1_Click asks for it.
+                OperationsFormStatisticsEAAlarmDataGridViews report = (OperationsFormStatisticsEAAlarmDataGridViews)typeof(FormAlarmViewerEA)
+                    .GetField("_operationAlarmDGV", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer);
+                report.FillAlarms(start, DateTime.Now);
+                viewer.radioButtonPhaseAlarms.Checked = true;
+
+                DataGridViewRow[] rows = viewer.dataGridViewAlarms.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToArray();
+                Assert.Equal(new[] { db.tableMeasuremnets.GetTime(m[0]), db.tableMeasuremnets.GetTime(m[2]) },
+                    rows.Select(r => (DateTime)r.Cells[0].Value).OrderBy(t => t));
+                Assert.All(rows, r => Assert.Equal("1 " + report.GetPhaseAlarm(1), r.Cells[1].Value + " " + r.Cells[2].Value));
+            }
+        }
+    }
+}
