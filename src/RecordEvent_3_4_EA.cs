@@ -69,7 +69,8 @@ namespace Norvavan.Tracking
         /// </summary>
         /// <summary>
         /// Columns in Events_3_4_EA order: recordId, ruleId, m1Id to m4Id, complete, timeStamp. The
-        /// rows AddRecord(ruleId) writes hold NULL ids, read as -1 like a new record, and complete 0.
+        /// rows AddRecord(ruleId) writes hold NULL ids, read as -1 like a new record, and
+        /// complete 0.
         /// </summary>
         public RecordEvent_3_4_EA(System.Data.DataRow row)
         {

@@ -114,9 +114,9 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Starts a pending event (meter ids -1, Complete 0) in kb_EVENTS for the rule with this id,
-        /// unless the rule already has one that is not complete. A thread abort is rethrown so it
-        /// is not swallowed. Other errors are only logged, and the method then returns false.
+        /// Starts a pending event (meter ids -1, Complete 0) in kb_EVENTS for the rule with this
+        /// id, unless the rule already has one that is not complete. A thread abort is rethrown so
+        /// it is not swallowed. Other errors are only logged, and the method then returns false.
         /// </summary>
         public bool _AddRecord(int number)
         {
@@ -137,8 +137,8 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Starts the same pending event as _AddRecord, but only when Globals.Test_For_VSPP is set. Otherwise
-        /// nothing happens, and no result is returned either way.
+        /// Starts the same pending event as _AddRecord, but only when Globals.Test_For_VSPP is
+        /// set. Otherwise nothing happens, and no result is returned either way.
         /// </summary>
         public void AddRecord(int number)
         {
