@@ -255,8 +255,8 @@ namespace Norvavan.Tracking
 			// In studio mode the button does nothing and shows no message.
 			if ( UtilityStudio.g_bStudioMode == false )
 			{
-				// A node named "0" is never deleted here, and neither is a missing selection.
-				if ( treeViewFolders.SelectedNode == null || treeViewFolders.SelectedNode.Name == "0" )
+				// The root folder (no parent node) is never deleted here, nor is a missing selection.
+				if ( treeViewFolders.SelectedNode == null || treeViewFolders.SelectedNode.Parent == null )
 				{
 					MessageBox.Show( Language.getInstance().GetString("You must select the folder which you going to delete"), Language.getInstance().GetString("Database"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
 					return;

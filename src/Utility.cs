@@ -277,11 +277,11 @@ namespace Norvavan.Tracking
 
             if (type == 0)
             {
-                if (folderId != 0) count = DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecordCount(folderId);
+                if (folderId != 0) count = DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetRecords(folderId).Count;
             }
             else if (type == 1)
             {
-                if (folderId != 0) count = DatabaseDeviceMaster.getInstance().tableHostDevice.GetRecordCount(folderId);
+                if (folderId != 0) count = DatabaseDeviceMaster.getInstance().tableHostDevice.GetRecords(folderId).Count;
                 else count = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecordCount();
             }
 
