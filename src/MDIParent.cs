@@ -578,11 +578,17 @@ namespace Norvavan.Tracking
         {
             // Restoring from the tray refreshes at once, since the timer skips while minimized.
             bool restored = FormWindowsState == FormWindowState.Minimized && WindowState != FormWindowState.Minimized;
+            // Only the change into Minimized hides to the tray: under Mono, Show() from the tray
+            // raises Resize while the window is still Minimized.
+            bool minimized = FormWindowsState != FormWindowState.Minimized && WindowState == FormWindowState.Minimized;
             FormWindowsState = WindowState;
             if (WindowState == FormWindowState.Minimized)
             {
-                Hide();
-                ShowBalloonTip();
+                if (minimized)
+                {
+                    Hide();
+                    ShowBalloonTip();
+                }
                 return;
             }
             ArrangeChildren();
