@@ -509,7 +509,7 @@ namespace Norvavan.Tracking
                     if (totalReactive < 15.0)
                     {
                         if (MessageBox.Show(lblload[FormCapacitorDetect.lng, 0], lblload[FormCapacitorDetect.lng, 1], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.OK)
-                            base.Dispose();
+                            this.Close();
                         FormCapacitorDetect.IsCapProcessCancel = true;
                     }
                 }
@@ -556,7 +556,7 @@ namespace Norvavan.Tracking
                         if (total < 15)
                         {
                             if (MessageBox.Show(lblload[FormCapacitorDetect.lng, 0], lblload[FormCapacitorDetect.lng, 1], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.OK)
-                                base.Dispose();
+                                this.Close();
                             FormCapacitorDetect.IsCapProcessCancel = true;
                         }
                         if (!FormCapacitorDetect.IsCapProcessCancel)
@@ -603,10 +603,10 @@ namespace Norvavan.Tracking
                 MessageBox.Show(lblmsg3[FormCapacitorDetect.lng, 0], lblmsg3[FormCapacitorDetect.lng, 1], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 FormMonitoringV12.insertCommand(this.mbpowerselection.Fc6(12293, 0));
                 FormMonitoringV12.kondansator_ogrenmedemi = false;
-                base.Dispose();
+                this.Close();
                 return;
             }
-            base.Dispose();
+            this.Close();
         }
 
         private void radioButton1_CheckedChanged(object d, EventArgs e)

@@ -639,16 +639,16 @@ namespace Norvavan.Tracking
                 // The record is added to the caller's own list, so the change is visible to the
                 // notification form after this dialog is gone.
                 formEmailsAdd.DeviceList.Add(new RecordEmailDevice(0, deviceId));
-                // Disposing closes the dialog only after a successful add; a refused duplicate
+                // Closing ends the dialog only after a successful add; a refused duplicate
                 // returns before this line.
-                this.Dispose();
+                this.Close();
             }
         }
 
         //Button Cancel clic
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         //Key Press, escape to exit
@@ -657,7 +657,7 @@ namespace Norvavan.Tracking
             // Character 27 is Escape.
             if (e.KeyChar == (char)27)
             {
-                this.Dispose();
+                this.Close();
             }
         }
 
