@@ -10,6 +10,8 @@ namespace Norvavan.Tracking.Gui
 
         System.Threading.Timer _timeoutTimer;
 
+        System.Windows.Forms.Timer _formsTimer;
+
         string _caption;
 
         [DllImport("user32.dll", SetLastError = true)]
@@ -25,13 +27,23 @@ namespace Norvavan.Tracking.Gui
             this._caption = _caption;
             
             // Fires once after timeout milliseconds, on a thread-pool thread, because the period
-            // is Infinite.
-            _timeoutTimer = new System.Threading.Timer(OnTimerElapsed, null, timeout, System.Threading.Timeout.Infinite);
+            // is Infinite. user32 is Windows only: elsewhere (Mono) a timer of this thread, which
+            // runs the box, closes it.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                _timeoutTimer = new System.Threading.Timer(OnTimerElapsed, null, timeout, System.Threading.Timeout.Infinite);
+            else
+            {
+                _formsTimer = new System.Windows.Forms.Timer();
+                _formsTimer.Interval = timeout;
+                _formsTimer.Tick += OnFormsTimerTick;
+                _formsTimer.Start();
+            }
 
             // Blocks until the box closes, so Show returns only after the user or the timer has
             // closed it.
             System.Windows.Forms.MessageBox.Show(_text, _caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning,
             System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
+            if (_formsTimer != null) _formsTimer.Dispose();
         }
 
         public static void Show(string _text, string _caption, int timeout)
@@ -46,6 +58,19 @@ namespace Norvavan.Tracking.Gui
             IntPtr mbWnd = FindWindow(null, _caption);
             if (mbWnd != IntPtr.Zero) SendMessage(mbWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
             _timeoutTimer.Dispose();
+        }
+
+        void OnFormsTimerTick(object sender, EventArgs e)
+        {
+            _formsTimer.Dispose();
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+            {
+                if (form.Text == _caption)
+                {
+                    form.Close();
+                    break;
+                }
+            }
         }
     }
 }
