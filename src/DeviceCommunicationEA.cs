@@ -168,13 +168,14 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// The get/set status: 4 once a get is done, 6 once a set succeeded; -1 when the read fails.
+        /// The get/set status: 4 once a get is done, 6 once a set succeeded; 0xFF (above 3, not 6,
+        /// as FormMonitoringMultiser02 gives) when the read fails.
         /// </summary>
         public int _poReadGetSetCOnfig()
         {
             int[] data = Read(PulseOutGetSetConfig, 1);
             if (data == null)
-                return -1;
+                return 0xFF;
             return data[0];
         }
 

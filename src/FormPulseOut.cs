@@ -274,8 +274,10 @@ namespace Norvavan.Tracking
                 // the values read back belong to that pair.
                 deviceCommunication._poWritePulseOutInputs(_pulseOut.GetInputValues());
                 deviceCommunication._poWriteGetSetCOnfig(1);
-                _pulseOut.SetPulseOutValues(deviceCommunication._poReadPulseOutValues());
-                if (_pulseOut.Validate())
+                int[] values = deviceCommunication._poReadPulseOutValues();
+                if (values != null)
+                    _pulseOut.SetPulseOutValues(values);
+                if (values != null && _pulseOut.Validate())
                 {
                     FillComboBoxes();
                 }

@@ -45,6 +45,7 @@ DEFAULTS = {
 
 ALARM_SEL, ALARM_CTL, ALARM_REC = 0x8001, 0x8004, 0x8005   # Multiser02 alarm settings (EA)
 RELAY_SEL, RELAY_CTL, RELAY_REC = 0x8010, 0x8011, 0x8012   # Multiser02 relay settings (EA)
+PULSE_SEL, PULSE_CTL, PULSE_REC = 0x8020, 0x8022, 0x8023   # pulse outputs (DeviceCommunicationEA)
 
 
 def crc16(data):
@@ -73,7 +74,7 @@ class Device:
         self.regs = [0] * 65536
         self.regfile, self.stamp, self.verbose = regfile, None, verbose
         self.is_ea = dtype == 'EA'
-        self.alarm_slots, self.relay_slots = {}, {}
+        self.alarm_slots, self.relay_slots, self.pulse_slots = {}, {}, {}
         hi, lo = TYPES[dtype]
         self.put(0, [0x0365, 0x1D0C, hi, lo, 0, version, (ident >> 16) & 0xFFFF, ident & 0xFFFF])
         for addr, words in DEFAULTS[dtype].items():
@@ -119,8 +120,8 @@ class Device:
             sys.stderr.flush()
 
     def handshake(self, addr, count):
-        """Multiser02 get/set controls: write 1 = copy the selected slot out, status 4;
-        write 3 = store the staged values into the slot, status 6."""
+        """Multiser02 and pulse-output get/set controls: write 1 = copy the selected slot out,
+        status 4; write 3 = store the staged values into the slot, status 6."""
         if not self.is_ea:
             return
         if addr <= ALARM_CTL < addr + count:
@@ -141,6 +142,15 @@ class Device:
             elif cmd == 3:
                 self.relay_slots[key] = self.get(RELAY_REC + 1, 2)
                 self.regs[RELAY_CTL] = 6
+        if addr <= PULSE_CTL < addr + count:
+            key = tuple(self.get(PULSE_SEL, 2))
+            cmd = self.regs[PULSE_CTL]
+            if cmd == 1:
+                self.put(PULSE_REC, list(key) + self.pulse_slots.get(key, [0] * 4))
+                self.regs[PULSE_CTL] = 4
+            elif cmd == 3:
+                self.pulse_slots[key] = self.get(PULSE_REC + 2, 4)
+                self.regs[PULSE_CTL] = 6
 
     def answer(self, frame):
         """frame: full request with a good CRC. Returns the reply bytes."""
