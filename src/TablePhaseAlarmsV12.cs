@@ -311,9 +311,10 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Same single-match rule as GetRecord: anything but exactly one row gives null.
+        /// The active alarm of the phase, with the same single-match rule as GetRecord: anything
+        /// but exactly one row gives null.
         /// </summary>
-        public RecordPhaseAlarmsV12 FindRecord(int recordId)
+        public RecordPhaseAlarmsV12 FindRecord(int phaseOrder)
         {
             DataTable dataTable = null;
 
@@ -325,7 +326,7 @@ namespace Norvavan.Tracking
                                                        " mrecordid," +
                                                        " active " +
                                               "FROM phasealarms " +
-                                              "WHERE recordid = "+recordId+"");
+                                              "WHERE phaseorder = "+phaseOrder+" AND active = 1");
             }
             catch (Exception exc)
             {

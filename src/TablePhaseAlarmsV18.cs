@@ -246,11 +246,12 @@ namespace Norvavan.Tracking
             return records;
         }
 
-        public RecordPhaseAlarmsV18 FindRecord(int mrecordId)
+        public RecordPhaseAlarmsV18 FindRecord(int phaseOrder)
         {
             System.Data.DataTable dt = null;
-            // TOP 1 means only the first match is returned when several rows share it.
-            try { dt = dal.ExecuteReader("SELECT TOP 1 * FROM PAV18 WHERE MRecordId=" + mrecordId + ";"); }
+            // The active alarm of the phase; TOP 1 means only the first match is returned when
+            // several rows share it.
+            try { dt = dal.ExecuteReader("SELECT TOP 1 * FROM PAV18 WHERE PhaseOrder=" + phaseOrder + " AND Active=1;"); }
             catch (Exception e) { throw e; }
             if (dt == null) { return null; }
             if (dt.Rows.Count != 1) { return null; }

@@ -139,6 +139,11 @@ namespace Norvavan.Tracking.Tests
             alarm = Assert.Single(finder.FindAlarms(Assert.Single(polled.DbDevice.tablePhaseAlarms.GetActiveRecords())));
             Assert.IsType(phaseAlarm, alarm);
             Assert.NotEmpty(alarm.ToHtml());
+
+            // The same alarm at the next poll goes on in its stored record.
+            Thread.Sleep(1000);
+            polled = Poll(id);
+            Assert.Single(polled.DbDevice.tablePhaseAlarms.GetRecords(DateTime.Today, DateTime.Today.AddDays(1)));
         }
 
         [Theory]
