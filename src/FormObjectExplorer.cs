@@ -272,7 +272,9 @@ namespace Norvavan.Tracking {
         /// </summary>
         private void FormObjectExplorer_FormClosing(Object sender, FormClosingEventArgs e) {
             // Closing is cancelled and the window hidden, so the same instance and its tree state
-            // survive to be shown again.
+            // survive to be shown again. The parent's close (MdiFormClosing) is left to the parent.
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             e.Cancel = true;
             Hide();
             MDIParent.ShowObjectExplorer = false;

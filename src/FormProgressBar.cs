@@ -75,6 +75,9 @@ namespace Norvavan.Tracking
       {
         //Ferme l'IHM
         Close();
+        // Mono ignores Close() while a modal dialog (the caller) is the active form; Dispose()
+        // destroys the window on the thread that made it (after Close() it does nothing more).
+        Dispose();
       }
     }
 

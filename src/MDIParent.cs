@@ -617,6 +617,8 @@ namespace Norvavan.Tracking
         {
             Show();
             WindowState = FormWindowState.Normal;
+            // A Resize while hidden in the tray laid the lists out over the (then invisible) explorer.
+            ArrangeChildren();
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
