@@ -826,7 +826,7 @@ namespace Norvavan.Tracking
                 if (reRecord != null)
                 {
                     // The loop ends in one of two ways. Either no later record is found, or a
-                    // step lands on a day number greater than the selected day. In the
+                    // step lands on a date later than the selected day. In the
                     // second case the step that crossed midnight is still reported once, with a
                     // full date-and-time key.
                     while (true)
@@ -869,13 +869,9 @@ namespace Norvavan.Tracking
                             }
                             else
                             {
-                                this.FillConsumedEnergyDataForDay(reRecord, reRecord2, rmRecord, rmRecord2, day);
+                                this.FillConsumedEnergyDataForDay(reRecord, reRecord2, rmRecord, rmRecord2, this._energyData.selectedDay);
                                 this.FillCounterEnergyDataForDay(reRecord, rmRecord);
-                                // Only the day number is compared. A step into the first day of
-                                // the next month has Day = 1, which is not greater than day, so
-                                // the loop keeps going. The same holds whenever the selected day
-                                // is later than the next record's day number.
-                                if (reRecord2.Time.Day > day)
+                                if (reRecord2.Time.Date > this._energyData.selectedDay)
                                 {
                                     break;
                                 }
@@ -896,7 +892,7 @@ namespace Norvavan.Tracking
         /// counter × V_last × I_last) − (previous counter × V_prev × I_prev). The difference of raw
         /// counters is not used.
         /// </summary>
-        private void FillConsumedEnergyDataForDay(RecordEnergiesEA reRecordPrevios, RecordEnergiesEA reRecordLast, RecordMeasurementsEA rmRecordPrevios, RecordMeasurementsEA rmRecordLast, int projectedDay)
+        private void FillConsumedEnergyDataForDay(RecordEnergiesEA reRecordPrevios, RecordEnergiesEA reRecordLast, RecordMeasurementsEA rmRecordPrevios, RecordMeasurementsEA rmRecordLast, DateTime projectedDay)
         {
             double VoltagePrevios = rmRecordPrevios.Values32[0] * 0.1;
             double CurrentPrevios = rmRecordPrevios.Values32[1];
@@ -917,7 +913,7 @@ namespace Norvavan.Tracking
             // An interval that crosses midnight gets a key with full dates on both ends. Within
             // the day the key carries the date once plus both times. The trailing newline keeps
             // these keys distinct from the cross-midnight form.
-            if (reRecordLast.Time.Day > projectedDay)
+            if (reRecordLast.Time.Date > projectedDay)
             {
                 key = reRecordPrevios.Time.ToString("dd.MM.yyyy HH:mm:ss") + " - " + reRecordLast.Time.ToString("dd.MM.yyyy HH:mm:ss");
             }

@@ -227,9 +227,9 @@ namespace Norvavan.Tracking
 					}
 					else
 					{
-						FillConsumedEnergyDataForDay(read1, read2, measurementSm, measurementDm, day);
+						FillConsumedEnergyDataForDay(read1, read2, measurementSm, measurementDm, _energyData.selectedDay);
 						FillCounterEnergyDataForDay(read1, measurementSm);
-						if (read2.Time.Day > day)
+						if (read2.Time.Date > _energyData.selectedDay)
 							break;
 						read1 = read2;
 					}
@@ -243,7 +243,7 @@ namespace Norvavan.Tracking
 		/// reading before the difference is taken, so a change of ratio inside the day does not
 		/// distort the result.
 		/// </summary>
-		private void FillConsumedEnergyDataForDay(RecordEnergiesEA energiesPrev, RecordEnergiesEA energiesCurrent, RecordMeasurementsEA measurementsPrev, RecordMeasurementsEA measurementsCurrent, int day)
+		private void FillConsumedEnergyDataForDay(RecordEnergiesEA energiesPrev, RecordEnergiesEA energiesCurrent, RecordMeasurementsEA measurementsPrev, RecordMeasurementsEA measurementsCurrent, DateTime day)
 		{
 			// The stored voltage ratio is in tenths: a stored 1000 gives 100.0. The current ratio
 			// is used as stored.
@@ -270,7 +270,7 @@ namespace Norvavan.Tracking
 			string key = "";
 			// The slot that reaches into the next day is labelled with full times, such as "23:45
 			// - 00:00". Other slots are labelled like "14 H, 15 - 30:00".
-			if (energiesCurrent.Time.Day > day)
+			if (energiesCurrent.Time.Date > day)
 				key = energiesPrev.Time.ToString("HH:mm") + " - " + energiesCurrent.Time.ToString("HH:mm");
 			else
 				key = energiesPrev.Time.ToString("HH") + " H, " + energiesPrev.Time.ToString("mm") + " - " + energiesCurrent.Time.ToString("mm") + ":00";

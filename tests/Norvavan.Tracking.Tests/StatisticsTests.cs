@@ -14,7 +14,8 @@ namespace Norvavan.Tracking.Tests
     /// </summary>
     public class StatisticsTests : DeviceTestBase
     {
-        private static readonly DateTime Day = new DateTime(DateTime.Now.Year, 3, 10);
+        // The last day of its month: the day reports must end with the slot into the next month.
+        private static readonly DateTime Day = new DateTime(DateTime.Now.Year, 3, 31);
         // Readings of the stored day (hours) and their active energy counters in kWh.
         private static readonly double[] Hours = { 6, 6.5, 12, 16 };
         private static readonly double[] Kwh = { 0, 2, 20, 22 };
@@ -28,34 +29,48 @@ namespace Norvavan.Tracking.Tests
             int id = Add(type, Start(type).Port).Info.rdd0.Id;
             IDevice device = type == "V18" ? new DeviceV18(id) : type == "V12" ? (IDevice)new DeviceV12(id) : new DeviceEA(id);
             for (int i = 0; i < Hours.Length; i++)
-            {
-                DateTime time = Day.AddHours(Hours[i]);
-                // V18 counts Wh; V12 and EA count watt-seconds.
-                long counter = (long)(Kwh[i] * (type == "V18" ? 1000 : 3600000));
-                int[] words = new int[70];
-                words[2] = (int)(counter >> 16);
-                words[3] = (int)(counter & 0xFFFF);
-                if (type == "V18")
-                {
-                    DatabaseDeviceV18 db = (DatabaseDeviceV18)device.DbDevice;
-                    db.tableMeasuremnets.AddRecord(new RecordMeasurementsV18(time, Values(90, 1, 0)));
-                    ((TableEnergiesV18)db.tableEnergies).AddRecord(new RecordEnergiesV18(time, words, 0, 0, 0));
-                }
-                else if (type == "V12")
-                {
-                    DatabaseDeviceV12 db = (DatabaseDeviceV12)device.DbDevice;
-                    db.tableMeasuremnets.AddRecord(new RecordMeasurementsV12(time, Values(60, 1, 0)));
-                    ((TableEnergiesV12)db.tableEnergies).AddRecord(new RecordEnergiesV12(time, words, 0, 0, 75, 0));
-                }
-                else
-                {
-                    // Voltage ratio 1.0 (in tenths) and current ratio 1.
-                    DatabaseDeviceEA db = (DatabaseDeviceEA)device.DbDevice;
-                    db.tableMeasuremnets.AddRecord(new RecordMeasurementsEA(time, Values(49, 10, 1)));
-                    ((TableEnergiesEA)db.tableEnergies).AddRecord(new RecordEnergiesEA(time, words));
-                }
-            }
+                Store(device, Day.AddHours(Hours[i]), Kwh[i]);
             return device;
+        }
+
+        private static void Store(IDevice device, DateTime time, double kwh)
+        {
+            // V18 counts Wh; V12 and EA count watt-seconds.
+            long counter = (long)(kwh * (device is DeviceV18 ? 1000 : 3600000));
+            int[] words = new int[70];
+            words[2] = (int)(counter >> 16);
+            words[3] = (int)(counter & 0xFFFF);
+            if (device is DeviceV18)
+            {
+                DatabaseDeviceV18 db = (DatabaseDeviceV18)device.DbDevice;
+                db.tableMeasuremnets.AddRecord(new RecordMeasurementsV18(time, Values(90, 1, 0)));
+                ((TableEnergiesV18)db.tableEnergies).AddRecord(new RecordEnergiesV18(time, words, 0, 0, 0));
+            }
+            else if (device is DeviceV12)
+            {
+                DatabaseDeviceV12 db = (DatabaseDeviceV12)device.DbDevice;
+                db.tableMeasuremnets.AddRecord(new RecordMeasurementsV12(time, Values(60, 1, 0)));
+                ((TableEnergiesV12)db.tableEnergies).AddRecord(new RecordEnergiesV12(time, words, 0, 0, 75, 0));
+            }
+            else
+            {
+                // Voltage ratio 1.0 (in tenths) and current ratio 1.
+                DatabaseDeviceEA db = (DatabaseDeviceEA)device.DbDevice;
+                db.tableMeasuremnets.AddRecord(new RecordMeasurementsEA(time, Values(49, 10, 1)));
+                ((TableEnergiesEA)db.tableEnergies).AddRecord(new RecordEnergiesEA(time, words));
+            }
+        }
+
+        /// <summary>
+        /// Adds readings on the next month's first two days to an EA device's stored day and gives
+        /// the day report's rows: the day's slots and the one slot that crosses midnight.
+        /// </summary>
+        private static IEnumerable<double> StoreNextMonth(IDevice device)
+        {
+            Store(device, Day.AddHours(24.5), Kwh.Last() + 1);
+            Store(device, Day.AddHours(25.5), Kwh.Last() + 3);
+            Store(device, Day.AddHours(49), Kwh.Last() + 8);
+            return Kwh.Skip(1).Zip(Kwh, (last, first) => last - first).Concat(new double[] { 1 });
         }
 
         private static int[] Values(int count, int first, int second)
@@ -171,6 +186,20 @@ namespace Norvavan.Tracking.Tests
         }
 
         [Fact]
+        public void EADayReportOfAMonthsLastDayEndsWithTheSlotIntoTheNextMonth()
+        {
+            IDevice device = StoreDay("EA");
+            IEnumerable<double> slots = StoreNextMonth(device);
+            EnergyDataEA data = new EnergyDataEA();
+            Form form = Selection(device, Grid(), data);
+            ChooseDay(form, "radioButtonByDay", true);
+
+            Call(form, "buttonCreate_Click");
+
+            Assert.Equal(slots, data.dataConsumedImportActive.Values.Select(v => (double)v));
+        }
+
+        [Fact]
         public void EADateReportAfterADayReportIsNoLongerADayReport()
         {
             IDevice device = StoreDay("EA");
@@ -192,7 +221,9 @@ namespace Norvavan.Tracking.Tests
         [Fact]
         public void EAWindowPagesTheDayReportToTheNextDay()
         {
-            FormStatisticsEA_2 window = Window(StoreDay("EA"));
+            IDevice device = StoreDay("EA");
+            IEnumerable<double> slots = StoreNextMonth(device);
+            FormStatisticsEA_2 window = Window(device);
             // As a day report of the day before leaves it, with an hour's interval.
             EnergyDataEA data = Field<EnergyDataEA>(window, "_energyData");
             data.dailyReport = true;
@@ -201,7 +232,7 @@ namespace Norvavan.Tracking.Tests
 
             Call(window, "buttonEnergyNext_Click");
 
-            Assert.Equal(Kwh.Skip(1).Zip(Kwh, (last, first) => last - first), data.dataConsumedImportActive.Values.Select(v => (double)v));
+            Assert.Equal(slots, data.dataConsumedImportActive.Values.Select(v => (double)v));
         }
 
         [Fact]
