@@ -49,7 +49,7 @@ namespace Norvavan.Tracking
 					Language.getInstance().GetString("L"),
 					"</b><br>",
 					Language.getInstance().GetString("phase"),
-					" 1"
+					" " + this._phaseOrder.ToString()
 				});
 			}
 			return result;
