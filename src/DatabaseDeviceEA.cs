@@ -365,12 +365,19 @@ namespace Norvavan.Tracking
                 }
 
                 dal.ExecuteNonQuery("RESTORE DATABASE " + _rddf.DatabaseName + " FROM DISK = '" + (path ?? "").Replace("'", "''") + _rddf.DatabaseName + ".bak';");
-                // If the restore fails, this line is skipped and the database stays offline.
+                // If the restore fails, this line is skipped and the catch brings the database back online.
                 dal.ExecuteNonQuery("USE master ALTER DATABASE [" + _rddf.DatabaseName + "] SET ONLINE;");     // Open database
             }
             catch
             {
                 result = false;
+                try
+                {
+                    dal.ExecuteNonQuery("USE master ALTER DATABASE [" + _rddf.DatabaseName + "] SET ONLINE;");     // Open database
+                }
+                catch
+                {
+                }
             }
 
             return result;
@@ -402,11 +409,11 @@ namespace Norvavan.Tracking
                 return result;
             }
 
-            // Reaching this check means no Energies2 table exists, so only the 1.4 step is needed.
+            // Reaching this check means no Energies2 table exists, so the 1.4 and 1.5 steps are needed.
             if (isVersion1_3())
             {
-                // Update from version 1.3 to 1.4
-                result = convertVersionTo1_4();
+                // Update from version 1.3 to 1.5
+                result = convertVersionTo1_4() && convertVersionTo1_5();
                 return result;
             }
 
@@ -420,8 +427,8 @@ namespace Norvavan.Tracking
                     return result;
                 }
 
-                // Continue from version 1.3 to 1.4
-                result = convertVersionTo1_4();
+                // Continue from version 1.3 to 1.5
+                result = convertVersionTo1_4() && convertVersionTo1_5();
                 return result;
             }
 
@@ -439,8 +446,8 @@ namespace Norvavan.Tracking
                     return result;
                 }
 
-                // Continue from version 1.3 to 1.4
-                result = convertVersionTo1_4();
+                // Continue from version 1.3 to 1.5
+                result = convertVersionTo1_4() && convertVersionTo1_5();
                 return result;
             }
 
@@ -465,12 +472,12 @@ namespace Norvavan.Tracking
                     return result;
                 }
 
-                // Continue from version 1.3 to 1.4
-                result = convertVersionTo1_4();
+                // Continue from version 1.3 to 1.5
+                result = convertVersionTo1_4() && convertVersionTo1_5();
                 return result;
             }
 
-            // Update from version 0 to 1.4
+            // Update from version 0 to 1.5
 
             // Update from Version  0 to 1.0
             result = convertVersionTo1_0();
@@ -494,7 +501,7 @@ namespace Norvavan.Tracking
 
             if (result)
             {
-                result = convertVersionTo1_4();
+                result = convertVersionTo1_4() && convertVersionTo1_5();
             }
 
             return result;
