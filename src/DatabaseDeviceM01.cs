@@ -361,6 +361,13 @@ namespace Norvavan.Tracking
             catch
             {
                 check = false;
+                try
+                {
+                    dal.ExecuteNonQuery("alter database " + SqlName(this._rddf.DatabaseName) + " set multi_user with rollback immediate");
+                }
+                catch
+                {
+                }
             }
 
             return check;
