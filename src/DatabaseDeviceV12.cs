@@ -326,6 +326,7 @@ namespace Norvavan.Tracking
         public bool Restore(string pathToDbPhysicalFile)
         {
             bool response = true;
+            bool setOffline = false;
 
             try
             {
@@ -334,7 +335,10 @@ namespace Norvavan.Tracking
                 // OFFLINE is only possible on a database that exists; on first restore the
                 // database is created by RESTORE itself.
                 if (Exist())
+                {
                     _dal.ExecuteNonQuery(@"ALTER DATABASE " + QuoteIdentifier(_rddf.DatabaseName) + @" SET OFFLINE WITH ROLLBACK IMMEDIATE;");
+                    setOffline = true;
+                }
 
                 // REPLACE overwrites an existing database of the same name, and FILE = 1 takes the
                 // first backup set in the file. The file name is built the same way as in Backup.
@@ -347,6 +351,17 @@ namespace Norvavan.Tracking
             catch
             {
                 response = false;
+
+                if (setOffline)
+                {
+                    try
+                    {
+                        _dal.ExecuteNonQuery(@"ALTER DATABASE " + QuoteIdentifier(_rddf.DatabaseName) + @" SET ONLINE;");
+                    }
+                    catch
+                    {
+                    }
+                }
             }
 
             return response;
