@@ -40,7 +40,7 @@ namespace Norvavan.Tracking
                 else if (recordDeviceDetail0.IpSelection == 0)
                 {
                     // For a serial link, every stored device with the same settings is fetched. A
-                    // match counts as a clash only when that device is attached to this
+                    // match counts as a clash only when it is another device attached to this
                     // workstation.
                     List<RecordDeviceDetail0> records = DatabaseDeviceMaster.getInstance().tableDevicesDetails0.GetRecords(recordDeviceDetail0.IpSelection, recordDeviceDetail0.ComAddress, recordDeviceDetail0.IpAddress, recordDeviceDetail0.Port, recordDeviceDetail0.DeviceOrder, recordDeviceDetail0.DeviceType, recordDeviceDetail0.BaudRate);
                     // This workstation's host row is found by its MAC address. Serial settings on
@@ -50,7 +50,7 @@ namespace Norvavan.Tracking
                     foreach (RecordDeviceDetail0 recordDevice in records)
                     {
                         hostId = DatabaseDeviceMaster.getInstance().tableHostDevice.GetHostId(recordDevice.Id);
-                        if (Id == hostId)
+                        if (Id == hostId && recordDevice.Id != recordDeviceDetail0.Id)
                         {
                             result = false;
                             break;
@@ -88,7 +88,7 @@ namespace Norvavan.Tracking
                     foreach (RecordDeviceDetail0 recordDevice in records)
                     {
                         hostId = DatabaseDeviceMaster.getInstance().tableHostDevice.GetHostId(recordDevice.Id);
-                        // Unlike the overload above, the serial branch also skips the device's own
+                        // As in the overload above, the serial branch also skips the device's own
                         // row. Otherwise an unchanged serial device would clash with itself.
                         if (Id == hostId && recordDevice.Id != d.Info.rdd0.Id)
                         {
