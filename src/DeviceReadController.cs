@@ -100,8 +100,8 @@ namespace Norvavan.Tracking
             return result;
         }
         /// <summary>
-        /// Clears whichever of the other devices are busy and then adds deviceId, even if it is
-        /// already in the list.
+        /// Clears whichever of the other devices are busy and then removes one occurrence of
+        /// deviceId, if it is in the list.
         /// </summary>
         public void RemoveDevice2(List<Int32> otherDeviceIds, Int32 deviceId)
         {
@@ -114,7 +114,7 @@ namespace Norvavan.Tracking
                         busyDeviceList.Remove(id);
                     }
                 }
-                busyDeviceList.Add(deviceId);
+                busyDeviceList.Remove(deviceId);
             }
         }
     }
