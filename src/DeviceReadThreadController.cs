@@ -258,6 +258,11 @@ namespace Norvavan.Tracking
             catch (Exception)
             {
                 runFlag = false;
+                if (!stopFlag)
+                {
+                    mainThread = new Thread(new ThreadStart(this.Run));
+                    mainThread.Start();
+                }
             }
         } // Function
 
@@ -453,9 +458,12 @@ namespace Norvavan.Tracking
                     if (d != null)
                     {
                         // This adds to the class field and not to the local list of the same name.
-                        // The field is changed without locking deviceList.
-                        this.deviceList.Add(d);
-                        _requestDeviceList.Add(d);
+                        // The field is changed under the deviceList lock.
+                        lock (this.deviceList)
+                        {
+                            this.deviceList.Add(d);
+                            _requestDeviceList.Add(d);
+                        }
                     }
                 }
             }
