@@ -21,8 +21,10 @@ namespace Norvavan.Tracking
                 if (status != value)
                 {
                     status = value;
-                    // Throws NullReferenceException if nobody has subscribed.
-                    ChangeStatus(this, new ChangeStatusEventArgs(value));
+                    // Raised only when someone has subscribed.
+                    ChangeStatusEventHandler handler = ChangeStatus;
+                    if (handler != null)
+                        handler(this, new ChangeStatusEventArgs(value));
                 }
             }
             get { return status; }
