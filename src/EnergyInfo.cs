@@ -102,6 +102,8 @@ namespace Norvavan.Tracking
             _value = E.Value;
             _value2 = E.Value2;
             _value3 = E.Value3;
+            _startEnergyCounter = E.StartEnergyCounter;
+            _endEnergyCounter = E.EndEnergyCounter;
         }
     }
 }
