@@ -1632,11 +1632,17 @@ namespace Norvavan.Tracking
             if (alarmDefinition == null)
                 return;
 
-            // Only phases with an active record are repainted in the first branch; boxes of a
-            // phase without one keep whatever image the previous tick left on them.
+            // In the first branch every box is first reset from the armed mask, then phases with
+            // an active record are repainted from that record.
             List<IRecordPhaseAlarms> phaseAlarmsList = dbDevice.tablePhaseAlarms.GetActiveRecords();
             if (phaseAlarmsList != null && phaseAlarmsList.Count != 0)
             {
+                for (j = 0; j < 30; j++)
+                {
+                    bool armed = (alarmDefinition.PhaseAlarms & (short)Math.Pow(2, j % 10)) != 0;
+                    pbPhaseList[j].Image = armed ? Resources.greentick : null;
+                    pbPhaseList[j].Enabled = armed;
+                }
                 foreach (IRecordPhaseAlarms tmp in phaseAlarmsList)
                 {
 
