@@ -121,6 +121,7 @@ namespace Norvavan.Tracking
         public static int[] HesapReaktifOlcumleri = new int[4];
         private FormKaybolan kaybolcakforma;
         private Modbus mbpowerselection;
+        private volatile bool olcumTamamlandi;
 
         /// <summary>
         /// l is the language row of the text tables (0 Turkish, 1 English, 2 Russian, 3 Arabic).
@@ -443,6 +444,8 @@ namespace Norvavan.Tracking
                         // closes it early. In either case the worker is aborted here so it stops
                         // changing state after this point.
                         switchOffThread.Abort();
+                        if (((int)FormMonitoringV12.deviceValues[50] & 4095) != 0)
+                            FormCapacitorDetect.IsCapProcessCancel = true;
                     }
                     else
                         FormCapacitorDetect.IsCapProcessCancel = true;
@@ -471,9 +474,12 @@ namespace Norvavan.Tracking
                         FormCapacitorDetect.fazReaktifOlcumleri[0] = 0;
                         FormCapacitorDetect.fazReaktifOlcumleri[1] = 0;
                         FormCapacitorDetect.fazReaktifOlcumleri[2] = 0;
+                        this.olcumTamamlandi = false;
                         firstMeasureThread.Start();
                         this.OlcumBeklemeForm.ShowDialog();
                         firstMeasureThread.Abort();
+                        if (!this.olcumTamamlandi)
+                            FormCapacitorDetect.IsCapProcessCancel = true;
                         // First measurement, with the capacitors still as they are, stored per
                         // phase in slots 0 to 2.
                         FormCapacitorDetect.HesapReaktifOlcumleri[0] = FormCapacitorDetect.fazReaktifOlcumleri[0];
@@ -491,9 +497,12 @@ namespace Norvavan.Tracking
                         FormCapacitorDetect.fazReaktifOlcumleri[0] = 0;
                         FormCapacitorDetect.fazReaktifOlcumleri[1] = 0;
                         FormCapacitorDetect.fazReaktifOlcumleri[2] = 0;
+                        this.olcumTamamlandi = false;
                         secondMeasureThread.Start();
                         this.OlcumBeklemeForm.ShowDialog();
                         secondMeasureThread.Abort();
+                        if (!this.olcumTamamlandi)
+                            FormCapacitorDetect.IsCapProcessCancel = true;
                         // Second measurement, after the capacitors are switched off, stored only
                         // as a three-phase sum in slot 3.
                         FormCapacitorDetect.HesapReaktifOlcumleri[3] = FormCapacitorDetect.fazReaktifOlcumleri[0] + FormCapacitorDetect.fazReaktifOlcumleri[1] + FormCapacitorDetect.fazReaktifOlcumleri[2];
@@ -525,9 +534,12 @@ namespace Norvavan.Tracking
                         FormCapacitorDetect.fazReaktifOlcumleri[0] = 0;
                         FormCapacitorDetect.fazReaktifOlcumleri[1] = 0;
                         FormCapacitorDetect.fazReaktifOlcumleri[2] = 0;
+                        this.olcumTamamlandi = false;
                         measureThread.Start();
                         this.OlcumBeklemeForm.ShowDialog();
                         measureThread.Abort();
+                        if (!this.olcumTamamlandi)
+                            FormCapacitorDetect.IsCapProcessCancel = true;
 
                         // Sorted ascending into a copy, so sorted[0] is the smallest phase and
                         // sorted[2] the largest. The per-phase array is left in phase order for
@@ -704,6 +716,7 @@ namespace Norvavan.Tracking
             FormCapacitorDetect.fazReaktifOlcumleri[0] = FormCapacitorDetect.fazReaktifOlcumleri[0] / 10;
             FormCapacitorDetect.fazReaktifOlcumleri[1] = FormCapacitorDetect.fazReaktifOlcumleri[1] / 10;
             FormCapacitorDetect.fazReaktifOlcumleri[2] = FormCapacitorDetect.fazReaktifOlcumleri[2] / 10;
+            this.olcumTamamlandi = true;
             // Closing the wait dialog ends the caller's ShowDialog. The caller then reads
             // fazReaktifOlcumleri, so the averaging above has to finish before this call.
             this.OlcumBeklemeForm.Close();
