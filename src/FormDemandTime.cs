@@ -181,6 +181,7 @@ namespace Norvavan.Tracking
                 // Each assignment fires the ValueChanged clamps below against the other field's
                 // current value, so the order of these two lines affects what is shown. A value
                 // outside 1–59 makes NumericUpDown throw.
+                numericUpDownDemandAraligi.Value = numericUpDownDemandAraligi.Minimum;
                 numericUpDownDemandZamani.Value = demandSettingsArray[0];
                 numericUpDownDemandAraligi.Value = demandSettingsArray[1];
             }
