@@ -237,8 +237,8 @@ namespace Norvavan.Tracking
 
             // An unchecked protection stores code 0. The mask has five digit positions, so a
             // parsed code lies between 0 and 99999.
-            int readPassword = readProtect == 1 ? int.Parse(maskedTextBoxReadCode.Text) : 0;
-            int writePassword = writeProtect == 1 ? int.Parse(maskedTextBoxWriteCode.Text) : 0;
+            int readPassword = readProtect == 1 ? int.Parse(maskedTextBoxReadCode.Text.Replace(" ", "")) : 0;
+            int writePassword = writeProtect == 1 ? int.Parse(maskedTextBoxWriteCode.Text.Replace(" ", "")) : 0;
 
             // DeviceId is set only on the update path, from rdd0.Id; on the add path the record
             // goes to the add form as built here.
