@@ -461,14 +461,14 @@ namespace Norvavan.Tracking
 
         /// <summary>
         /// Builds one row per known device. Column 0 (hidden) holds the device id, column 1 the
-        /// tick, and column 2 the folder path plus the description. Rows are built only when the
-        /// record already has at least one linked device; otherwise the grid stays empty.
+        /// tick, and column 2 the folder path plus the description. Rows are built whenever the
+        /// device id list is present, even if the record has no linked device yet.
         /// </summary>
         private void FillDataGridViewDeviceList()
         {
             this.dataGridViewDeviceList.Rows.Clear();
 
-            if (_deviceIdList != null && _deviceIdList.Count > 0)
+            if (_deviceIdList != null)
             {
                 List<RecordDeviceDetail1> deviceList = DatabaseDeviceMaster.getInstance().tableDevicesDetails1.GetAllRecords();
 
