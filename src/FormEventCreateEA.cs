@@ -812,10 +812,14 @@ namespace Norvavan.Tracking
                 }
                 byte alert = (byte)comboBoxEventTypes.SelectedIndex;
                 byte units = (byte)comboBoxUnits.SelectedIndex;
-                int t1 = int.Parse( maskedTextBoxThreshold.Text );
+                int t1 = int.Parse( maskedTextBoxThreshold.Text.Replace(" ", "") );
                 int t2 = t1;
-                int time = int.Parse( maskedTextBoxTime.Text );
-                byte hysteresis = byte.Parse( maskedTextBoxHesteresis.Text );
+                int time = int.Parse( maskedTextBoxTime.Text.Replace(" ", "") );
+                byte hysteresis;
+                if ( !byte.TryParse( maskedTextBoxHesteresis.Text, out hysteresis ) )
+                {
+                    MessageBox.Show( Language.getInstance().GetString("268678"), Language.getInstance().GetString("34952"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk );                        return;
+                }
 
 
                 byte active = (byte)( 1 );
@@ -912,15 +916,20 @@ namespace Norvavan.Tracking
                 }
                 byte alert = (byte)comboBoxEventTypes.SelectedIndex;
                 byte units = (byte)comboBoxUnits.SelectedIndex;
-                int t1 = int.Parse( maskedTextBoxThreshold1.Text );
+                int t1 = int.Parse( maskedTextBoxThreshold1.Text.Replace(" ", "") );
                 // t2 again mirrors t1. The second threshold is passed separately as t4.
                 int t2 = t1;
-                int t3 = int.Parse( maskedTextBoxTime.Text );
-                int t4 = int.Parse( maskedTextBoxThreshold2.Text );
+                int t3 = int.Parse( maskedTextBoxTime.Text.Replace(" ", "") );
+                int t4 = int.Parse( maskedTextBoxThreshold2.Text.Replace(" ", "") );
                 // This is the time-unit index (0 = min, 1 = sec), not a duration. The duration
                 // itself is t3.
                 int t5 = comboBoxTime.SelectedIndex;
-                byte hysteresis = byte.Parse( maskedTextBoxHesteresis.Text );
+                byte hysteresis;
+                if ( !byte.TryParse( maskedTextBoxHesteresis.Text, out hysteresis ) )
+                {
+                    MessageBox.Show(Language.getInstance().GetString("268678"), Language.getInstance().GetString("34952"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
 
 
                 byte active = (byte)( 1 );
