@@ -80,6 +80,12 @@ namespace Norvavan.Tracking
 				return;
 			}
 
+            if (ret == null)
+            {
+				MessageBox.Show(Language.getInstance().GetString("1390"), Language.getInstance().GetString("41"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+            }
+
             // The record is changed before saving, so after a failed update it already holds the
             // edited values.
             ret.Name    = textBoxName.Text;
