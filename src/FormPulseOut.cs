@@ -305,14 +305,15 @@ namespace Norvavan.Tracking
             {
                 deviceCommunication._poWriteGetSetCOnfig(3);
                 int ret = 3;
+                int attempts = 0;
                 do
                 {
                     System.Threading.Thread.Sleep(100);
-                    // Busy-waits on the UI thread in 100 ms steps until the device reports a
-                    // status above 3; there is no timeout, so the window hangs if the status never
-                    // passes 3.
+                    // Polls on the UI thread in 100 ms steps until the device reports a status
+                    // above 3, giving up after 100 attempts; a status still at or below 3 is then
+                    // shown as an error.
                     ret = deviceCommunication._poReadGetSetCOnfig();
-                } while (ret <= 3);
+                } while (ret <= 3 && ++attempts < 100);
                 // Only status 6 counts as success; any other final status above 3 is shown as an
                 // error.
                 if (ret == 6)
