@@ -241,10 +241,11 @@ namespace Norvavan.Tracking
                         Rd = Convert.ToDouble(frm.Cost2[4, 3].Value);
                         // Same rule as the single-time branch: 30 inductive against 200 active is
                         // 15%, and zero active energy counts as 100%.
-                        if (ea != 0)
+                        double eaTotal = Convert.ToDouble(frm.Cost2[1, 3].Value);
+                        if (eaTotal != 0)
                         {
-                            Rdgmyuzde = Rdgm / ea * 100;
-                            Rdyuzde = Rd / ea * 100;
+                            Rdgmyuzde = Rdgm / eaTotal * 100;
+                            Rdyuzde = Rd / eaTotal * 100;
                         }
                         else
                         {
@@ -270,12 +271,12 @@ namespace Norvavan.Tracking
                 // is off both ratios stay 0, so no penalty applies unless a limit is negative.
                 if (Rdgmyuzde > Convert.ToDouble(SettingAppearance.getInstance().DefaultInductivePenaltyLimit))
                 {
-                    tutarrdgm = Rdgm * SettingAppearance.getInstance().DefaultInductivePenaltyPrice;
+                    tutarrdgm = Rdgm * SettingAppearance.getInstance().DefaultInductivePenaltyPrice * 0.01;
                     TicaretHacmi += tutarrdgm;
                 }
                 if (Rdyuzde > Convert.ToDouble(SettingAppearance.getInstance().DefaultCapacitivePenaltyLimit))
                 {
-                    tutarrd = Rd * SettingAppearance.getInstance().DefaultCapacitivePenaltyPrice;
+                    tutarrd = Rd * SettingAppearance.getInstance().DefaultCapacitivePenaltyPrice * 0.01;
                     TicaretHacmi += tutarrd;
                 }
                 // Each fee is a percentage of TicaretHacmi, which is the energy charge plus any
@@ -285,9 +286,9 @@ namespace Norvavan.Tracking
                 DagitimBedeli = TicaretHacmi * 0.01 * SettingAppearance.getInstance().DefaultDagitimBed;
                 TrtPayBedeli = TicaretHacmi * 0.01 * Convert.ToDouble(SettingAppearance.getInstance().DefaultTrtPayment);
                 ElektrikVergisi = TicaretHacmi * 0.01 * Convert.ToDouble(SettingAppearance.getInstance().DefaultElectricityConsTax);
-                // The three fixed fees are added as they are, without the 0.01 scaling used for
+                // The fixed fees are added as they are, without the 0.01 scaling used for
                 // the percentage fees.
-                IsSisKullanilabilirlikBedeli = EnerjiFonuPay + SisKullanilabilirlikBedeli + DagitimBedeli + TrtPayBedeli + ElektrikVergisi + SettingAppearance.getInstance().DefaultPsgSayOkuBd + SettingAppearance.getInstance().DefaultPerSatHiz + SettingAppearance.getInstance().DefaultKkBed;
+                IsSisKullanilabilirlikBedeli = EnerjiFonuPay + SisKullanilabilirlikBedeli + DagitimBedeli + TrtPayBedeli + ElektrikVergisi + SettingAppearance.getInstance().DefaultPsgSayOkuBd + SettingAppearance.getInstance().DefaultPerSatHiz + SettingAppearance.getInstance().DefaultKkBed + SettingAppearance.getInstance().DefaultGucTutariBed;
                 Toplam = TicaretHacmi + IsSisKullanilabilirlikBedeli;
                 // VAT is charged on the subtotal that already includes all fees and taxes. For
                 // example, Toplam 600 at a rate of 18 gives kdv 108 and NetToplam 708.
@@ -437,12 +438,12 @@ namespace Norvavan.Tracking
                     e.Graphics.DrawString("-", printFont, myBrush, 400, 270);
                     e.Graphics.DrawString("-", printFont, myBrush, 400, 290);
                 }
-                e.Graphics.DrawString(Math.Round(SisKullanilabilirlikBedeli, 2).ToString(), printFont, myBrush, 400, 310);
-                e.Graphics.DrawString(Math.Round(DagitimBedeli, 2).ToString(), printFont, myBrush, 400, 330);
-                e.Graphics.DrawString(Math.Round(EnerjiFonuPay, 2).ToString(), printFont, myBrush, 400, 350);
-                e.Graphics.DrawString(Math.Round(TrtPayBedeli, 2).ToString(), printFont, myBrush, 400, 370);
-                e.Graphics.DrawString(Math.Round(ElektrikVergisi, 2).ToString(), printFont, myBrush, 400, 390);
-                e.Graphics.DrawString(SettingAppearance.getInstance().DefaultKkBed.ToString(), printFont, myBrush, 400, 410);
+                e.Graphics.DrawString(Math.Round(SisKullanilabilirlikBedeli, 2).ToString(), printFont, myBrush, 400, 350);
+                e.Graphics.DrawString(Math.Round(DagitimBedeli, 2).ToString(), printFont, myBrush, 400, 370);
+                e.Graphics.DrawString(Math.Round(EnerjiFonuPay, 2).ToString(), printFont, myBrush, 400, 330);
+                e.Graphics.DrawString(Math.Round(TrtPayBedeli, 2).ToString(), printFont, myBrush, 400, 390);
+                e.Graphics.DrawString(Math.Round(ElektrikVergisi, 2).ToString(), printFont, myBrush, 400, 410);
+                e.Graphics.DrawString(SettingAppearance.getInstance().DefaultKkBed.ToString(), printFont, myBrush, 400, 310);
                 e.Graphics.DrawString(SettingAppearance.getInstance().DefaultPerSatHiz.ToString(), printFont, myBrush, 400, 430);
                 e.Graphics.DrawString(SettingAppearance.getInstance().DefaultPsgSayOkuBd.ToString(), printFont, myBrush, 400, 450);
                 e.Graphics.DrawString(SettingAppearance.getInstance().DefaultGucTutariBed.ToString(), printFont, myBrush, 400, 470);
@@ -476,12 +477,12 @@ namespace Norvavan.Tracking
                     e.Graphics.DrawString("-", printFont, myBrush, 600, 270);
                     e.Graphics.DrawString("-", printFont, myBrush, 600, 290);
                 }
-                e.Graphics.DrawString(Math.Round(SisKullanilabilirlikBedeli, 2).ToString(), printFont, myBrush, 600, 310);
-                e.Graphics.DrawString(Math.Round(DagitimBedeli, 2).ToString(), printFont, myBrush, 600, 330);
-                e.Graphics.DrawString(Math.Round(EnerjiFonuPay, 2).ToString(), printFont, myBrush, 600, 350);
-                e.Graphics.DrawString(Math.Round(TrtPayBedeli, 2).ToString(), printFont, myBrush, 600, 370);
-                e.Graphics.DrawString(Math.Round(ElektrikVergisi, 2).ToString(), printFont, myBrush, 600, 390);
-                e.Graphics.DrawString(SettingAppearance.getInstance().DefaultKkBed.ToString(), printFont, myBrush, 600, 410);
+                e.Graphics.DrawString(Math.Round(SisKullanilabilirlikBedeli, 2).ToString(), printFont, myBrush, 600, 350);
+                e.Graphics.DrawString(Math.Round(DagitimBedeli, 2).ToString(), printFont, myBrush, 600, 370);
+                e.Graphics.DrawString(Math.Round(EnerjiFonuPay, 2).ToString(), printFont, myBrush, 600, 330);
+                e.Graphics.DrawString(Math.Round(TrtPayBedeli, 2).ToString(), printFont, myBrush, 600, 390);
+                e.Graphics.DrawString(Math.Round(ElektrikVergisi, 2).ToString(), printFont, myBrush, 600, 410);
+                e.Graphics.DrawString(SettingAppearance.getInstance().DefaultKkBed.ToString(), printFont, myBrush, 600, 310);
                 e.Graphics.DrawString(SettingAppearance.getInstance().DefaultPerSatHiz.ToString(), printFont, myBrush, 600, 430);
                 e.Graphics.DrawString(SettingAppearance.getInstance().DefaultPsgSayOkuBd.ToString(), printFont, myBrush, 600, 450);
                 e.Graphics.DrawString(SettingAppearance.getInstance().DefaultGucTutariBed.ToString(), printFont, myBrush, 600, 470);
@@ -503,10 +504,10 @@ namespace Norvavan.Tracking
                 e.Graphics.DrawString("Tahakkuk Edecek Yuvarlanmış Fatura Tutarı", printFont, myBrush, 400, 600);
                 e.Graphics.DrawLine(p1, 400, 618, 770, 618);
 
-                e.Graphics.DrawString(Math.Round(TicaretHacmi, 2).ToString(), printFont, myBrush, 600, 520);
-                e.Graphics.DrawString(Math.Round(IsSisKullanilabilirlikBedeli, 2).ToString(), printFont, myBrush, 600, 540);
-                e.Graphics.DrawString(Math.Round(Toplam, 2).ToString(), printFont, myBrush, 600, 560);
-                e.Graphics.DrawString(Math.Round(kdv, 2).ToString(), printFont, myBrush, 600, 580);
+                e.Graphics.DrawString(Math.Round(Toplam, 2).ToString(), printFont, myBrush, 600, 500);
+                e.Graphics.DrawString(Math.Round(kdv, 2).ToString(), printFont, myBrush, 600, 520);
+                e.Graphics.DrawString(Math.Round(NetToplam, 2).ToString(), printFont, myBrush, 600, 540);
+                e.Graphics.DrawString(Math.Round(NetToplam, 2).ToString(), printFont, myBrush, 600, 580);
                 e.Graphics.DrawString(Math.Round(NetToplam, 2).ToString(), printFont, myBrush, 600, 600);
 
                 StringFormat stform = new StringFormat();
