@@ -620,12 +620,17 @@ namespace Norvavan.Tracking
             _wrapperEnergy.RaporOlustur = true;
             _wrapperEnergy.Cancel = false;
 
-            // All four price boxes are converted here, whichever tariff was chosen, so the boxes
-            // not checked above are read as well.
-            SettingAppearance.getInstance().LastSingleDayCoefficient = Convert.ToSingle(textBox1Time.Text);
-            SettingAppearance.getInstance().LastDayCoefficient = Convert.ToSingle(textBoxDay.Text);
-            SettingAppearance.getInstance().LastPuantCoefficient = Convert.ToSingle(textBoxPuant.Text);
-            SettingAppearance.getInstance().LastNightCoefficient = Convert.ToSingle(textBoxNight.Text);
+            // Only the price boxes of the chosen tariff, checked above, are stored here.
+            if (comboBoxTariff.SelectedIndex == 0)
+            {
+                SettingAppearance.getInstance().LastSingleDayCoefficient = oneTimePrice;
+            }
+            else
+            {
+                SettingAppearance.getInstance().LastDayCoefficient = dayPrice;
+                SettingAppearance.getInstance().LastPuantCoefficient = puantPrice;
+                SettingAppearance.getInstance().LastNightCoefficient = nightPrice;
+            }
             SettingFile.Update();
 
             // The parent screen is re-enabled only after the wrapper is filled and RaporOlustur is
