@@ -11,6 +11,8 @@ namespace Norvavan.Tracking {
 
     #region functions
 
+    private System.Windows.Forms.ToolTip chartToolTip;
+
     /// <summary>
     /// Shows a tooltip with series name, date and value for the data point under the cursor. The
     /// hit test asks only for DataPoint elements, and the type is checked again below.
@@ -19,7 +21,7 @@ namespace Norvavan.Tracking {
         string s0;
         System.Nullable<System.Drawing.Point> k0;
         k0 = new System.Nullable<System.Drawing.Point>();
-        System.Windows.Forms.ToolTip w0 = new System.Windows.Forms.ToolTip();
+        System.Windows.Forms.ToolTip w0 = chartToolTip ?? (chartToolTip = new System.Windows.Forms.ToolTip());
     
         // retrieve a reference to current mouse input coordinates 
         System.Drawing.Point p0 = e.Location;
@@ -286,6 +288,9 @@ namespace Norvavan.Tracking {
     protected override void Dispose( bool disposing ) {
       if( disposing && ( components != null ) ) {
         components.Dispose();
+      }
+      if( disposing && ( chartToolTip != null ) ) {
+        chartToolTip.Dispose();
       }
       base.Dispose( disposing );
     }
