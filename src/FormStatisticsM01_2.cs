@@ -224,6 +224,11 @@ namespace Norvavan.Tracking
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                tooltipVoltages.Dispose();
+                tooltipCurrents.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -1351,10 +1356,12 @@ namespace Norvavan.Tracking
             this.series8.LegendText = "Value";            
 
         }
+        private Point? prevPositionVoltages = null;
+        private readonly ToolTip tooltipVoltages = new ToolTip();
         private void chartVoltages_MouseMove(object sender, MouseEventArgs e)
         {
-            Point? prevPosition = null;
-            ToolTip tooltip = new ToolTip();
+            Point? prevPosition = prevPositionVoltages;
+            ToolTip tooltip = tooltipVoltages;
             Point curPos = e.Location;
 
             if (prevPosition.HasValue && curPos == prevPosition.Value)
@@ -1362,7 +1369,7 @@ namespace Norvavan.Tracking
             else
             {
                 tooltip.RemoveAll();
-                prevPosition = curPos;
+                prevPositionVoltages = curPos;
                 // The hit test only asks for data points. Each one found shows a tooltip with its
                 // legend text, axis label and first Y value.
                 var results = chartVoltages.HitTest(curPos.X, curPos.Y, false,
@@ -1391,10 +1398,12 @@ namespace Norvavan.Tracking
                 } 
             }
         }
+        private Point? prevPositionCurrents = null;
+        private readonly ToolTip tooltipCurrents = new ToolTip();
         private void chartCurrents_MouseMove(object sender, MouseEventArgs e)
         {
-            Point? prevPosition = null;
-            ToolTip tooltip = new ToolTip();
+            Point? prevPosition = prevPositionCurrents;
+            ToolTip tooltip = tooltipCurrents;
             Point curPos = e.Location;
 
             if (prevPosition.HasValue && curPos == prevPosition.Value)
@@ -1402,7 +1411,7 @@ namespace Norvavan.Tracking
             else
             {
                 tooltip.RemoveAll();
-                prevPosition = curPos;
+                prevPositionCurrents = curPos;
                 var results = chartCurrents.HitTest(curPos.X, curPos.Y, false,
                     ChartElementType.DataPoint);
                 foreach (var result in results)
