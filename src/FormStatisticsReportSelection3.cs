@@ -118,13 +118,13 @@ namespace Norvavan.Tracking
                 this.labelDateRage.Size = new System.Drawing.Size(71, 13);
                 this.labelDateRage.TabIndex = 12;
                 this.labelDateRage.Text = "Datumsbereich:";
-                this.dateTimePickerAEndDate.CustomFormat = "dd/MM/yy  hh:mm:ss";
+                this.dateTimePickerAEndDate.CustomFormat = "dd/MM/yy  HH:mm:ss";
                 this.dateTimePickerAEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
                 this.dateTimePickerAEndDate.Location = new System.Drawing.Point(224, 35);
                 this.dateTimePickerAEndDate.Name = "dateTimePickerAEndDate";
                 this.dateTimePickerAEndDate.Size = new System.Drawing.Size(131, 20);
                 this.dateTimePickerAEndDate.TabIndex = 11;
-                this.dateTimePickerAStartDate.CustomFormat = "dd/MM/yy  hh:mm:ss";
+                this.dateTimePickerAStartDate.CustomFormat = "dd/MM/yy  HH:mm:ss";
                 this.dateTimePickerAStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
                 this.dateTimePickerAStartDate.Location = new System.Drawing.Point(77, 35);
                 this.dateTimePickerAStartDate.Name = "dateTimePickerAStartDate";
