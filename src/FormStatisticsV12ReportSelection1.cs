@@ -762,10 +762,10 @@ namespace Norvavan.Tracking
                             {
                                 RecordMeasurementsV12 only = ((DatabaseDeviceV12)_deviceV12.DbDevice).tableMeasuremnets.GetRecord(rds[0].Time);
                                 RecordMeasurementsV12 only2 = ((DatabaseDeviceV12)_deviceV12.DbDevice).tableMeasuremnets.GetRecord(rds[1].Time);
+                                if (only == null || only2 == null) continue;
 
-                                // Unlike the other reports, the measurement records here are used
-                                // without a null check, so both must exist for any pair
-                                // GetFirstLastRecords2 returns.
+                                // As in the other reports, a day whose first or last energy
+                                // record has no matching measurement record is skipped.
                                 float active = ((rds[1].Values64[1] * only2.Values32[0] - rds[0].Values64[1] * only.Values32[0]) / 3600);
                                 float inductive = ((rds[1].Values64[2] * only2.Values32[0] - rds[0].Values64[2] * only.Values32[0]) / 3600);
                                 float capacitive = ((rds[1].Values64[3] * only2.Values32[0] - rds[0].Values64[3] * only.Values32[0]) / 3600);
@@ -948,6 +948,7 @@ namespace Norvavan.Tracking
 								{
 									RecordMeasurementsV12 only = ((DatabaseDeviceV12)_deviceV12.DbDevice).tableMeasuremnets.GetRecord(rds[0].Time);
 									RecordMeasurementsV12 only2 = ((DatabaseDeviceV12)_deviceV12.DbDevice).tableMeasuremnets.GetRecord(rds[1].Time);
+									if(only == null || only2 == null) continue;
 
 									float active = ((rds[1].Values64[1] * only2.Values32[0] - rds[0].Values64[1] * only.Values32[0]) / 3600);
 									float inductive = ((rds[1].Values64[2] * only2.Values32[0] - rds[0].Values64[2] * only.Values32[0]) / 3600);
