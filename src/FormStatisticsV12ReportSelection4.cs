@@ -192,7 +192,7 @@ namespace Norvavan.Tracking
                 this.radioButtonSAll.TabStop = true;
                 this.radioButtonSAll.Text = "Alle Schrittmessungen";
                 this.radioButtonSAll.UseVisualStyleBackColor = true;
-                this.dateTimePickerSEndDate.CustomFormat = "dd/MM/yy  hh:mm:ss";
+                this.dateTimePickerSEndDate.CustomFormat = "dd/MM/yy  HH:mm:ss";
                 this.dateTimePickerSEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
                 this.dateTimePickerSEndDate.Location = new System.Drawing.Point(221, 40);
                 this.dateTimePickerSEndDate.Name = "dateTimePickerSEndDate";
@@ -204,7 +204,7 @@ namespace Norvavan.Tracking
                 this.labelSplit.Size = new System.Drawing.Size(10, 13);
                 this.labelSplit.TabIndex = 17;
                 this.labelSplit.Text = "—";
-                this.dateTimePickerSStartDate.CustomFormat = "dd/MM/yy  hh:mm:ss";
+                this.dateTimePickerSStartDate.CustomFormat = "dd/MM/yy  HH:mm:ss";
                 this.dateTimePickerSStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
                 this.dateTimePickerSStartDate.Location = new System.Drawing.Point(76, 40);
                 this.dateTimePickerSStartDate.Name = "dateTimePickerSStartDate";
