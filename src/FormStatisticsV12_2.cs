@@ -125,6 +125,8 @@ namespace Norvavan.Tracking {
       private System.Collections.Generic.Dictionary<string, float> dataCurrentPhase1, dataCurrentPhase2, dataCurrentPhase3;
       private System.Collections.Generic.Dictionary<string, float> dataActivePhase1, dataActivePhase2, dataActivePhase3;
       private System.Collections.Generic.Dictionary<string, float> dataReactivePhase1, dataReactivePhase2, dataReactivePhase3;
+      private ToolTip infoTtVoltages, infoTtCurrents;
+      private DateTime _stepsStart, _stepsEnd;
 
       /// <summary>
       /// Opens the statistics of the V12 device of rdd0, titled with its description (rdd1); the
@@ -171,6 +173,12 @@ namespace Norvavan.Tracking {
       protected override void Dispose(bool d) {
          if (d && (this.components != null)) {
             this.components.Dispose();
+         }
+         if (d && (this.infoTtVoltages != null)) {
+            this.infoTtVoltages.Dispose();
+         }
+         if (d && (this.infoTtCurrents != null)) {
+            this.infoTtCurrents.Dispose();
          }
          base.Dispose(d);
       }
@@ -1983,11 +1991,13 @@ namespace Norvavan.Tracking {
 
       private void linkLabelCreateReport4_Click(object d, EventArgs e) {
          // The range is reset before the dialog, which fills dataGridViewSteps and _wDateTime; the
-         // double-click handler below reads that range.
+         // range is kept for the double-click handler below.
          _wDateTime.Start = DateTime.Now;
          _wDateTime.End = DateTime.Now;
          FormStatisticsV12ReportSelection4 form4 = new FormStatisticsV12ReportSelection4(_deviceV12, _wDateTime, dataGridViewSteps);
          form4.ShowDialog();
+         _stepsStart = _wDateTime.Start;
+         _stepsEnd = _wDateTime.End;
       }
 
       private void dataGridViewSteps_CellDoubleClick(object d, System.Windows.Forms.DataGridViewCellEventArgs e) {
@@ -1999,7 +2009,7 @@ namespace Norvavan.Tracking {
          int step = int.Parse(dataGridViewSteps.SelectedRows[0].Cells[1].Value.ToString());
          // Records are re-read for the whole report range each time, and each one is matched to
          // the measurement at the same Time.
-         List<RecordSteps2V12> list = ((DatabaseDeviceV12)_deviceV12.DbDevice).tableSteps2.GetRecords(_wDateTime.Start, _wDateTime.End);
+         List<RecordSteps2V12> list = ((DatabaseDeviceV12)_deviceV12.DbDevice).tableSteps2.GetRecords(_stepsStart, _stepsEnd);
          Dictionary<string, float> series1 = new Dictionary<string, float>();
          Dictionary<string, float> series2 = new Dictionary<string, float>();
          Dictionary<string, float> series3 = new Dictionary<string, float>();
@@ -2244,12 +2254,15 @@ namespace Norvavan.Tracking {
 
       /// <summary>
       /// Shows a tooltip for about 1000 ms with the label and Y value of the data point under the
-      /// mouse. lastXY and infoTt are created fresh on each move, so nothing carries over between
-      /// calls.
+      /// mouse. lastXY is created fresh on each move, so it carries nothing over between calls;
+      /// infoTt is one tooltip per chart, kept for the life of the form.
       /// </summary>
       private void chartVoltages_MouseMove(object d, MouseEventArgs e) {
          Point? lastXY = null;
-         ToolTip infoTt = new ToolTip();
+         if (infoTtVoltages == null) {
+            infoTtVoltages = new ToolTip();
+         }
+         ToolTip infoTt = infoTtVoltages;
          Point curXY = e.Location;
          if (lastXY.HasValue && (curXY == lastXY.Value)) {
             return;
@@ -2277,7 +2290,10 @@ namespace Norvavan.Tracking {
 
       private void chartCurrents_MouseMove(object d, MouseEventArgs e) {
          Point? lastXY = null;
-         ToolTip infoTt = new ToolTip();
+         if (infoTtCurrents == null) {
+            infoTtCurrents = new ToolTip();
+         }
+         ToolTip infoTt = infoTtCurrents;
          Point curXY = e.Location;
          if (lastXY.HasValue && (curXY == lastXY.Value)) {
             return;
