@@ -23,6 +23,10 @@ namespace Norvavan.Tracking
         /// </summary>
         private WrapperDateTime _wDateTime;
 
+        private DateTime _stepsStart;
+        private DateTime _stepsEnd;
+        private readonly ToolTip _chartToolTip = new ToolTip();
+
         private ChartArea chartArea1;
         private Legend legend1;
         private Series series0;
@@ -594,6 +598,8 @@ namespace Norvavan.Tracking
 
             var frm = new FormStatisticsV18ReportSelection4(this._deviceV18, _wDateTime, this.dataGridViewSteps);
             frm.ShowDialog();
+            _stepsStart = _wDateTime.Start;
+            _stepsEnd = _wDateTime.End;
         }
 
         /// <summary>
@@ -636,8 +642,8 @@ namespace Norvavan.Tracking
             // treated as 1-based, so a value of 0 or less yields a negative index into Values32.
             int step = Int32.Parse(dataGridViewSteps.SelectedRows[0].Cells[1].Value.ToString());
             // The records are read for the range that FormStatisticsV18ReportSelection4 left in
-            // _wDateTime, so a double-click only matches the list the grid was filled from.
-            var list = ((DatabaseDeviceV18)_deviceV18.DbDevice).tableSteps2.GetRecords(_wDateTime.Start, _wDateTime.End);
+            // _wDateTime, kept when the grid was filled, so a double-click matches that list.
+            var list = ((DatabaseDeviceV18)_deviceV18.DbDevice).tableSteps2.GetRecords(_stepsStart, _stepsEnd);
 
             Dictionary<string, float> valuePhase1 = new Dictionary<string, float>();
             Dictionary<string, float> valuePhase2 = new Dictionary<string, float>();
@@ -956,7 +962,7 @@ namespace Norvavan.Tracking
         {
             // prevPosition is local and starts as null, so this check never returns early.
             Point? prevPosition = null;
-            ToolTip tooltip = new ToolTip();
+            ToolTip tooltip = _chartToolTip;
 
             Point pos = e.Location;
             if (prevPosition.HasValue && pos == prevPosition.Value)
@@ -988,7 +994,7 @@ namespace Norvavan.Tracking
         private void chartCurrents_MouseMove(object sender, MouseEventArgs e)
         {
             Point? prevPosition = null;
-            ToolTip tooltip = new ToolTip();
+            ToolTip tooltip = _chartToolTip;
 
             Point pos = e.Location;
             if (prevPosition.HasValue && pos == prevPosition.Value)
@@ -1024,6 +1030,10 @@ namespace Norvavan.Tracking
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _chartToolTip.Dispose();
             }
             base.Dispose(disposing);
         }
