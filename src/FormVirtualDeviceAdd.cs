@@ -276,11 +276,11 @@ namespace Norvavan.Tracking
                 // does not survive.
                 int.TryParse(treeViewFolders.SelectedNode.Name, out folderId);
                 bool resultado = false;
+                string errorDetail = "";
+                int virtualDeviceId = -1;
 
                 try
                 {
-                    int virtualDeviceId = 0;
-
                     /// Update actions.
                     if (_update)
                     {
@@ -331,7 +331,16 @@ namespace Norvavan.Tracking
                     // leaves the earlier writes in place.
                     resultado = true;
                 }
-                catch { }            
+                catch (Exception ex)
+                {
+                    errorDetail = ex.Message;
+                    // A new record that was already inserted is saved again as an update on retry.
+                    if (!_update && virtualDeviceId >= 0)
+                    {
+                        _recordVirtualDevice = DatabaseDeviceMaster.getInstance().TableVirtualDevice.GetRecord(virtualDeviceId);
+                        _update = _recordVirtualDevice != null;
+                    }
+                }
 
                 if (resultado)
                 {
@@ -343,13 +352,14 @@ namespace Norvavan.Tracking
                 else
                 {
                     if (_update)
-                        MessageBox.Show(@"Unable to save record!", Language.getInstance().GetString("BE_0056"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBox.Show(@"Unable to save record!" + Environment.NewLine + errorDetail, Language.getInstance().GetString("BE_0056"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     else
-                        MessageBox.Show(@"Unable to save record!", Language.getInstance().GetString("BE_0056"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBox.Show(@"Unable to save record!" + Environment.NewLine + errorDetail, Language.getInstance().GetString("BE_0056"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
-                // The flag is raised and the form closes whether the save succeeded or not.
+                // The flag is raised whether the save succeeded or not; the form closes only on success.
                 MDIParent.ChangeFlag = true;
-                Close();
+                if (resultado)
+                    Close();
 
 
             }
