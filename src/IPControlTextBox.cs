@@ -207,7 +207,7 @@ namespace Norvavan.Tracking
 
             // Text.Length is read before the pressed key is added, so a length of 2 means this key
             // completes a three-digit octet and focus moves on.
-            if (e.KeyChar == '.' || e.KeyChar == ' ' || current.Text.Length == 2)
+            if (e.KeyChar == '.' || e.KeyChar == ' ' || (current.Text.Length - current.SelectionLength == 2 && char.IsDigit(e.KeyChar)))
             {
                 // Focus never moves on from the fourth field, even though its Tag points back to
                 // the first.
