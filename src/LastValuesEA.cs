@@ -304,8 +304,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
@@ -366,8 +366,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
@@ -428,8 +428,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
@@ -524,8 +524,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
