@@ -302,7 +302,11 @@ namespace Norvavan.Tracking
                 dtOldTime = dtOldTime.AddMinutes(-1 * dtOldTime.Minute);
             }
             else
+            {
                 dtOldTime = dtOldTime.AddDays(SettingAppearance.getInstance().StartDay - dt.Day);
+                dtOldTime = dtOldTime.AddHours(-1 * dtOldTime.Hour);
+                dtOldTime = dtOldTime.AddMinutes(-1 * dtOldTime.Minute);
+            }
 
             DatabaseDeviceM01 db = dbDevice;
             RecordEnergiesM01 oldRecord = null;
