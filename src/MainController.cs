@@ -1179,16 +1179,15 @@ namespace Norvavan.Tracking
                                 if ((!pair.Value.IsCompleted && !pair.Value.IsExecuted) && (pair.Key != this._connectDeviceId))
                                 {
                                     conflicted = false;
-                                    // Checks only the entries that come before this one in the
-                                    // dictionary. A device conflicts with an earlier running
-                                    // device that shares its connection, so two devices on the
-                                    // same line are never read at once. The break at the device's
-                                    // own key ends the scan.
+                                    // Checks every other entry in the dictionary. A device
+                                    // conflicts with any running device that shares its
+                                    // connection, so two devices on the same line are never read
+                                    // at once. The device's own key is skipped.
                                     foreach (KeyValuePair<int, IDevice> pair2 in this._deviceList_Normal)
                                     {
                                         if (pair2.Key == pair.Key)
                                         {
-                                            break;
+                                            continue;
                                         }
                                         if ((pair2.Value.IsExecuted && !pair2.Value.IsCompleted) && Utility.IsConflicted(pair.Value.Info.rdd0, pair2.Value.Info.rdd0))
                                         {
