@@ -88,13 +88,13 @@ namespace Norvavan
         {
             if (d.Length != 16) return 0.0M;
             byte[] data = new byte[16];
-            for (int i = 0; i < data.Length; i++)
+            for (int i = 0; i < 10; i++)
             {
-                // Full reversal: the last input byte lands in byte0 of the union.
-                data[i] = d[d.Length - 1 - i];
+                // The five registers, most significant first, become a little-endian 80-bit
+                // integer: d[9] lands in data[0].
+                data[i] = d[9 - i];
             }
-            DecimalUnion b = new DecimalUnion(data);
-            return b.decimalNumber;
+            return new decimal(BitConverter.ToInt32(data, 0), BitConverter.ToInt32(data, 4), BitConverter.ToInt32(data, 8), false, 0);
         }
 
         public static float ConvertToFloat(int d, 
@@ -135,8 +135,8 @@ namespace Norvavan
             data[7] = (byte)(m);
             data[8] = (byte)(y >> 8);
             data[9] = (byte)(y);
-            // Pads to the 16 bytes ConvertToDecimal requires; after its reversal these zeros
-            // become data[0..5], while the five registers fill data[6..15].
+            // Pads to the 16 bytes ConvertToDecimal requires; its reversal skips these zeros
+            // and moves the five registers into data[0..9].
             for(int g=10;g<16;g++)
             {
                 data[g] = 0;
