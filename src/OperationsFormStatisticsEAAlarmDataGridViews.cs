@@ -567,10 +567,10 @@ namespace Norvavan.Tracking
 			ColumnHarmonicOrder.HeaderText = Language.getInstance().GetString("Típus");
 			ColumnHarmonicOrder.Name = "ColumnHarmonicOrder";
 			ColumnHarmonicOrder.Width = 120;
-			ColumnHarmonicValue.HeaderText = "Felharmonikus " + Language.getInstance().GetString("Riasztási Határ");
+			ColumnHarmonicValue.HeaderText = Language.getInstance().GetString("Felharmonikus");
 			ColumnHarmonicValue.Name = "ColumnHarmonicValue";
 			ColumnHarmonicValue.Width = 120;
-			ColumnHarmonicAlarmBoundary.HeaderText = Language.getInstance().GetString("Felharmonikus");
+			ColumnHarmonicAlarmBoundary.HeaderText = "Felharmonikus " + Language.getInstance().GetString("Riasztási Határ");
 			ColumnHarmonicAlarmBoundary.Name = "ColumnHarmonicAlarmBoundary";
 			ColumnHarmonicAlarmBoundary.Width = 120;
 			ColumnCompensationPhaseOrder.HeaderText = Language.getInstance().GetString("Fázis");
