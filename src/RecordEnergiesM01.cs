@@ -237,7 +237,7 @@ namespace Norvavan.Tracking
                     // The raw reading becomes the new baseline before _values64 is replaced by the
                     // accumulated total from the previous record.
                     last.Values64[i] = _values64[i];
-                    _values64[i] = old._values64[i] + val;
+                    _values64[i] = (old != null ? old._values64[i] : 0) + val;
                 }
             }
 
