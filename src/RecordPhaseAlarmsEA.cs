@@ -100,25 +100,26 @@ namespace Norvavan.Tracking
                         double totalReactiveEnergy, totalActiveEnergy, capacitivePercentage;
                         // Gather the latest energy record to my table
                         rEnergies2 = (RecordEnergiesEA)tEnergies.GetLastRecord();
-                        // A continue ends this phase at once. Bits already set are dropped, the
-                        // later checks are skipped and no row is added for it.
+                        // A missing record ends only the capacitive check. Bits already set are
+                        // kept and the later checks still run.
                         if (rEnergies2 == null)
-                            continue;
+                            goto CapacitiveDone;
                         // Energy record on a week ago
                         rEnergies1 = (RecordEnergiesEA)tEnergies.GetRecord2(rEnergies2.Time.AddDays(-7));
                         if (rEnergies1 == null)
-                            continue;
+                            goto CapacitiveDone;
                         // Values64 holds capacitive reactive energy at 11..13 and active energy at
                         // 5..7. A reactive delta of 150 over an active delta of 1000 gives 15%.
                         totalReactiveEnergy = rEnergies2.Values64[11 + i] - rEnergies1.Values64[11 + i];
                         totalActiveEnergy = rEnergies2.Values64[5 + i] - rEnergies1.Values64[5 + i];
                         // Skips the division when no active energy was counted over the week. The
-                        // phase then gets no row.
-                        if (totalActiveEnergy == 0) continue;
+                        // capacitive check then raises nothing.
+                        if (totalActiveEnergy == 0) goto CapacitiveDone;
                         capacitivePercentage = (totalReactiveEnergy / totalActiveEnergy) * 100;
                         if (capacitivePercentage > rAlarmDef.SetMaxCapacitiveBound)
                             alarmType |= 0x08;
                     }
+                    CapacitiveDone: ;
                     
 
                     #endregion
@@ -132,20 +133,21 @@ namespace Norvavan.Tracking
                         // Gather the latest energy record to my table
                         rEnergies2 = (RecordEnergiesEA)tEnergies.GetLastRecord();
                         if (rEnergies2 == null)
-                            continue;
+                            goto InductiveDone;
                         // Energy record on a week ago
                         rEnergies1 = (RecordEnergiesEA)tEnergies.GetRecord2(rEnergies2.Time.AddDays(-7));
                         if (rEnergies1 == null)
-                            continue;
+                            goto InductiveDone;
                         // Inductive reactive energy is at 8..10. The week window and the zero
                         // guard work as in the capacitive block.
                         totalReactiveEnergy = rEnergies2.Values64[8 + i] - rEnergies1.Values64[8 + i];
                         totalActiveEnergy = rEnergies2.Values64[5 + i] - rEnergies1.Values64[5 + i];
-                        if (totalActiveEnergy == 0) continue;
+                        if (totalActiveEnergy == 0) goto InductiveDone;
                         inductivePercentage = (totalReactiveEnergy / totalActiveEnergy) * 100;
                         if (inductivePercentage > rAlarmDef.SetMaxInductiveBound)
                             alarmType |= 0x10;
                     }
+                    InductiveDone: ;
                     #endregion
 
                     // Tests bit 3+i of Values32[32], so the mask is 8, 16 or 32 for phases 1 to 3.
