@@ -95,7 +95,7 @@ namespace Norvavan.Tracking
                     }
                     continue;
                 }
-                if ((100 - (first.Values32[i] / _values32[i] * 100)) > 10)
+                if (Math.Abs(100 - (first.Values32[i] * 100.0 / _values32[i])) > 10)
                 {
                     return true;
                 }
