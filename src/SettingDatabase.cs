@@ -94,20 +94,29 @@ namespace Norvavan.Tracking
             if (initialCatalog == null)
             {
                 if (windowsAuthentication == true)
-                    connectionString = "Data Source=" + Server + ";Integrated Security=True;";
+                    connectionString = "Data Source=" + QuoteValue(Server) + ";Integrated Security=True;";
                 else
-                    connectionString = "Data Source=" + Server + ";User id=" + User + ";Password=" + Password + ";";
+                    connectionString = "Data Source=" + QuoteValue(Server) + ";User id=" + QuoteValue(User) + ";Password=" + QuoteValue(Password) + ";";
             }
             else
             {
                 if (windowsAuthentication == true)
-                    connectionString = "Data Source=" + Server + ";Initial Catalog=" + initialCatalog + ";Integrated Security=True;";
+                    connectionString = "Data Source=" + QuoteValue(Server) + ";Initial Catalog=" + QuoteValue(initialCatalog) + ";Integrated Security=True;";
                 else
-                    connectionString = "Data Source=" + Server + ";Initial Catalog=" + initialCatalog + ";User id=" + User + ";Password=" + Password + ";";
+                    connectionString = "Data Source=" + QuoteValue(Server) + ";Initial Catalog=" + QuoteValue(initialCatalog) + ";User id=" + QuoteValue(User) + ";Password=" + QuoteValue(Password) + ";";
             }
             // Every form ends with a 60-second connection timeout.
             connectionString += "Connection Timeout = 60;";
             return connectionString;
+        }
+
+        private static string QuoteValue(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return value;
+            if (value.IndexOfAny(new char[] { ';', '=', '\'', '"' }) < 0 && value.Trim() == value)
+                return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
     }
 }
