@@ -192,13 +192,11 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    // The count is used as a RecordId limit. With 5 rows it deletes the rows whose
-                    // RecordId is below 4; this matches "keep the newest" only when ids run
-                    // 1..count without gaps.
+                    // Keeps the two rows with the highest RecordId and deletes the rest.
                     int count = Int32.Parse(dal.ExecuteScaler("select count(1) from CurrentValues;").ToString());
                     if (count > 1)
                     {
-                        dal.ExecuteNonQuery("DELETE FROM CurrentValues where RecordId<" + (count - 1).ToString() + ";");
+                        dal.ExecuteNonQuery("DELETE FROM CurrentValues where RecordId not in (select top 2 RecordId from CurrentValues order by RecordId desc);");
                     }
                 }
                 catch (Exception e)
