@@ -114,7 +114,7 @@ namespace Norvavan.Tracking
             {
                 try
                 {
-                    dal.ExecuteNonQuery("insert into supplies_controls (day_of_month, current_period_date, next_period_date, "
+                    dal.ExecuteNonQuery("delete from supplies_controls; insert into supplies_controls (day_of_month, current_period_date, next_period_date, "
                     +"current_process_date, inductive_percentage, capacitive_percentage, manual_or_device, device_reset, "
                     +"reset_value) values ("
                     + r.DayOfMonth + ", "
