@@ -125,12 +125,12 @@ namespace Norvavan.Tracking
                 {
                     // The insert and "SELECT @@IDENTITY" run as one batch to return the new
                     // RecordID. The time is written with milliseconds in a fixed,
-                    // culture-independent format, e.g. 2020-01-31 13:05:09.250. A null result or
+                    // culture-independent format, e.g. 2020-01-31T13:05:09.250. A null result or
                     // non-numeric text makes int.Parse throw.
                     recordId = int.Parse(dal.ExecuteScaler("INSERT tbProgramInfo " +
                                   "values(" + record.HostId + ", " +
                                             record.ProgramId + ", " +
-                                            "'" + record.Time.ToString("yyyy-MM-dd HH:mm:ss.fff") + "'); SELECT @@IDENTITY").ToString());
+                                            "'" + record.Time.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "'); SELECT @@IDENTITY").ToString());
 
                     // The caller's record object receives the generated id as well as the return
                     // value.
