@@ -233,12 +233,11 @@ namespace Norvavan.Tracking
                 DataTable data = null;
                 try
                 {
-                    // Besides the time range, only rows with Steps1Q1 of at least 50 are selected.
-                    // No ordering is applied.
+                    // The latest record in the time range is picked by the highest RecordId.
                     data = dal.ExecuteReader(dbSteps1.SelectStatement()
-                        + "WHERE Time >= '" + StartTime.ToString(Tables.formatDateTime) + "'"
-                        + " AND Time <= '" + StopTime.ToString(Tables.formatDateTime) + "'" 
-                        + " AND Steps1Q1 >= 50;");
+                        + "WHERE RecordId = (SELECT MAX(RecordId) FROM [dbo].[Steps1]"
+                        + " WHERE Time >= '" + StartTime.ToString(Tables.formatDateTime) + "'"
+                        + " AND Time <= '" + StopTime.ToString(Tables.formatDateTime) + "')" + ";");
                 }
                 catch (Exception ex)
                 {
@@ -250,8 +249,8 @@ namespace Norvavan.Tracking
                 }
                 else
                 {
-                    // Returns a record only if exactly one row passes the filter. Two or more
-                    // matches return null, as do zero matches.
+                    // Returns a record only if exactly one row matches. An empty range returns
+                    // null.
                     if (data.Rows.Count != 1)
                     {
                         return null;
