@@ -61,6 +61,7 @@ namespace Norvavan.Tracking
         public WorkerTread()
         {
             Thread _thread = new Thread(Run);
+            _thread.IsBackground = true;
             _thread.Start();
         }
 
