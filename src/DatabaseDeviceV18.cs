@@ -459,6 +459,13 @@ namespace Norvavan.Tracking
 			catch
 			{
 				result = false;
+				try
+				{
+					dal.ExecuteNonQuery("ALTER DATABASE [" + _rddf.DatabaseName + "] SET  MULTI_USER");
+				}
+				catch
+				{
+				}
 			}
 			return result;
 		}
