@@ -156,9 +156,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Keeps the newest row. It counts rows and deletes IDs up to count - 1, so with IDs 1..10
-        /// it deletes 1..9 and keeps 10. This assumes IDs run from 1 with no gaps; after earlier
-        /// deletions it can remove too few rows or none.
+        /// Keeps the newest row: every row with an ID below the highest is deleted.
         /// </summary>
         public void DeleteAllRecords()
         {
@@ -170,7 +168,7 @@ namespace Norvavan.Tracking
                     // With zero or one row nothing is deleted.
                     if (count > 1)
                     {
-                        dal.ExecuteNonQuery("delete from CurrentValuesM01 where ID <= " + (count - 1).ToString() + ";");
+                        dal.ExecuteNonQuery("delete from CurrentValuesM01 where ID < (select max(ID) from CurrentValuesM01);");
                     }
                 }
                 catch (Exception ex)
