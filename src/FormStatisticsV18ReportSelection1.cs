@@ -765,10 +765,10 @@ namespace Norvavan.Tracking
                             {
                                 RecordMeasurementsV18 only = ((DatabaseDeviceV18)_deviceV18.DbDevice).tableMeasuremnets.GetRecord(rds[0].Time);
                                 RecordMeasurementsV18 only2 = ((DatabaseDeviceV18)_deviceV18.DbDevice).tableMeasuremnets.GetRecord(rds[1].Time);
+                                if (only == null || only2 == null) continue;
 
-                                // Unlike the other reports, the measurement records here are used
-                                // without a null check, so both must exist for any pair
-                                // GetFirstLastRecords2 returns.
+                                // As in the other reports, a day whose first or last energy
+                                // record has no matching measurement record is skipped.
                                 float active = ((rds[1].Values64[1] * only2.Values32[0] - rds[0].Values64[1] * only.Values32[0]));
                                 float inductive = ((rds[1].Values64[2] * only2.Values32[0] - rds[0].Values64[2] * only.Values32[0]));
                                 float capacitive = ((rds[1].Values64[3] * only2.Values32[0] - rds[0].Values64[3] * only.Values32[0]));
@@ -951,6 +951,7 @@ namespace Norvavan.Tracking
 								{
 									RecordMeasurementsV18 only = ((DatabaseDeviceV18)_deviceV18.DbDevice).tableMeasuremnets.GetRecord(rds[0].Time);
 									RecordMeasurementsV18 only2 = ((DatabaseDeviceV18)_deviceV18.DbDevice).tableMeasuremnets.GetRecord(rds[1].Time);
+									if(only == null || only2 == null) continue;
 
 									float active = ((rds[1].Values64[1] * only2.Values32[0] - rds[0].Values64[1] * only.Values32[0]));
 									float inductive = ((rds[1].Values64[2] * only2.Values32[0] - rds[0].Values64[2] * only.Values32[0]));
