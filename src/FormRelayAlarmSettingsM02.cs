@@ -742,11 +742,12 @@ namespace Norvavan.Tracking
                 _formMain.WriteRelayOutputs(_relay.GetRelayOutputs());
                 _relay.GetSetConfig = 3;
                 _formMain.WriteRelayGetSetConfig(_relay.GetSetConfig);
+                int attempts = 0;
                 do
                 {
                     Thread.Sleep(100);
                     _relay.GetSetConfig = _formMain.ReadRelayGetSetConfig();
-                } while (_relay.GetSetConfig <= 3);
+                } while (_relay.GetSetConfig <= 3 && ++attempts < 100);
                 if (_relay.GetSetConfig == 6)
                 {
                     MessageBox.Show(Language.getInstance().GetString("RelayAlarmSetSucceed"), "RelayAlarmSetResult", MessageBoxButtons.OK);
@@ -923,16 +924,17 @@ namespace Norvavan.Tracking
                 if (ok)
                 {
                     // Write handshake: 3 requests that the staged outputs be stored. The device is
-                    // then polled every 100 ms until it reports a value above 3, and 6 means
-                    // success. The wait runs on the UI thread, so the window does not respond
-                    // until the device answers.
+                    // then polled every 100 ms until it reports a value above 3, for at most 100
+                    // attempts, and 6 means success. The wait runs on the UI thread, so the window
+                    // does not respond until the device answers or the attempts run out.
                     _relay._alarm.GetSetConfig = 3;
                     _formMain.WriteAlarmGetSetConfig(_relay._alarm.GetSetConfig);
+                    int attempts = 0;
                     do
                     {
                         Thread.Sleep(100);
                         _relay._alarm.GetSetConfig = _formMain.ReadAlarmGetSetConfig();
-                    } while (_relay._alarm.GetSetConfig <= 3);
+                    } while (_relay._alarm.GetSetConfig <= 3 && ++attempts < 100);
                     if (_relay._alarm.GetSetConfig == 6)
                     {
                         MessageBox.Show(Language.getInstance().GetString("RelayAlarmSetSucceed"), "RelayAlarmSetResult", MessageBoxButtons.OK);
@@ -1183,11 +1185,12 @@ namespace Norvavan.Tracking
                 _formMain.WriteRelayPosition(_relay.Position);
                 _relay.GetSetConfig = 3;
                 _formMain.WriteRelayGetSetConfig(_relay.GetSetConfig);
+                int attempts = 0;
                 do
                 {
                     Thread.Sleep(100);
                     _relay.GetSetConfig = _formMain.ReadRelayGetSetConfig();
-                } while (_relay.GetSetConfig <= 3);
+                } while (_relay.GetSetConfig <= 3 && ++attempts < 100);
                 if (_relay.GetSetConfig == 6)
                 {
                     MessageBox.Show(Language.getInstance().GetString("RelayAlarmSetSucceed"), "RelayAlarmSetResult", MessageBoxButtons.OK);
@@ -1211,11 +1214,12 @@ namespace Norvavan.Tracking
                 _formMain.WriteRelayAccessStatus(_relay.AccessStatus);
                 _relay.GetSetConfig = 3;
                 _formMain.WriteRelayGetSetConfig(_relay.GetSetConfig);
+                int attempts = 0;
                 do
                 {
                     Thread.Sleep(100);
                     _relay.GetSetConfig = _formMain.ReadRelayGetSetConfig();
-                } while (_relay.GetSetConfig <= 3);
+                } while (_relay.GetSetConfig <= 3 && ++attempts < 100);
                 if (_relay.GetSetConfig == 6)
                 {
                     MessageBox.Show(Language.getInstance().GetString("RelayAlarmSetSucceed"), "RelayAlarmSetResult", MessageBoxButtons.OK);
