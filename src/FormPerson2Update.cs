@@ -412,13 +412,18 @@ namespace Norvavan.Tracking
             {
                 email = textBoxEmail.Text + "*" + userMailnameTBox.Text;
             }
+            if (re == null)
+            {
+                MessageBox.Show(Language.getInstance().GetString("¡Error en la base de datos!\nConsulte con el administrador."), Language.getInstance().GetString("Error crítico"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
             re.Name = this.textBoxName.Text;
             re.Surname = this.textBoxSurname.Text;
             re.Email = email;
             // The box shows re.ClearPassword but saves into re.Password.
             re.Password = this.textBoxPassword.Text;
             re.SmtpServer = this.textBoxSMTPServer.Text;
-            re.SmtpPort = int.Parse(this.maskedTextBoxSMTPPort.Text);
+            re.SmtpPort = int.Parse(this.maskedTextBoxSMTPPort.Text.Replace(" ", ""));
             re.Ssl = this.checkBoxSsl.Checked ? true : false;
             try
             {
