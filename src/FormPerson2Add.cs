@@ -73,7 +73,7 @@ namespace Norvavan.Tracking
             String email = userMailCheckBox.Checked ? textBoxEmail.Text : textBoxEmail.Text + "*" + userMailnameTBox.Text;
 
             RecordEmailFrom record = new RecordEmailFrom(textBoxName.Text, textBoxSurname.Text, email, textBoxPassword.Text,
-                textBoxSMTPServer.Text, int.Parse(maskedTextBoxSMTPPort.Text), checkBoxSsl.Checked);
+                textBoxSMTPServer.Text, int.Parse(maskedTextBoxSMTPPort.Text.Replace(" ", "")), checkBoxSsl.Checked);
             try
             {
                 dbDeviceMaster.TableEmailsFrom.AddRecord(record);
