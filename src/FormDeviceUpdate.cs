@@ -449,7 +449,7 @@ namespace Norvavan.Tracking
                 this._device.Info.rdd2.NextAccess = this.dateTimePickerNextTime.Value;
                 // The mask "9999" allows at most four digits, so the interval is 1 to 9999
                 // minutes. A blank or zero entry is caught above.
-                this._device.Info.rdd2.Interval = int.Parse(this.maskedTextBoxInterval.Text.Trim());
+                this._device.Info.rdd2.Interval = int.Parse(this.maskedTextBoxInterval.Text.Replace(" ", ""));
                 try
                 {
                     DatabaseDeviceMaster.getInstance().tableDevicesDetails2.UpdateRecord(this._device.Info.rdd2);
