@@ -456,10 +456,10 @@ namespace Norvavan.Tracking
             }
             else
             {
-                // On or after the start day the start falls in the current month. The hour and
-                // minute are not cleared on this branch, so the start keeps the current time of
-                // day.
+                // On or after the start day the start falls in the current month, at midnight too.
                 dateStart = dateStart.AddDays(SettingAppearance.getInstance().StartDay - dateEnd.Day);
+                dateStart = dateStart.AddHours(-1 * dateStart.Hour);
+                dateStart = dateStart.AddMinutes(-1 * dateStart.Minute);
             }
 
             DatabaseDeviceEA dbDev = this.dbDevice;

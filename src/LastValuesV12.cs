@@ -464,14 +464,15 @@ namespace Norvavan.Tracking
             {
                 khoshei2 = khoshei2.AddMonths(-1);
                 khoshei2 = khoshei2.AddDays(SettingAppearance.getInstance().StartDay - today.Day);
-                // Only this branch clears hours and minutes, so the start falls near midnight.
-                // Seconds are kept. In the other branch the start keeps the current time of day.
+                // Hours and minutes are cleared, so the start falls near midnight. Seconds are kept.
                 khoshei2 = khoshei2.AddHours(-1 * khoshei2.Hour);
                 khoshei2 = khoshei2.AddMinutes(-1 * khoshei2.Minute);
             }
             else
             {
                 khoshei2 = khoshei2.AddDays(SettingAppearance.getInstance().StartDay - today.Day);
+                khoshei2 = khoshei2.AddHours(-1 * khoshei2.Hour);
+                khoshei2 = khoshei2.AddMinutes(-1 * khoshei2.Minute);
             }
 
             DatabaseDeviceV12 _database = dbDevice;

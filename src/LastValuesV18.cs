@@ -314,8 +314,6 @@ namespace Norvavan.Tracking
             {
                 fromDate = fromDate.AddMonths(-1);
                 fromDate = fromDate.AddDays(SettingAppearance.getInstance().StartDay - now.Day);
-                // Hour and minute are cleared only in this branch; the other branch keeps the
-                // current time of day.
                 fromDate = fromDate.AddHours(-1 * fromDate.Hour);
                 fromDate = fromDate.AddMinutes(-1 * fromDate.Minute);
             }
@@ -324,6 +322,8 @@ namespace Norvavan.Tracking
                 // On or after the start day the period begins on StartDay of this month, e.g.
                 // today the 15th with StartDay 10 goes back 5 days.
                 fromDate = fromDate.AddDays(SettingAppearance.getInstance().StartDay - now.Day);
+                fromDate = fromDate.AddHours(-1 * fromDate.Hour);
+                fromDate = fromDate.AddMinutes(-1 * fromDate.Minute);
             }
 
             DatabaseDeviceV18 fromDB = dbDevice;
