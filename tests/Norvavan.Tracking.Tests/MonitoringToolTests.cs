@@ -93,6 +93,30 @@ namespace Norvavan.Tracking.Tests
         }
 
         [Fact]
+        public void PulseOutputsOfADeviceThatNeverEndsTheSetEndWithAnErrorAfterTenSeconds()
+        {
+            // A V12 holds the pulse output registers (output 1, energy type 1 read back) but
+            // carries out no get or set, so the status stays as written; it turns 6, a success,
+            // only 15 s after Apply, past the 100 polls 100 ms apart that Apply waits for.
+            DeviceStandIn device = Start("V12");
+            device.Set("0x8023 1 1 0 0 0 0");
+            DeviceCommunicationEA communication = new DeviceCommunicationEA(Add("V12", device.Port).Info.rdd0);
+            string shown = null;
+            using (FormPulseOut form = new FormPulseOut(communication))
+            {
+                form.Show();
+                Select(form, 0, 0);
+                using (new System.Threading.Timer(_ => device.Set("0x8022 6"), null, 15000, Timeout.Infinite))
+                    Dialogs.Answer(() => Dialogs.Call(form, "buttonApply_Click"), f =>
+                    {
+                        shown = shown ?? Dialogs.Get<string>(f, "msgbox_text");
+                        return false;
+                    });
+            }
+            Assert.Equal("Operation error.", shown);
+        }
+
+        [Fact]
         public void RelaySettingOfAMultiser02IsWrittenAndReadBack()
         {
             DeviceStandIn device = Start("EA");

@@ -33,7 +33,10 @@ namespace Norvavan.Tracking.Tests
             return device;
         }
 
-        private static void Store(IDevice device, DateTime time, double kwh)
+        /// <summary>
+        /// Stores an energy row and, unless measured is false, the measurement row of its time.
+        /// </summary>
+        private static void Store(IDevice device, DateTime time, double kwh, bool measured = true)
         {
             // V18 counts Wh; V12 and EA count watt-seconds.
             long counter = (long)(kwh * (device is DeviceV18 ? 1000 : 3600000));
@@ -43,20 +46,20 @@ namespace Norvavan.Tracking.Tests
             if (device is DeviceV18)
             {
                 DatabaseDeviceV18 db = (DatabaseDeviceV18)device.DbDevice;
-                db.tableMeasuremnets.AddRecord(new RecordMeasurementsV18(time, Values(90, 1, 0)));
+                if (measured) db.tableMeasuremnets.AddRecord(new RecordMeasurementsV18(time, Values(90, 1, 0)));
                 ((TableEnergiesV18)db.tableEnergies).AddRecord(new RecordEnergiesV18(time, words, 0, 0, 0));
             }
             else if (device is DeviceV12)
             {
                 DatabaseDeviceV12 db = (DatabaseDeviceV12)device.DbDevice;
-                db.tableMeasuremnets.AddRecord(new RecordMeasurementsV12(time, Values(60, 1, 0)));
+                if (measured) db.tableMeasuremnets.AddRecord(new RecordMeasurementsV12(time, Values(60, 1, 0)));
                 ((TableEnergiesV12)db.tableEnergies).AddRecord(new RecordEnergiesV12(time, words, 0, 0, 75, 0));
             }
             else
             {
                 // Voltage ratio 1.0 (in tenths) and current ratio 1.
                 DatabaseDeviceEA db = (DatabaseDeviceEA)device.DbDevice;
-                db.tableMeasuremnets.AddRecord(new RecordMeasurementsEA(time, Values(49, 10, 1)));
+                if (measured) db.tableMeasuremnets.AddRecord(new RecordMeasurementsEA(time, Values(49, 10, 1)));
                 ((TableEnergiesEA)db.tableEnergies).AddRecord(new RecordEnergiesEA(time, words));
             }
         }
@@ -145,6 +148,29 @@ namespace Norvavan.Tracking.Tests
             return new FormStatisticsEA_2(master.tableDevicesDetails0.GetRecord(id), master.tableDevicesDetails1.GetRecord(id), 0);
         }
 
+        /// <summary>
+        /// As linkLabelCreateReport5_LinkClicked opens the cost selection, then Create: single
+        /// tariff, a price of 50 (hundredths) per kWh, the whole stored day; the price boxes named
+        /// in emptied are left empty.
+        /// </summary>
+        private static void CreateCost(FormStatisticsEA_2 window, params string[] emptied)
+        {
+            FormStatisticsEAReportSelection5 selection = new FormStatisticsEAReportSelection5(Field<DeviceEA>(window, "_deviceEA"), Field<WrapperEnergy>(window, "_wrapperEnergy"), window);
+            Field<DateTimePicker>(selection, "dateTimePickerStartDate").Value = Day;
+            Field<DateTimePicker>(selection, "dateTimePickerEndDate").Value = Day.AddDays(1);
+            Field<TextBox>(selection, "textBox1Time").Text = "50";
+            foreach (string box in emptied)
+                Field<TextBox>(selection, box).Text = "";
+            try
+            {
+                Call(selection, "buttonCreate_Click");
+            }
+            finally
+            {
+                SettingFile.Delete(); // the selection keeps its prices in the setting file
+            }
+        }
+
         [Theory]
         [InlineData("V18")]
         [InlineData("V12")]
@@ -199,6 +225,27 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(slots, data.dataConsumedImportActive.Values.Select(v => (double)v));
         }
 
+        [Theory]
+        [InlineData("V18")]
+        [InlineData("V12")]
+        public void DateReportSkipsADayWhoseEnergyRowsHaveNoMeasurementRows(string type)
+        {
+            IDevice device = StoreDay(type);
+            // The day before holds energy rows only.
+            Store(device, Day.AddDays(-1).AddHours(7), 0, false);
+            Store(device, Day.AddDays(-1).AddHours(16), 1, false);
+            DataGridView grid = Grid();
+            Form form = Selection(device, grid, null);
+            ChooseDates(form);
+            Field<DateTimePicker>(form, "dateTimePickerStartDate").Value = Day.AddDays(-1);
+
+            Call(form, "buttonCreate_Click");
+
+            // The stored day's row and the total row.
+            Assert.Equal(new[] { Kwh.Last() - Kwh.First(), Kwh.Last() - Kwh.First() },
+                grid.Rows.Cast<DataGridViewRow>().Select(row => double.Parse(row.Cells[1].Value.ToString())));
+        }
+
         [Fact]
         public void EADateReportAfterADayReportIsNoLongerADayReport()
         {
@@ -239,26 +286,24 @@ namespace Norvavan.Tracking.Tests
         public void EACostIsTheEnergyOfThePeriodTimesThePrice()
         {
             FormStatisticsEA_2 window = Window(StoreDay("EA"));
-            // As linkLabelCreateReport5_LinkClicked opens the cost selection: single tariff, a
-            // price of 50 (hundredths) per kWh, the whole stored day.
-            FormStatisticsEAReportSelection5 selection = new FormStatisticsEAReportSelection5(Field<DeviceEA>(window, "_deviceEA"), Field<WrapperEnergy>(window, "_wrapperEnergy"), window);
-            Field<DateTimePicker>(selection, "dateTimePickerStartDate").Value = Day;
-            Field<DateTimePicker>(selection, "dateTimePickerEndDate").Value = Day.AddDays(1);
-            Field<TextBox>(selection, "textBox1Time").Text = "50";
-            try
-            {
-                Call(selection, "buttonCreate_Click");
-            }
-            finally
-            {
-                SettingFile.Delete(); // the selection keeps its prices in the setting file
-            }
+            CreateCost(window);
             Field<RadioButton>(window, "radioButtonImport").Checked = true;
 
             DataGridViewRow total = Field<DataGridView>(window, "dataGridViewCost2").Rows[0];
             double energy = Kwh.Last() - Kwh.First();
             Assert.Equal(energy, (double)total.Cells[1].Value);
             Assert.Equal(Math.Round(energy * 50 * 0.01, 2), (double)total.Cells[2].Value);
+        }
+
+        [Fact]
+        public void EACostOfTheSingleTariffIsCreatedWithTheThreePeriodPricesLeftEmpty()
+        {
+            FormStatisticsEA_2 window = Window(StoreDay("EA"));
+
+            CreateCost(window, "textBoxDay", "textBoxPuant", "textBoxNight");
+
+            // The window's cost views are enabled once the selection is done.
+            Assert.True(Field<RadioButton>(window, "radioButtonImport").Enabled);
         }
 
         [Fact]
