@@ -20,12 +20,10 @@ namespace Norvavan.Tracking.Tests
             }
         }
 
-        [Theory]
-        [InlineData(88111)]
-        [InlineData(88100)]
-        [InlineData(88503)]
-        [InlineData(88498)]
-        public void YearlyDatabaseIsCreatedAndKeepsEnergies(int deviceType)
+        /// <summary>
+        /// A new yearly database of the device type, with its tables.
+        /// </summary>
+        private static IDatabaseDevice YearlyDatabase(int deviceType)
         {
             RecordDeviceDatabaseFile file = new RecordDeviceDatabaseFile(deviceType % 1000, DateTime.Now.Year, DateTime.Now);
             RecordDeviceDetail0 device = new RecordDeviceDetail0(1, "", "127.0.0.1", 502, 9600, 1, deviceType, 1024);
@@ -33,6 +31,17 @@ namespace Norvavan.Tracking.Tests
             if (db.Exist()) db.Delete();
             db.Create();
             db.CreateTables();
+            return db;
+        }
+
+        [Theory]
+        [InlineData(88111)]
+        [InlineData(88100)]
+        [InlineData(88503)]
+        [InlineData(88498)]
+        public void YearlyDatabaseIsCreatedAndKeepsEnergies(int deviceType)
+        {
+            IDatabaseDevice db = YearlyDatabase(deviceType);
             Assert.True(db.Exist());
 
             // Counters as the device registers give them: two words each, high word first.
@@ -74,6 +83,27 @@ namespace Norvavan.Tracking.Tests
             IRecordEnergies stored = Assert.Single(back);
             Assert.Equal(time, stored.Time);
             Assert.Equal(record.Values64, stored.Values64);
+            db.Delete();
+        }
+
+        [Fact]
+        public void M01ReadingIsStoredWhenTheLastReadingIsKeptButNoEnergyYet()
+        {
+            DatabaseDeviceM01 db = (DatabaseDeviceM01)YearlyDatabase(88498);
+            // The last reading: time counter 100, all energies 1.
+            db.TableLastEnergies.AddRecord(new RecordLastEnergiesM01(new long[] { 100, 1000000, 1000000, 1000000, 1000000, 1000000 }));
+            // The next one, as the registers give it: time counter 160, each energy 3 (its fourth word
+            // counts whole units).
+            int[] registers = new int[32];
+            registers[1] = 160;
+            for (int i = 0; i < 5; i++) registers[2 + 6 * i + 3] = 3;
+            RecordEnergiesM01 reading = new RecordEnergiesM01(DateTime.Now, registers);
+
+            // As DeviceM01 writes a reading.
+            if (reading.SetEnergies((TableEnergiesM01)db.tableEnergies, db.TableLastEnergies, new RecordParametersM01(DateTime.Now, new int[7])))
+                ((TableEnergiesM01)db.tableEnergies).AddRecord(reading);
+
+            Assert.Equal(new long[] { 60, 2000000, 2000000, 2000000, 2000000, 2000000 }, db.tableEnergies.GetLastRecord().Values64);
             db.Delete();
         }
     }

@@ -101,6 +101,24 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(new[] { 12, 80 }, db.tableSteps2.GetAllRecords().Select(r => r.Values32[1]));
         }
 
+        [Fact]
+        public void RepeatedV18PollsKeepOnlyTheLatestCurrentValues()
+        {
+            DeviceStandIn device = Start("V18");
+            int id = Add("V18", device.Port).Info.rdd0.Id;
+            List<int> ids = new List<int>();
+            TableCurrentValuesV18 table = null;
+            for (int n = 0; n < 5; n++)
+            {
+                if (n > 0) Thread.Sleep(1000); // one measurement per second
+                table = ((DatabaseDeviceV18)Poll(id).DbDevice).tableCurrentValues;
+                ids.Add((int)table.GetLastRecord().RecordId);
+            }
+
+            // Each poll keeps the two newest rows and adds its own.
+            Assert.Equal(ids.Skip(2), ids.Where(r => table.GetRecord(r) != null));
+        }
+
         [Theory]
         [InlineData("V18", typeof(AlarmOverCompensationV18), typeof(AlarmPhaseOverVoltageV18))]
         [InlineData("V12", typeof(AlarmSystemErrorV12), typeof(AlarmPhaseOverVoltageV12))]
@@ -144,6 +162,21 @@ namespace Norvavan.Tracking.Tests
             Thread.Sleep(1000);
             polled = Poll(id);
             Assert.Single(polled.DbDevice.tablePhaseAlarms.GetRecords(DateTime.Today, DateTime.Today.AddDays(1)));
+        }
+
+        [Fact]
+        public void V12MissingPhaseAlarmNamesItsPhase()
+        {
+            DeviceStandIn device = Start("V12");
+            int id = Add("V12", device.Port).Info.rdd0.Id;
+            device.Set("0x1003 300         # phase 2: under 400",
+                       "0x100E 0x40        # status bit 6: check frequency");
+
+            IDevice polled = Poll(id);
+
+            IAlarm alarm = Assert.Single(new AlarmFinder(polled).FindAlarms(Assert.Single(polled.DbDevice.tablePhaseAlarms.GetActiveRecords())));
+            Assert.IsType<AlarmPhaseMissingPhaseV12>(alarm);
+            Assert.EndsWith(Language.getInstance().GetString("phase") + " 2", alarm.ToHtml());
         }
 
         [Theory]

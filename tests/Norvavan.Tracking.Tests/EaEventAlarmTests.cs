@@ -108,5 +108,18 @@ namespace Norvavan.Tracking.Tests
                 Assert.All(rows, r => Assert.Equal("1 " + report.GetPhaseAlarm(1), r.Cells[1].Value + " " + r.Cells[2].Value));
             }
         }
+
+        [Fact]
+        public void PhaseAlarmIsStoredWithTheCapacitiveAlarmOnBeforeAWeekOfEnergies()
+        {
+            // As FormAlarmDefinitionEA saves it: under-voltage (bit 1) below 220 V and capacitive
+            // (bit 3) above 10%; the fresh device has no energies of a week ago.
+            db.tableAlarmDefinition.AddRecord(new RecordAlarmDefinitionEA(DateTime.Now, 2 | 0x08, 0, 0, 220, 0, 10, 0, 0, 0, 0, 0));
+
+            int[] m = PollAt(2100);
+
+            RecordPhaseAlarmsEA alarm = (RecordPhaseAlarmsEA)Assert.Single(db.tablePhaseAlarms.GetActiveRecords());
+            Assert.Equal(new[] { 1, 2, m[0] }, new[] { alarm.PhaseOrder, alarm.AlarmType, alarm.MRecordId });
+        }
     }
 }

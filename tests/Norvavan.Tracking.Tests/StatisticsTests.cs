@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Norvavan.Tracking;
 using Xunit;
@@ -327,6 +328,30 @@ namespace Norvavan.Tracking.Tests
                 Enumerable.Range(2, 3).Select(c => grid.Rows[6].Cells[c].Value));
             Assert.Equal((90 / 60f).ToString("F") + " seconds", grid.Rows[0].Cells[5].Value);
             Assert.Equal("3", grid.Rows[0].Cells[6].Value);
+        }
+
+        [Fact]
+        public void V18StepsReportOfTheLastRecordShowsTheLatestOfThePolledReadings()
+        {
+            DeviceStandIn standIn = Start("V18");
+            int id = Add("V18", standIn.Port).Info.rdd0.Id;
+            // Two polls with step 7's distances changed between them.
+            standIn.Set("0x1000 4", "0x3007 18", "0x3019 250 240 490");
+            Poll(id);
+            Thread.Sleep(1000); // one measurement per second
+            standIn.Set("0x3019 300 240 540");
+            Poll(id);
+            DataGridView grid = Grid();
+            FormStatisticsV18ReportSelection4 form = new FormStatisticsV18ReportSelection4(new DeviceV18(id), new WrapperDateTime(), grid);
+            Field<DateTimePicker>(form, "dateTimePickerSStartDate").Value = DateTime.Now.AddHours(-1);
+            Field<DateTimePicker>(form, "dateTimePickerSEndDate").Value = DateTime.Now.AddHours(1);
+            Field<RadioButton>(form, "radioButtonSLastRecord").Checked = true;
+
+            Call(form, "buttonCreate_Click");
+
+            Assert.Equal(18, grid.Rows.Count);
+            Assert.Equal(new object[] { 300 * 4 * 0.1 + "m", 240 * 4 * 0.1 + "m", 540 * 4 * 0.1 + "m" },
+                Enumerable.Range(2, 3).Select(c => grid.Rows[6].Cells[c].Value));
         }
     }
 }
