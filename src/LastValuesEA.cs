@@ -304,8 +304,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
@@ -366,8 +366,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
@@ -428,8 +428,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
@@ -456,10 +456,10 @@ namespace Norvavan.Tracking
             }
             else
             {
-                // On or after the start day the start falls in the current month. The hour and
-                // minute are not cleared on this branch, so the start keeps the current time of
-                // day.
+                // On or after the start day the start falls in the current month, at midnight too.
                 dateStart = dateStart.AddDays(SettingAppearance.getInstance().StartDay - dateEnd.Day);
+                dateStart = dateStart.AddHours(-1 * dateStart.Hour);
+                dateStart = dateStart.AddMinutes(-1 * dateStart.Minute);
             }
 
             DatabaseDeviceEA dbDev = this.dbDevice;
@@ -524,8 +524,8 @@ namespace Norvavan.Tracking
                     (startEnergies.Values64[21] * startMulti)) / 3.6E6;
                 exportTotalCapacitiveReactiveEnergy = ((endEnergies.Values64[22] * endMulti) -
                     (startEnergies.Values64[22] * startMulti)) / 3.6E6;
-                exportTotalAppearedEnergy = ((endEnergies.Values64[4] * endMulti) -
-                    (startEnergies.Values64[4] * startMulti)) / 3.6E6;
+                exportTotalAppearedEnergy = ((endEnergies.Values64[23] * endMulti) -
+                    (startEnergies.Values64[23] * startMulti)) / 3.6E6;
             }
         }
 
