@@ -6,8 +6,8 @@ using System.Data;
 namespace Norvavan.Tracking
 {
     /// <summary>
-    /// Wraps the Harmonics_2EA table: Id, Time, then 49 voltage columns U1..U49 and 49 current
-    /// columns I1..I49, 100 columns in all.
+    /// Wraps the Harmonics_2EA table: Id, Time, then 48 voltage columns U1..U48 and 48 current
+    /// columns I1..I48, 98 columns in all.
     /// </summary>
     public class TableHarmonics2EA
     {
