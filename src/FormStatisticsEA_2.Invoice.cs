@@ -11,7 +11,7 @@ namespace Norvavan.Tracking {
 
     #region functions
 
-    private System.Windows.Forms.ToolTip chartToolTip;
+    private readonly System.Windows.Forms.ToolTip chartToolTip = new System.Windows.Forms.ToolTip();
 
     /// <summary>
     /// Shows a tooltip with series name, date and value for the data point under the cursor. The
@@ -21,7 +21,7 @@ namespace Norvavan.Tracking {
         string s0;
         System.Nullable<System.Drawing.Point> k0;
         k0 = new System.Nullable<System.Drawing.Point>();
-        System.Windows.Forms.ToolTip w0 = chartToolTip ?? (chartToolTip = new System.Windows.Forms.ToolTip());
+        System.Windows.Forms.ToolTip w0 = chartToolTip;
     
         // retrieve a reference to current mouse input coordinates 
         System.Drawing.Point p0 = e.Location;
@@ -289,7 +289,7 @@ namespace Norvavan.Tracking {
       if( disposing && ( components != null ) ) {
         components.Dispose();
       }
-      if( disposing && ( chartToolTip != null ) ) {
+      if( disposing ) {
         chartToolTip.Dispose();
       }
       base.Dispose( disposing );

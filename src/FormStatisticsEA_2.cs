@@ -871,7 +871,7 @@ namespace Norvavan.Tracking
         /// </summary>
         private void chartVoltages_MouseMove(object sender, MouseEventArgs e)
         {
-            ToolTip tooltip = this.chartToolTip ?? (this.chartToolTip = new ToolTip());
+            ToolTip tooltip = this.chartToolTip;
             tooltip.RemoveAll();
             foreach (HitTestResult result in this.chartVoltages.HitTest(e.X, e.Y, false, new ChartElementType[] { ChartElementType.DataPoint }))
             {

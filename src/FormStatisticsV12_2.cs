@@ -125,7 +125,7 @@ namespace Norvavan.Tracking {
       private System.Collections.Generic.Dictionary<string, float> dataCurrentPhase1, dataCurrentPhase2, dataCurrentPhase3;
       private System.Collections.Generic.Dictionary<string, float> dataActivePhase1, dataActivePhase2, dataActivePhase3;
       private System.Collections.Generic.Dictionary<string, float> dataReactivePhase1, dataReactivePhase2, dataReactivePhase3;
-      private ToolTip infoTtVoltages, infoTtCurrents;
+      private readonly ToolTip infoTtVoltages = new ToolTip(), infoTtCurrents = new ToolTip();
       private DateTime _stepsStart, _stepsEnd;
 
       /// <summary>
@@ -174,10 +174,8 @@ namespace Norvavan.Tracking {
          if (d && (this.components != null)) {
             this.components.Dispose();
          }
-         if (d && (this.infoTtVoltages != null)) {
+         if (d) {
             this.infoTtVoltages.Dispose();
-         }
-         if (d && (this.infoTtCurrents != null)) {
             this.infoTtCurrents.Dispose();
          }
          base.Dispose(d);
@@ -2259,9 +2257,6 @@ namespace Norvavan.Tracking {
       /// </summary>
       private void chartVoltages_MouseMove(object d, MouseEventArgs e) {
          Point? lastXY = null;
-         if (infoTtVoltages == null) {
-            infoTtVoltages = new ToolTip();
-         }
          ToolTip infoTt = infoTtVoltages;
          Point curXY = e.Location;
          if (lastXY.HasValue && (curXY == lastXY.Value)) {
@@ -2290,9 +2285,6 @@ namespace Norvavan.Tracking {
 
       private void chartCurrents_MouseMove(object d, MouseEventArgs e) {
          Point? lastXY = null;
-         if (infoTtCurrents == null) {
-            infoTtCurrents = new ToolTip();
-         }
          ToolTip infoTt = infoTtCurrents;
          Point curXY = e.Location;
          if (lastXY.HasValue && (curXY == lastXY.Value)) {
