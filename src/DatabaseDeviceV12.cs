@@ -380,14 +380,14 @@ namespace Norvavan.Tracking
         {
             bool response = false;
 
-            // Versions are tested newest first. Each call moves a database up one step only: a 1.0
-            // database becomes 1.1 and the call returns true, so reaching 1.2 takes another call.
+            // Versions are tested newest first. A 1.0 database is taken through 1.1 to 1.2; each
+            // step runs only if the previous one returned true.
             if (isVersion1_2())
                 response = true;
             else if (isVersion1_1())
                 response = convertVersionTo1_2();
             else
-                response = convertVersionTo1_1();
+                response = convertVersionTo1_1() && convertVersionTo1_2();
 
             return response;
         }

@@ -476,9 +476,9 @@ namespace Norvavan.Tracking
 		}
 
 		/// <summary>
-		/// Versions are checked newest first. Each call performs at most one upgrade step, so a 1.0
-		/// database reaches 1.1 on one call and needs further calls to reach 1.3. The return is
-		/// true only when the database is at 1.3 or one step succeeded.
+		/// Versions are checked newest first. An older database is taken step by step up to 1.3,
+		/// each step running only if the previous one succeeded. The return is true only when the
+		/// database is at 1.3 or every step succeeded.
 		/// </summary>
 		public bool CheckAndUpdateVersion()
 		{
@@ -493,11 +493,11 @@ namespace Norvavan.Tracking
 			}
 			else if (isVersion1_1())
 			{
-				result = convertVersionTo1_2();
+				result = convertVersionTo1_2() && convertVersionTo1_3();
 			}
 			else
 			{
-				result = convertVersionTo1_1();
+				result = convertVersionTo1_1() && convertVersionTo1_2() && convertVersionTo1_3();
 			}
 			return result;
 		}

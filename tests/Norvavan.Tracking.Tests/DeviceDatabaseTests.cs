@@ -106,5 +106,44 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(new long[] { 60, 2000000, 2000000, 2000000, 2000000, 2000000 }, db.tableEnergies.GetLastRecord().Values64);
             db.Delete();
         }
+
+        [Theory]
+        [InlineData(88100)]
+        [InlineData(88111)]
+        public void Version1_0DeviceDatabaseIsBroughtUpToDateByOneCheck(int deviceType)
+        {
+            // The device in the master and its yearly database, as MainController.Init makes them.
+            DatabaseDeviceMaster master = DatabaseDeviceMaster.getInstance();
+            RecordDeviceDetail0 device = new RecordDeviceDetail0(1, "", "127.0.0.1", 502, 9600, 1, deviceType, 1024);
+            int id = master.tableDevicesDetails0.AddRecord(device);
+            RecordDeviceDatabaseFile file = new RecordDeviceDatabaseFile(id, DateTime.Now.Year, DateTime.Now);
+            IDatabaseDevice db = Builder.CreateDatabaseDeviceObject(device, file);
+            if (db.Exist()) db.Delete();
+            db.Create();
+            db.CreateTables();
+            db.tableDevicesDetails0.AddRecord(master.tableDevicesDetails0.GetRecord(id));
+            // Back at version 1.0: no current values table (nor V18's supplies control table) and no
+            // ModbusVersion column.
+            DataAccessLayer dal = new DataAccessLayer(SettingDatabase.getInstance().ConnectionString(file.DatabaseName));
+            if (db is DatabaseDeviceV12 v12)
+                v12.tableCurrentValues.Delete();
+            else
+            {
+                ((DatabaseDeviceV18)db).tableCurrentValues.Delete();
+                dal.ExecuteNonQuery("DROP TABLE supplies_controls");
+            }
+            dal.ExecuteNonQuery("ALTER TABLE DevicesDetails DROP COLUMN ModbusVersion");
+
+            // MainController.Init checks an existing device database once.
+            Assert.True(db.CheckAndUpdateVersion());
+            Assert.Contains("ModbusVersion", db.tableDevicesDetails0.GetAllColumnsName());
+            Assert.Equal(1024, db.tableDevicesDetails0.GetRecord(1).ModbusVersion);
+            if (db is DatabaseDeviceV12)
+                Assert.True(((DatabaseDeviceV12)db).tableCurrentValues.Exist());
+            else
+                Assert.True(((DatabaseDeviceV18)db).tableCurrentValues.Exist() && ((DatabaseDeviceV18)db).tablePenaltyControl.Exist());
+            db.Delete();
+            master.tableDevicesDetails0.DeleteRecord(id);
+        }
     }
 }
