@@ -38,15 +38,14 @@ namespace Norvavan.Tracking
                 throw ex;
             }
 
-            // OBJECT_ID yields null when the table does not exist.
+            // No result at all counts as missing.
             if (RT == null)
             {
                 return false;
             }
 
-            // The table counts as present only when its object id equals this exact value; any
-            // other id, including that of a recreated table, returns false.
-            if (RT.ToString() == "1977058079")
+            // Any object id counts as present; a missing table gives DBNull.
+            if (!(RT is DBNull))
             {
                 return true;
             }

@@ -145,5 +145,13 @@ namespace Norvavan.Tracking.Tests
             db.Delete();
             master.tableDevicesDetails0.DeleteRecord(id);
         }
+
+        [Fact]
+        public void EaAlarmDefinitionTableIsFoundOnceCreated()
+        {
+            DatabaseDeviceEA db = (DatabaseDeviceEA)YearlyDatabase(88503);
+            Assert.True(db.tableAlarmDefinition.Exist());
+            db.Delete();
+        }
     }
 }
