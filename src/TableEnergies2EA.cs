@@ -78,10 +78,9 @@ namespace Norvavan.Tracking
         {
             try
             {
-                // The table is renamed and then dropped under its new name, so afterwards no E2EA
+                // The table and its records are kept under the new name, so afterwards no E2EA
                 // table remains.
                 dal.ExecuteNonQuery("EXEC sp_rename 'E2EA', '" + name + "';");
-                dal.ExecuteNonQuery("DROP TABLE " + name + ";");
             }
             catch (Exception e) { throw e; }
 

@@ -153,5 +153,15 @@ namespace Norvavan.Tracking.Tests
             Assert.True(db.tableAlarmDefinition.Exist());
             db.Delete();
         }
+
+        [Fact]
+        public void EaEnergies2TableIsKeptUnderItsNewName()
+        {
+            DatabaseDeviceEA db = (DatabaseDeviceEA)YearlyDatabase(88503);
+            db.tableEnergies2.ChangeTableName("E2EA_old");
+            Assert.False(db.tableEnergies2.Exist());
+            Assert.Contains("E2EA_old", db.GetAllTableNames());
+            db.Delete();
+        }
     }
 }
