@@ -255,9 +255,16 @@ namespace Norvavan.Tracking
             }
             catch
             {
-                // Any failure, including one after the database went offline, yields false. The
-                // database can then be left offline.
+                // Any failure, including one after the database went offline, yields false, and
+                // the database is brought back online.
                 result = false;
+                try
+                {
+                    dal.ExecuteNonQuery("USE master ALTER DATABASE [" + _rddf.DatabaseName + "] SET ONLINE;");     // Open database
+                }
+                catch
+                {
+                }
             }
 
             return result;

@@ -172,6 +172,13 @@ namespace Norvavan.Tracking
             }
             catch
             {
+                try
+                {
+                    dal.ExecuteNonQuery("ALTER DATABASE [" + DatabaseName + "] SET MULTI_USER");
+                }
+                catch
+                {
+                }
                 return false;
             }
         }
