@@ -197,10 +197,10 @@ namespace Norvavan.Tracking
                     // Columns are rebuilt on each call because each alarm kind shows a different
                     // set of columns in the same grid.
                     _formStatistics.dataGridViewAlarmDetails.Columns.Clear();
-                    // The earlier kinds 6 and 9 share the voltage layout. The last column shows a
-                    // different limit for each: Values32[14] for kind 6 and Values32[15] for kind
-                    // 9.
-                    if (s1 == "6" || s1 == "9")
+                    // Over- and under-voltage (kinds 0 and 1) share the voltage layout. The last
+                    // column shows a different limit for each: Values32[14] for kind 0 and
+                    // Values32[15] for kind 1.
+                    if (s1 == "0" || s1 == "1")
                     {
                         _formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
                         {
@@ -223,9 +223,9 @@ namespace Norvavan.Tracking
                             Convert.ToString((double)measure.Values32[2] * 0.1) + "V",
                             Convert.ToString((double)measure.Values32[3] * 0.1) + "V",
                             Convert.ToString((double)measure.Values32[4] * 0.1) + "V",
-                            (s1 == "6" ? Convert.ToString(paraphase.Values32[14]) : Convert.ToString((double)paraphase.Values32[15])) + "V");
+                            (s1 == "0" ? Convert.ToString(paraphase.Values32[14]) : Convert.ToString((double)paraphase.Values32[15])) + "V");
                     }
-                    else if (s1 == "7")
+                    else if (s1 == "2")
                     {
                         _formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
                         {
@@ -252,7 +252,7 @@ namespace Norvavan.Tracking
 
 
                     }
-                    else if (s1 == "8") //过补偿
+                    else if (s1 == "3") //过补偿
                     {
                         _formStatistics.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("32778");
                         _formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
@@ -309,7 +309,7 @@ namespace Norvavan.Tracking
                             "+" + recordParametersV.Values32[4].ToString()
                         });
                     }
-                    else if (s1 == "9") //欠补偿
+                    else if (s1 == "4") //欠补偿
                     {
                         _formStatistics.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("32778");
                         _formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
@@ -397,8 +397,8 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Fills the details grid for one device-wide alarm. Only kinds 8, 9 and 10 give a row; any
-        /// other kind leaves the grid with no columns.
+        /// Fills the details grid for one device-wide alarm. Only kinds 3, 4 and 6 (over- and
+        /// under-compensation, overheat) give a row; any other kind leaves the grid with no columns.
         /// </summary>
         public void FillDataGridViewGlobalAlarmDetails (string s, string s1)
         {
@@ -408,7 +408,7 @@ namespace Norvavan.Tracking
                 // show.
                 _formStatistics.dataGridViewAlarmDetails.Columns.Clear();
 
-                if (s1 == "8") //过补偿
+                if (s1 == "3") //过补偿
                 {
                     _formStatistics.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("32778");
                     _formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
@@ -455,7 +455,7 @@ namespace Norvavan.Tracking
                         "+"+ recordParametersV.Values32[4].ToString()
                     });
                 }
-                else if (s1 == "9") //欠补偿
+                else if (s1 == "4") //欠补偿
                 {
                     _formStatistics.labelReportInfoAlarmDetail.Text = Language.getInstance().GetString("32778");
                     _formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
@@ -500,7 +500,7 @@ namespace Norvavan.Tracking
                     });
 
                 }
-                else if (s1 == "10") //过温
+                else if (s1 == "6") //过温
                 {
                     _formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
                     {
