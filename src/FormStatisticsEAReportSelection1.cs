@@ -862,9 +862,14 @@ namespace Norvavan.Tracking
                             rmRecord2 = ((DatabaseDeviceEA)this._deviceEA.DbDevice).tableMeasuremnets.GetRecord(reRecord2.Time);
                             // If either measurement is missing, the step moves on without output.
                             // The counter point for that moment is lost, and the next consumption
-                            // pair starts from the later record.
+                            // pair starts from the later record; a step into the next day ends the
+                            // day all the same.
                             if (rmRecord == null || rmRecord2 == null)
                             {
+                                if (reRecord2.Time.Date > this._energyData.selectedDay)
+                                {
+                                    break;
+                                }
                                 reRecord = reRecord2;
                             }
                             else

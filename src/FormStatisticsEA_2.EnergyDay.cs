@@ -220,9 +220,12 @@ namespace Norvavan.Tracking
 					measurementSm = ((DatabaseDeviceEA)_deviceEA.DbDevice).tableMeasuremnets.GetRecord(read1.Time);
 					measurementDm = ((DatabaseDeviceEA)_deviceEA.DbDevice).tableMeasuremnets.GetRecord(read2.Time);
 					// A reading without a measurement record at either end cannot be scaled. It is
-					// skipped, and no consumed or meter entry is made for that step.
+					// skipped, and no consumed or meter entry is made for that step; a skipped step
+					// into the next day still ends the day.
 					if (measurementSm == null || measurementDm == null)
 					{
+						if (read2.Time.Date > _energyData.selectedDay)
+							break;
 						read1 = read2;
 					}
 					else
