@@ -919,9 +919,12 @@ namespace Norvavan.Tracking
                 {
                     int voltageMultiplier = measurementStart.Values32[0];
                     int supplyVoltMultiplier = measurementEnd.Values32[0];
+                    // This type keeps its phase counters one place lower (4 to 12) than the
+                    // columns picked above.
+                    int v12ColumnIndex = this.comboBoxPhase.SelectedIndex > 0 ? columnIndex - 1 : columnIndex;
 
-                    energyStart = start.Values64[columnIndex] * voltageMultiplier / 3600000.0;
-                    energyEnd = end.Values64[columnIndex] * supplyVoltMultiplier / 3600000.0;
+                    energyStart = start.Values64[v12ColumnIndex] * voltageMultiplier / 3600000.0;
+                    energyEnd = end.Values64[v12ColumnIndex] * supplyVoltMultiplier / 3600000.0;
                     consumption = energyEnd - energyStart;
                 }else if (deviceDetail0.DeviceType == 88503)
                 {
