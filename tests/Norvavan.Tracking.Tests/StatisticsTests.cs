@@ -283,6 +283,38 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(slots, data.dataConsumedImportActive.Values.Select(v => (double)v));
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void EADayReportEndsAtMidnightWhenTheReadingAfterItHasNoMeasurement(bool paged)
+        {
+            IDevice device = StoreDay("EA");
+            // The next day: a reading just after midnight without its measurement row, then
+            // readings at the stored day's first two hours.
+            Store(device, Day.AddHours(24.5), Kwh.Last() + 1, false);
+            Store(device, Day.AddHours(24 + Hours[0]), Kwh.Last() + 3);
+            Store(device, Day.AddHours(24 + Hours[1]), Kwh.Last() + 5);
+            EnergyDataEA data = new EnergyDataEA();
+            if (paged)
+            {
+                // As linkLabelCreateReport1 leaves the window after a day report of the day before.
+                FormStatisticsEA_2 window = Window(device);
+                data = Field<EnergyDataEA>(window, "_energyData");
+                data.dailyReport = true;
+                data.selectedDay = Day.AddDays(-1);
+                data.interval = 60;
+                Call(window, "buttonEnergyNext_Click");
+            }
+            else
+            {
+                Form form = Selection(device, Grid(), data);
+                ChooseDay(form, "radioButtonByDay", true);
+                Call(form, "buttonCreate_Click");
+            }
+
+            Assert.Equal(Kwh.Skip(1).Zip(Kwh, (last, first) => last - first), data.dataConsumedImportActive.Values.Select(v => (double)v));
+        }
+
         [Fact]
         public void EACostIsTheEnergyOfThePeriodTimesThePrice()
         {
