@@ -385,5 +385,43 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(new object[] { 300 * 4 * 0.1 + "m", 240 * 4 * 0.1 + "m", 540 * 4 * 0.1 + "m" },
                 Enumerable.Range(2, 3).Select(c => grid.Rows[6].Cells[c].Value));
         }
+
+        [Fact]
+        public void V18AlarmDetailsShowTheValuesOfTheAlarmsKind()
+        {
+            int id = Add("V18", Start("V18").Port).Info.rdd0.Id;
+            DatabaseDeviceV18 db = (DatabaseDeviceV18)new DeviceV18(id).DbDevice;
+            DateTime time = Day.AddHours(12);
+            int[] measured = Values(90, 1, 0);
+            measured[2] = 2300; measured[3] = 2310; measured[4] = 2320;
+            db.tableMeasuremnets.AddRecord(new RecordMeasurementsV18(time, measured));
+            // Inductive limit 8 %, over- and under-voltage limits 250 V and 200 V.
+            int[] parameters = new int[34];
+            parameters[3] = 8; parameters[14] = 250; parameters[15] = 200;
+            db.tableParameters.AddRecord(new RecordParametersV18(time, parameters));
+            // Over the week before: active 3000 (1000 a phase), inductive 350 (50, 100, 200 a phase).
+            int[] words = new int[40];
+            words[2 * 1 + 1] = 3000; words[2 * 2 + 1] = 350;
+            words[2 * 5 + 1] = words[2 * 6 + 1] = words[2 * 7 + 1] = 1000;
+            words[2 * 8 + 1] = 50; words[2 * 9 + 1] = 100; words[2 * 10 + 1] = 200;
+            ((TableEnergiesV18)db.tableEnergies).AddRecord(new RecordEnergiesV18(time.AddDays(-7).AddHours(-1), new int[40], 0, 0, 0));
+            ((TableEnergiesV18)db.tableEnergies).AddRecord(new RecordEnergiesV18(time, words, 0, 0, 0));
+            FormStatisticsV18_2 window = new FormStatisticsV18_2(master.tableDevicesDetails0.GetRecord(id), master.tableDevicesDetails1.GetRecord(id), 0);
+            OperationsFormStatisticsV18AlarmDataGridViews alarms = Field<OperationsFormStatisticsV18AlarmDataGridViews>(window, "_operationAlarmDGV");
+            Func<IEnumerable<object>> details = () => window.dataGridViewAlarmDetails.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value);
+            window.radioButtonPhaseAlarms.Checked = true;
+
+            // Phase under-voltage (kind 1): the phase voltages and the under-voltage limit.
+            alarms.FillDataGridViewPhaseAlarmDetails(time.ToString(), "1", "1");
+            Assert.Equal(new object[] { Convert.ToString(2300 * 0.1) + "V", Convert.ToString(2310 * 0.1) + "V", Convert.ToString(2320 * 0.1) + "V", "200V" }, details());
+
+            // Phase and total under-compensation (kind 4 of each): the week's inductive ratios and
+            // the inductive limit.
+            object[] ratios = new[] { 5f, 10f, 20f, 350f / 3000f * 100f }.Select(r => (object)("+" + r.ToString("0.0") + "%")).Concat(new object[] { "+8" }).ToArray();
+            alarms.FillDataGridViewPhaseAlarmDetails(time.ToString(), "1", "4");
+            Assert.Equal(ratios, details());
+            alarms.FillDataGridViewGlobalAlarmDetails(time.ToString(), "4");
+            Assert.Equal(ratios, details());
+        }
     }
 }
