@@ -90,6 +90,43 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(new object[] { 1.5, 1.0, 2.5 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value));
         }
 
+        [Theory]
+        [InlineData(1, 0, 1.0)] // phase A, active
+        [InlineData(3, 1, 9.0)] // phase C, capacitive
+        public void DateRangeReportOfAV12PhaseReadsThatPhasesCounter(int phase, int energyType, double kwh)
+        {
+            // A V12 device's two readings (factor 1), its per-phase counters [4..12] (active,
+            // inductive, capacitive of A, B, C) rising by 1 to 9 kWh; alone in a virtual device.
+            int id = Add("V12", Start("V12").Port).Info.rdd0.Id;
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)new DeviceV12(id).DbDevice;
+            DateTime start = new DateTime(DateTime.Now.Year, 3, 31, 6, 0, 0), end = start.AddHours(10);
+            int[] rising = new int[26];
+            for (int counter = 4; counter <= 12; counter++)
+            {
+                long ws = (counter - 3) * 3600000L;
+                rising[2 * counter] = (int)(ws >> 16);
+                rising[2 * counter + 1] = (int)(ws & 0xFFFF);
+            }
+            int[] measured = new int[60];
+            measured[0] = 1;
+            foreach (DateTime time in new[] { start, end })
+                db.tableMeasuremnets.AddRecord(new RecordMeasurementsV12(time, measured));
+            ((TableEnergiesV12)db.tableEnergies).AddRecord(new RecordEnergiesV12(start, new int[26], 0, 0, 75, 0));
+            ((TableEnergiesV12)db.tableEnergies).AddRecord(new RecordEnergiesV12(end, rising, 0, 0, 75, 0));
+            int virtualDevice = master.TableVirtualDevice.AddRecord(new RecordVirtualDevice("Plant", rootFolder));
+            master.TableVirtualDeviceSet.AddRecord(new RecordVirtualDeviceSet(virtualDevice, id, (int)DeviceStatusType.Hide));
+
+            FormVirtualDeviceReport form = new FormVirtualDeviceReport(virtualDevice);
+            Field<ComboBox>(form, "comboBoxReportType").SelectedIndex = 1;
+            Field<ComboBox>(form, "comboBoxPhase").SelectedIndex = phase;
+            Field<ComboBox>(form, "comboBoxEnergyType2").SelectedIndex = energyType;
+            Field<DateTimePicker>(form, "dateTimePickerStartDate").Value = start;
+            Field<DateTimePicker>(form, "dateTimePickerEndDate").Value = end;
+            Call(form, "buttonCreateReport_Click", null, EventArgs.Empty);
+
+            Assert.Equal(kwh, Field<DataGridView>(form, "dataGridViewEnergyReportDateRange").Rows[0].Cells[3].Value);
+        }
+
         [Fact]
         public void VirtualDevicesAreListedApartFromTheDevices()
         {
