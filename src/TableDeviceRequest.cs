@@ -223,13 +223,11 @@ DROP TABLE [dbo].[device_request]
             DataTable dt = null;
             try
             {
-                // The inner "select top" has no order by, so which rows count as skipped is up to
-                // the server and pages may overlap or leave gaps.
                 dt = dal.ExecuteReader(@"
 select
     top " + perpage + @"
     id,device,req
-from device_request where id > (select isnull(max(tmp.id),0) from (select top " + (perpage * (page - 1)) + @" id from device_request) tmp)
+from device_request where id > (select isnull(max(tmp.id),0) from (select top " + (perpage * (page - 1)) + @" id from device_request order by id) tmp)
 order by id
 ;
 ");
@@ -267,7 +265,7 @@ order by id
 select
     top " + perpage + @"
     id
-from device_request where id > (select isnull(max(tmp.id),0) from (select top " + (perpage * (page - 1)) + @" id from device_request) tmp)
+from device_request where id > (select isnull(max(tmp.id),0) from (select top " + (perpage * (page - 1)) + @" id from device_request order by id) tmp)
 order by id
 ;
 ");
