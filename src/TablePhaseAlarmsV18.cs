@@ -143,9 +143,8 @@ namespace Norvavan.Tracking
                 try
                 {
                     // PAV18 has no time of its own, so the range goes through the linked
-                    // Measurements18 row. Dates are formatted as yyyy-MM-dd, so the time of day in
-                    // d1 and d2 is dropped. For example, 2024-03-05 14:00 is sent as '2024-03-05'.
-                    dt = dal.ExecuteReader("SELECT PAV18.* FROM PAV18 INNER JOIN Measurements18 ON PAV18.MRecordId = Measurements18.recordId WHERE Measurements18.time BETWEEN '" + d1.ToString("yyyy-MM-dd") + "' AND '" + d2.ToString("yyyy-MM-dd") + "';"); ;
+                    // Measurements18 row.
+                    dt = dal.ExecuteReader("SELECT PAV18.* FROM PAV18 INNER JOIN Measurements18 ON PAV18.MRecordId = Measurements18.recordId WHERE Measurements18.time BETWEEN '" + d1.ToString("yyyy-MM-dd HH:mm:ss") + "' AND '" + d2.ToString("yyyy-MM-dd HH:mm:ss") + "';"); ;
                 }
                 catch (Exception e)
                 {
