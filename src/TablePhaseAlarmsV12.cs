@@ -278,8 +278,7 @@ namespace Norvavan.Tracking
         }
 
         /// <summary>
-        /// Despite its name this reads every row without ORDER BY, so the list holds the whole
-        /// table in any order.
+        /// The row with the highest recordId, as TablePhaseAlarmsV18 gives it.
         /// </summary>
         public List<RecordPhaseAlarmsV12> GetLastRecord()
         {
@@ -293,7 +292,7 @@ namespace Norvavan.Tracking
                                                        " alarmtype," +
                                                        " mrecordid,"+
                                                        " active " +
-                                              "FROM phasealarms ");
+                                              "FROM phasealarms WHERE recordid >= ALL(SELECT recordid FROM phasealarms)");
             }
             catch (Exception exc)
             {

@@ -49,5 +49,18 @@ namespace Norvavan.Tracking.Tests
             Assert.Empty(alarms.GetRecords(time.AddHours(1), time.AddHours(2)));
             db.Delete();
         }
+
+        [Fact]
+        public void V12PhaseAlarmsLastRecordIsTheLastStoredAlarm()
+        {
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)YearlyDatabase(88100);
+            TablePhaseAlarmsV12 alarms = (TablePhaseAlarmsV12)db.tablePhaseAlarms;
+            alarms.AddRecord(new RecordPhaseAlarmsV12(1, 2, 10, 1));
+            RecordPhaseAlarmsV12 last = new RecordPhaseAlarmsV12(2, 4, 11, 1);
+            alarms.AddRecord(last);
+
+            Assert.Equal(last.RecordId, Assert.Single(alarms.GetLastRecord()).RecordId);
+            db.Delete();
+        }
     }
 }
