@@ -267,7 +267,7 @@ namespace Norvavan.Tracking {
                 // Averages each value column over all rows sharing the UTC of the row with the
                 // highest RecordId. AVG over int columns yields an int result. If the table is
                 // empty, the subquery finds no time and the aggregate still returns one row of
-                // nulls.
+                // nulls, which gives null.
                 mDataTable = this.dal.ExecuteReader("SELECT MAX(RecordId), MAX(UTC), AVG(Value01) as Value01, AVG(Value02) as Value02, AVG(Value03) as Value03, AVG(Value04) as Value04, AVG(Value05) as Value05, AVG(Value06) as Value06, AVG(Value07) as Value07, AVG(Value08) as Value08, AVG(Value09) as Value09, AVG(Value10) as Value10, AVG(Value11) as Value11, AVG(Value12) as Value12, AVG(Value13) as Value13, AVG(Value14) as Value14, AVG(Value15) as Value15, AVG(Value16) as Value16, AVG(Value17) as Value17, AVG(Value18) as Value18, AVG(Value19) as Value19, AVG(Value20) as Value20, AVG(Value21) as Value21, AVG(Value22) as Value22, AVG(Value23) as Value23, AVG(Value24) as Value24, AVG(Value25) as Value25, AVG(Value26) as Value26, AVG(Value27) as Value27, AVG(Value28) as Value28, AVG(Value29) as Value29 FROM TableDemandValuesM01 WHERE UTC=(SELECT TOP(1) UTC FROM TableDemandValuesM01 ORDER BY RecordId DESC)");
 
             }
@@ -282,7 +282,7 @@ namespace Norvavan.Tracking {
                 return null;
             }
 
-            if (mDataTable.Rows.Count < 1) {
+            if (mDataTable.Rows.Count < 1 || mDataTable.Rows[0][0].ToString() == "") {
                 return null;
             }
 

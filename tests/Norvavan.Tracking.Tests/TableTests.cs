@@ -62,5 +62,14 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(last.RecordId, Assert.Single(alarms.GetLastRecord()).RecordId);
             db.Delete();
         }
+
+        [Fact]
+        public void M01DemandValuesLastRecordOfAnEmptyTableIsNull()
+        {
+            DatabaseDeviceM01 db = (DatabaseDeviceM01)YearlyDatabase(88498);
+
+            Assert.Null(db.TableDemandValues.GetLastRecord());
+            db.Delete();
+        }
     }
 }
