@@ -201,7 +201,7 @@ namespace Norvavan.Tracking
 				if (this._formStatistics.radioButtonPhaseAlarms.Checked)
 				{
 					this._formStatistics.dataGridViewAlarmDetails.Columns.Clear();
-					if (i == "24878" || i == "51606")
+					if (i == "0" || i == "1")
 					{
 						_formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 						{
@@ -221,10 +221,10 @@ namespace Norvavan.Tracking
 							record.Values32[2] * 0.1 + "V",
 							record.Values32[3] * 0.1 + "V",
 							record.Values32[4] * 0.1 + "V",
-							((i == "51606") ? ((double)record2.Values32[10] * 0.1 + "V") : ((double)record2.Values32[11] * 0.1 + "V"))
+							((i == "0") ? ((double)record2.Values32[10] * 0.1 + "V") : ((double)record2.Values32[11] * 0.1 + "V"))
 						});
 					}
-					else if (i == "24922")
+					else if (i == "2")
 					{
 						_formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 						{
@@ -246,7 +246,7 @@ namespace Norvavan.Tracking
 							8 * record3.Values32[0] + "A * " + 8 + "CT = "
 						});
 					}
-					else if (i == "12872")
+					else if (i == "3")
 					{
 						_formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 						{
@@ -281,7 +281,7 @@ namespace Norvavan.Tracking
 							"+ " + num6.ToString("0.00")
 						});
 					}
-					else if (i == "33288")
+					else if (i == "4")
 					{
 						_formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 						{
@@ -330,7 +330,7 @@ namespace Norvavan.Tracking
 			{
 				this._formStatistics.dataGridViewAlarmDetails.Columns.Clear();
 				this._formStatistics.labelReportInfoAlarmDetail.Text = "";
-				if (e == "12872")
+				if (e == "3")
 				{
 					_formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 					{
@@ -365,7 +365,7 @@ namespace Norvavan.Tracking
 						"+ " + num5.ToString("0.00")
 					});
 				}
-				else if (e == "33288")
+				else if (e == "4")
 				{
 					_formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 					{
@@ -400,7 +400,7 @@ namespace Norvavan.Tracking
 						"+ " + num10.ToString("0.00")
 					});
 				}
-				else if (e == "12820")
+				else if (e == "7")
 				{
 					_formStatistics.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 					{

@@ -423,5 +423,32 @@ namespace Norvavan.Tracking.Tests
             alarms.FillDataGridViewGlobalAlarmDetails(time.ToString(), "4");
             Assert.Equal(ratios, details());
         }
+
+        [Fact]
+        public void V12AlarmDetailsShowTheValuesOfTheAlarmsKind()
+        {
+            int id = Add("V12", Start("V12").Port).Info.rdd0.Id;
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)new DeviceV12(id).DbDevice;
+            DateTime time = Day.AddHours(12);
+            int[] measured = Values(60, 1, 0);
+            measured[2] = 2300; measured[3] = 2310; measured[4] = 2320; measured[16] = 45;
+            db.tableMeasuremnets.AddRecord(new RecordMeasurementsV12(time, measured));
+            // Over- and under-voltage limits 250 V and 200 V (in tenths), temperature limit 40 C.
+            int[] parameters = new int[43];
+            parameters[10] = 2500; parameters[11] = 2000; parameters[12] = 40;
+            db.tableParameters.AddRecord(new RecordParametersV12(time, parameters));
+            FormStatisticsV12_2 window = new FormStatisticsV12_2(master.tableDevicesDetails0.GetRecord(id), master.tableDevicesDetails1.GetRecord(id), 0);
+            OperationsFormStatisticsV12AlarmDataGridViews alarms = Field<OperationsFormStatisticsV12AlarmDataGridViews>(window, "_operationAlarmDGV");
+            Func<IEnumerable<object>> details = () => window.dataGridViewAlarmDetails.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value);
+            window.radioButtonPhaseAlarms.Checked = true;
+
+            // Phase over-voltage (kind 0): the phase voltages and the over-voltage limit.
+            alarms.FillDataGridViewPhaseAlarmDetails(time.ToString(), "1", "0");
+            Assert.Equal(new object[] { 2300 * 0.1 + "V", 2310 * 0.1 + "V", 2320 * 0.1 + "V", 2500 * 0.1 + "V" }, details());
+
+            // Device-wide overheat (kind 7): the temperature and its limit.
+            alarms.FillDataGridViewGlobalAlarmDetails(time.ToString(), "7");
+            Assert.Equal(new object[] { "45\u00b0C", "40\u00b0C" }, details());
+        }
     }
 }
