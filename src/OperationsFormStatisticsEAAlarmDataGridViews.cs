@@ -151,7 +151,7 @@ namespace Norvavan.Tracking
 					RecordAlarmDefinitionEA record = _dbDevice.tableAlarmDefinition.GetRecord(dateTime);
 					if (record != null)
 					{
-						if (i == "ov" || i == "uv")
+						if (i == "0" || i == "1")
 						{
 							_formAlarmViewer.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 							{
@@ -172,11 +172,11 @@ namespace Norvavan.Tracking
 									Math.Round((double)record2.Values32[3] * num * 0.1, 2) + " Vp",
 									Math.Round((double)record2.Values32[4] * num * 0.1, 2) + " Vp",
 									Math.Round((double)record2.Values32[5] * num * 0.1, 2) + " Vp",
-									(i == "ov") ? (record.SetOverVoltage + " Vp") : (record.SetUnderVoltage + " Vp")
+									(i == "0") ? (record.SetOverVoltage + " Vp") : (record.SetUnderVoltage + " Vp")
 								});
 							}
 						}
-						else if (i == "oc")
+						else if (i == "2")
 						{
 							_formAlarmViewer.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 							{
@@ -200,7 +200,7 @@ namespace Norvavan.Tracking
 								});
 							}
 						}
-						else if (i == "ovo")
+						else if (i == "3")
 						{
 							_formAlarmViewer.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 							{
@@ -237,7 +237,7 @@ namespace Norvavan.Tracking
 								});
 							}
 						}
-						else if (i == "uvo")
+						else if (i == "4")
 						{
 							_formAlarmViewer.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 							{
@@ -285,7 +285,7 @@ namespace Norvavan.Tracking
 								// into a zero-based block index. A value that is not a number
 								// throws here and is caught and logged below.
 								int num11 = int.Parse(e) - 1;
-								if (i == "ohdv")
+								if (i == "6")
 								{
 									_formAlarmViewer.dataGridViewAlarmDetails.Rows.Add(new object[]
 									{
@@ -295,7 +295,7 @@ namespace Norvavan.Tracking
 										record.SetOverTHDV
 									});
 								}
-								else if (i == "ohv")
+								else if (i == "7")
 								{
 									// Only harmonics whose absolute value is above the limit are
 									// listed, so a matching alarm can still produce no rows.
@@ -320,7 +320,7 @@ namespace Norvavan.Tracking
 										}
 									}
 								}
-								else if (i == "ohdc")
+								else if (i == "8")
 								{
 									_formAlarmViewer.dataGridViewAlarmDetails.Rows.Add(new object[]
 									{
@@ -330,7 +330,7 @@ namespace Norvavan.Tracking
 										record.SetOverTHDC
 									});
 								}
-								else if (i == "ohc")
+								else if (i == "9")
 								{
 									for (int k = 1; k <= 15; k++)
 									{
@@ -363,8 +363,8 @@ namespace Norvavan.Tracking
 		}
 
 		/// <summary>
-		/// The arguments are the alarm time text and the alarm code. Here "ov" and "uv" mean over-
-		/// and under-compensation, not voltage. Other codes leave only the cleared column set.
+		/// The arguments are the alarm time text and the alarm's bit index. Here "0" and "1" mean
+		/// over- and under-compensation, not voltage. Other bits leave only the cleared column set.
 		/// </summary>
 		public void FillDataGridViewGlobalAlarmDetails(string d, string e)
 		{
@@ -375,7 +375,7 @@ namespace Norvavan.Tracking
 				RecordAlarmDefinitionEA record = _dbDevice.tableAlarmDefinition.GetRecord(dateTime);
 				if (record != null)
 				{
-					if (e == "ov")
+					if (e == "0")
 					{
 						_formAlarmViewer.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 						{
@@ -407,7 +407,7 @@ namespace Norvavan.Tracking
 							" " + record.SetMaxCapacitiveBound
 						});
 					}
-					else if (e == "uv")
+					else if (e == "1")
 					{
 						_formAlarmViewer.dataGridViewAlarmDetails.Columns.AddRange(new DataGridViewColumn[]
 						{

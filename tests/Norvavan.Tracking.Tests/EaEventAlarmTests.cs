@@ -121,5 +121,41 @@ namespace Norvavan.Tracking.Tests
             RecordPhaseAlarmsEA alarm = (RecordPhaseAlarmsEA)Assert.Single(db.tablePhaseAlarms.GetActiveRecords());
             Assert.Equal(new[] { 1, 2, m[0] }, new[] { alarm.PhaseOrder, alarm.AlarmType, alarm.MRecordId });
         }
+
+        [Fact]
+        public void AlarmDetailsShowTheValuesOfTheAlarmsKind()
+        {
+            DateTime time = new DateTime(DateTime.Now.Year, 3, 31, 12, 0, 0);
+            // Voltage ratio 1.0 (in tenths), current ratio 1; phase voltages 230, 231, 232 V.
+            int[] measured = new int[49];
+            measured[0] = 10; measured[1] = 1; measured[3] = 2300; measured[4] = 2310; measured[5] = 2320;
+            db.tableMeasuremnets.AddRecord(new RecordMeasurementsEA(time, measured));
+            // All alarms on; over- and under-voltage limits 250 V and 200 V, capacitive limit 5 %.
+            db.tableAlarmDefinition.AddRecord(new RecordAlarmDefinitionEA(time, 0x3FF, 7, 250, 200, 0, 5, 0, 0, 0, 0, 0));
+            // Over the week before: active 3000 (1000 a phase), capacitive 350 (50, 100, 200 a phase).
+            int[] words = new int[70];
+            words[2 * 1 + 1] = 3000; words[2 * 3 + 1] = 350;
+            words[2 * 5 + 1] = words[2 * 6 + 1] = words[2 * 7 + 1] = 1000;
+            words[2 * 11 + 1] = 50; words[2 * 12 + 1] = 100; words[2 * 13 + 1] = 200;
+            ((TableEnergiesEA)db.tableEnergies).AddRecord(new RecordEnergiesEA(time.AddDays(-7).AddHours(-1), new int[70]));
+            ((TableEnergiesEA)db.tableEnergies).AddRecord(new RecordEnergiesEA(time, words));
+
+            using (FormAlarmViewerEA viewer = new FormAlarmViewerEA(id))
+            {
+                OperationsFormStatisticsEAAlarmDataGridViews alarms = (OperationsFormStatisticsEAAlarmDataGridViews)typeof(FormAlarmViewerEA)
+                    .GetField("_operationAlarmDGV", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer);
+                Func<IEnumerable<object>> details = () => viewer.dataGridViewAlarmDetails.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value);
+                viewer.radioButtonPhaseAlarms.Checked = true;
+
+                // Phase over-voltage (kind 0): the phase voltages and the over-voltage limit.
+                alarms.FillDataGridViewPhaseAlarmDetails(time.ToString(), "1", "0");
+                Assert.Equal(new object[] { Math.Round(2300 * (10 * 0.1) * 0.1, 2) + " Vp", Math.Round(2310 * (10 * 0.1) * 0.1, 2) + " Vp",
+                    Math.Round(2320 * (10 * 0.1) * 0.1, 2) + " Vp", "250 Vp" }, details());
+
+                // Device-wide over-compensation (kind 0): the week's capacitive ratios and the capacitive limit.
+                alarms.FillDataGridViewGlobalAlarmDetails(time.ToString(), "0");
+                Assert.Equal(new[] { 5f, 10f, 20f, 350f / 3000f * 100f }.Select(r => (object)(" " + r.ToString("0.0"))).Concat(new object[] { " 5" }), details());
+            }
+        }
     }
 }
