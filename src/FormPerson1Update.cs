@@ -203,7 +203,7 @@ namespace Norvavan.Tracking
 			this.groupBox1.TabStop = false;
 			
 			this.maskedTextBoxPhone.Location = new System.Drawing.Point(50, 118);
-			this.maskedTextBoxPhone.Mask = "(000) 0000-000";
+			this.maskedTextBoxPhone.Mask = "00 000 00 00";
 			this.maskedTextBoxPhone.Name = "maskedTextBoxPhone";
 			this.maskedTextBoxPhone.Size = new System.Drawing.Size(100, 20);
 			this.maskedTextBoxPhone.TabIndex = 7;

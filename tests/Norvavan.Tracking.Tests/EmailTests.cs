@@ -56,6 +56,24 @@ namespace Norvavan.Tracking.Tests
             }
         }
 
+        [Fact]
+        public void ContactPhoneSavedByTheAddDialogIsSavedUnchangedByTheUpdateDialog()
+        {
+            using (FormPerson1Add add = new FormPerson1Add())
+            {
+                Dialogs.Get<System.Windows.Forms.TextBox>(add, "textBoxName").Text = "Ayla";
+                Dialogs.Get<System.Windows.Forms.TextBox>(add, "textBoxSurname").Text = "Demir";
+                Dialogs.Get<System.Windows.Forms.TextBox>(add, "textBoxEmail").Text = "ayla@plant.com";
+                Dialogs.Get<System.Windows.Forms.MaskedTextBox>(add, "maskedTextBoxPhone").Text = "532123456";
+                Dialogs.Call(add, "buttonSave_Click");
+            }
+            RecordEmailTo saved = master.TableEmailsTo.GetAllRecords().Single();
+            Assert.Equal("53 212 34 56", saved.Phone);
+            using (FormPerson1Update update = new FormPerson1Update(saved.RecordId))
+                Dialogs.Call(update, "buttonUpdate_Click");
+            Assert.Equal("53 212 34 56", master.TableEmailsTo.GetRecord(saved.RecordId).Phone);
+        }
+
         /// <summary>
         /// Answers one SMTP session on 127.0.0.1 with AUTH LOGIN/PLAIN; keeps the commands (AUTH
         /// as "AUTH user password") and the message with its body decoded.
