@@ -60,72 +60,88 @@ namespace Norvavan.Tracking
             if (_row != null)
             {
                 Int32[] cv = ReadCurrentTable();
+                // The cells and their bitmaps belong to the UI thread of the list that shows the
+                // row, so the values read here are written there; the run counts as completed
+                // once they are handed over. A row that is no longer in a list gets nothing.
                 try
                 {
-                    if (cv != null)
+                    _row.DataGridView.BeginInvoke(new MethodInvoker(delegate
                     {
-                        for (int i = 0; i < cv.Length; ++i)
+                        try
                         {
-                            // These positions hold signed 16-bit values read as unsigned; values
-                            // above 32767 are turned negative, e.g. 65535 becomes -1.
-                            if (i == 14 || i == 15 || i == 16 || i == 20 || i == 21 || i == 22 || i == 23 || i == 25 || i == 30 || i == 31)
+                            if (cv != null)
                             {
-                                if (cv[i] > 32767)
+                                for (int i = 0; i < cv.Length; ++i)
                                 {
-                                    cv[i] = cv[i] - 65536;
+                                    // These positions hold signed 16-bit values read as unsigned; values
+                                    // above 32767 are turned negative, e.g. 65535 becomes -1.
+                                    if (i == 14 || i == 15 || i == 16 || i == 20 || i == 21 || i == 22 || i == 23 || i == 25 || i == 30 || i == 31)
+                                    {
+                                        if (cv[i] > 32767)
+                                        {
+                                            cv[i] = cv[i] - 65536;
+                                        }
+                                    }
                                 }
+
+                                // Index 1 is scaled by 0.1 and index 0 used as is; their product scales
+                                // the values in cells 13 to 16.
+                                double current_U = cv[1] * 0.1;
+                                double current_P_kW = (double)cv[0];
+                                double current_P_W = current_P_kW * current_U;
+                                _row.Cells[13].Value = Math.Round(cv[31] * current_P_W * 0.001, 2);
+                                _row.Cells[14].Value = Math.Round(cv[30] * current_P_W * 0.001, 2);
+                                _row.Cells[15].Value = Math.Round(cv[24] * current_P_W * 0.001, 2);
+                                _row.Cells[16].Value = Math.Round(cv[27] * current_P_W * 0.001, 2);
+
+                                _row.Cells[17].Value = Math.Round(cv[2] * current_U * 0.1, 2);
+                                _row.Cells[18].Value = Math.Round(cv[3] * current_U * 0.1, 2);
+                                _row.Cells[19].Value = Math.Round(cv[4] * current_U * 0.1, 2);
+
+                                // Cells 20 to 22 scale by index 0 alone, not by the product.
+                                _row.Cells[20].Value = Math.Round(cv[8] * current_P_kW * 0.001, 2);
+                                _row.Cells[21].Value = Math.Round(cv[9] * current_P_kW * 0.001, 2);
+                                _row.Cells[22].Value = Math.Round(cv[10] * current_P_kW * 0.001, 2);
+
+                                // Indices 20 to 22 are in hundredths, so 9850 shows as 98.5.
+                                _row.Cells[23].Value = Math.Round(cv[20] * 0.01, 2);
+                                _row.Cells[24].Value = Math.Round(cv[21] * 0.01, 2);
+                                _row.Cells[25].Value = Math.Round(cv[22] * 0.01, 2);
                             }
                         }
-
-                        // Index 1 is scaled by 0.1 and index 0 used as is; their product scales
-                        // the values in cells 13 to 16.
-                        double current_U = cv[1] * 0.1;
-                        double current_P_kW = (double)cv[0];
-                        double current_P_W = current_P_kW * current_U;
-                        _row.Cells[13].Value = Math.Round(cv[31] * current_P_W * 0.001, 2);
-                        _row.Cells[14].Value = Math.Round(cv[30] * current_P_W * 0.001, 2);
-                        _row.Cells[15].Value = Math.Round(cv[24] * current_P_W * 0.001, 2);
-                        _row.Cells[16].Value = Math.Round(cv[27] * current_P_W * 0.001, 2);
-
-                        _row.Cells[17].Value = Math.Round(cv[2] * current_U * 0.1, 2);
-                        _row.Cells[18].Value = Math.Round(cv[3] * current_U * 0.1, 2);
-                        _row.Cells[19].Value = Math.Round(cv[4] * current_U * 0.1, 2);
-
-                        // Cells 20 to 22 scale by index 0 alone, not by the product.
-                        _row.Cells[20].Value = Math.Round(cv[8] * current_P_kW * 0.001, 2);
-                        _row.Cells[21].Value = Math.Round(cv[9] * current_P_kW * 0.001, 2);
-                        _row.Cells[22].Value = Math.Round(cv[10] * current_P_kW * 0.001, 2);
-
-                        // Indices 20 to 22 are in hundredths, so 9850 shows as 98.5.
-                        _row.Cells[23].Value = Math.Round(cv[20] * 0.01, 2);
-                        _row.Cells[24].Value = Math.Round(cv[21] * 0.01, 2);
-                        _row.Cells[25].Value = Math.Round(cv[22] * 0.01, 2);
-                    }
+                        catch (ThreadAbortException ex)
+                        {
+                            Logger.getInstance().Warning(_rdd0.Id, "실시간지침 갱신 실패", "thread abort", ex.Message);
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.getInstance().Error(_rdd0.Id, "실시간지침 갱신 실패", "thread abort", ex.Message);
+                        }
+                        finally
+                        {
+                            // The connection status cell is refreshed whether or not the values
+                            // were updated.
+                            try
+                            {
+                                _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
+                                _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
+                            }
+                            catch (Exception ex)
+                            {
+                                Logger.getInstance().Error(_rdd0.Id, "실시간지침 갱신 실패", "장비 접속 상태 보기", ex.Message);
+                                // On a lookup failure the status falls back to the unknown image.
+                                _row.Cells[0].Value = Properties.Resources.deviceConnectionUnknown;
+                            }
+                        }
+                    }));
                 }
-                catch (ThreadAbortException ex)
+                catch (Exception e)
                 {
-                    Logger.getInstance().Warning(_rdd0.Id, "실시간지침 갱신 실패", "thread abort", ex.Message);
-                }
-                catch (Exception ex)
-                {
-                    Logger.getInstance().Error(_rdd0.Id, "실시간지침 갱신 실패", "thread abort", ex.Message);
+                    Logger.getInstance().Warning(_rdd0.Id, "Device2M01", "Run", e.Message);
                 }
                 finally
                 {
-                    // The connection status cell is refreshed whether or not the values were
-                    // updated.
                     _isCompleted = true;
-                    try
-                    {
-                        _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
-                        _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
-                    }
-                    catch (Exception ex)
-                    {
-                        Logger.getInstance().Error(_rdd0.Id, "실시간지침 갱신 실패", "장비 접속 상태 보기", ex.Message);
-                        // On a lookup failure the status falls back to the unknown image.
-                        _row.Cells[0].Value = Properties.Resources.deviceConnectionUnknown;
-                    }
                 }
             }
         }

@@ -61,18 +61,21 @@ namespace Norvavan.Tracking
             try
             {
                 int[] values = ReadCurrentTable();
-                // The cell is set from the worker thread, not the UI thread. A null values array
-                // shows the disconnected icon.
+                // The cell and its bitmap belong to the UI thread of the list that shows the row.
+                // A null values array shows the disconnected icon.
                 if (_row != null)
                 {
-                    if (values == null)
+                    _row.DataGridView.BeginInvoke(new MethodInvoker(delegate
                     {
-                        _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOff;
-                    }
-                    else
-                    {
-                        _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOn;
-                    }
+                        if (values == null)
+                        {
+                            _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOff;
+                        }
+                        else
+                        {
+                            _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionOn;
+                        }
+                    }));
                 }
             }
             catch (ThreadAbortException ex)

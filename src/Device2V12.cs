@@ -92,74 +92,87 @@ namespace Norvavan.Tracking
         //Tableau des données
         int[] values = ReadCurrentTable();
 
+        // The cells and their bitmaps belong to the UI thread of the list that shows the
+        // row, so the values read here are written there; the run counts as completed
+        // once they are handed over. A row that is no longer in a list gets nothing.
         try
         {
-          //Mise à jour affichage des valeurs des appareils sur l'IHM
-          if (values != null)
+          _row.DataGridView.BeginInvoke(new MethodInvoker(delegate
           {
-            for (int i = 0; i < values.Length; i++)
+            try
             {
-              // Only these indices are taken as signed 16-bit values stored unsigned; the others
-              // stay as read.
-              if ((i >= 11 && i <= 13) || (i >= 17 && i <= 24) || i == 28)
+              //Mise à jour affichage des valeurs des appareils sur l'IHM
+              if (values != null)
               {
-                if (values[i] > 32767)
+                for (int i = 0; i < values.Length; i++)
                 {
-                  // Two's complement rebuild, e.g. 65535 becomes -1 and 32768 becomes -32768.
-                  values[i] = values[i] - 65536;
+                  // Only these indices are taken as signed 16-bit values stored unsigned; the others
+                  // stay as read.
+                  if ((i >= 11 && i <= 13) || (i >= 17 && i <= 24) || i == 28)
+                  {
+                    if (values[i] > 32767)
+                    {
+                      // Two's complement rebuild, e.g. 65535 becomes -1 and 32768 becomes -32768.
+                      values[i] = values[i] - 65536;
+                    }
+                  }
                 }
+
+                // values[0] multiplies every current and power reading here, then 0.001 scales it;
+                // e.g. 1500 * 200 * 0.001 = 300.
+                _row.Cells[13].Value = Math.Round((Convert.ToDouble(values[27]) * values[0] * 0.001), 2);
+                _row.Cells[14].Value = Math.Round((Convert.ToDouble(values[26]) * values[0] * 0.001), 2);
+                _row.Cells[15].Value = Math.Round((Convert.ToDouble(values[25]) * values[0] * 0.001), 2);
+                _row.Cells[16].Value = Math.Round((Convert.ToDouble(values[29]) * values[0] * 0.001), 2);
+
+                // Voltages use a fixed tenth scale with no multiplier: 2304 shows 230.4.
+                _row.Cells[17].Value = Math.Round((values[2] * 0.1), 2);
+                _row.Cells[18].Value = Math.Round((values[3] * 0.1), 2);
+                _row.Cells[19].Value = Math.Round((values[4] * 0.1), 2);
+
+                _row.Cells[20].Value = Math.Round((Convert.ToDouble(values[5]) * values[0] * 0.001), 2);
+                _row.Cells[21].Value = Math.Round((Convert.ToDouble(values[6]) * values[0] * 0.001), 2);
+                _row.Cells[22].Value = Math.Round((Convert.ToDouble(values[7]) * values[0] * 0.001), 2);
+                // Hundredth scale taken after the sign fix, so 65436 shows as -1.
+                _row.Cells[23].Value = Math.Round((values[17] * 0.01), 2);
+                _row.Cells[24].Value = Math.Round((values[18] * 0.01), 2);
+                _row.Cells[25].Value = Math.Round((values[19] * 0.01), 2);
               }
             }
-
-            // values[0] multiplies every current and power reading here, then 0.001 scales it;
-            // e.g. 1500 * 200 * 0.001 = 300.
-            _row.Cells[13].Value = Math.Round((Convert.ToDouble(values[27]) * values[0] * 0.001), 2);
-            _row.Cells[14].Value = Math.Round((Convert.ToDouble(values[26]) * values[0] * 0.001), 2);
-            _row.Cells[15].Value = Math.Round((Convert.ToDouble(values[25]) * values[0] * 0.001), 2);
-            _row.Cells[16].Value = Math.Round((Convert.ToDouble(values[29]) * values[0] * 0.001), 2);
-
-            // Voltages use a fixed tenth scale with no multiplier: 2304 shows 230.4.
-            _row.Cells[17].Value = Math.Round((values[2] * 0.1), 2);
-            _row.Cells[18].Value = Math.Round((values[3] * 0.1), 2);
-            _row.Cells[19].Value = Math.Round((values[4] * 0.1), 2);
-
-            _row.Cells[20].Value = Math.Round((Convert.ToDouble(values[5]) * values[0] * 0.001), 2);
-            _row.Cells[21].Value = Math.Round((Convert.ToDouble(values[6]) * values[0] * 0.001), 2);
-            _row.Cells[22].Value = Math.Round((Convert.ToDouble(values[7]) * values[0] * 0.001), 2);
-            // Hundredth scale taken after the sign fix, so 65436 shows as -1.
-            _row.Cells[23].Value = Math.Round((values[17] * 0.01), 2);
-            _row.Cells[24].Value = Math.Round((values[18] * 0.01), 2);
-            _row.Cells[25].Value = Math.Round((values[19] * 0.01), 2);
-          }
+            catch (System.Threading.ThreadAbortException thrEx)
+            {
+              Logger.getInstance().Warning(_rdd0.Id, "Device2V12", "Run()", thrEx.Message);
+            }
+            catch (Exception ex)
+            {
+              Logger.getInstance().Error(_rdd0.Id, "Device2V12", "Run()", ex.Message);
+            }
+            finally
+            {
+              //Modification de l'état de connexion 
+              try
+              {
+                // The connection icon is refreshed on every pass, whether or not values were shown.
+                _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
+                _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
+              }
+              catch (Exception ex)
+              {
+                Logger.getInstance().Error(_rdd0.Id, "Device2V12", "Run()", ex.Message);
+                // Any failure reading the connection state falls back to the unknown icon rather than
+                // keeping a stale one.
+                _row.Cells[0].Value = Resources.deviceConnectionUnknown;
+              }
+            }
+          }));
         }
-        catch (System.Threading.ThreadAbortException thrEx)
+        catch (Exception e)
         {
-          Logger.getInstance().Warning(_rdd0.Id, "Device2V12", "Run()", thrEx.Message);
-        }
-        catch (Exception ex)
-        {
-          Logger.getInstance().Error(_rdd0.Id, "Device2V12", "Run()", ex.Message);
+          Logger.getInstance().Warning(_rdd0.Id, "Device2V12", "Run", e.Message);
         }
         finally
         {
-          // Marked complete in finally so a failed update still releases whoever waits on the
-          // device.
           _isCompleted = true;
-
-          //Modification de l'état de connexion 
-          try
-          {
-            // The connection icon is refreshed on every pass, whether or not values were shown.
-            _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
-            _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
-          }
-          catch (Exception ex)
-          {
-            Logger.getInstance().Error(_rdd0.Id, "Device2V12", "Run()", ex.Message);
-            // Any failure reading the connection state falls back to the unknown icon rather than
-            // keeping a stale one.
-            _row.Cells[0].Value = Resources.deviceConnectionUnknown;
-          }
         }
       }
     }

@@ -47,69 +47,83 @@ namespace Norvavan.Tracking
                  // ReadCurrentTable skips the log calls here. The finally block also never runs
                  // for it.
                  int []values = ReadCurrentTable();                 
+                 // The cells and their bitmaps belong to the UI thread of the list that shows the
+                 // row, so the values read here are written there; the run counts as completed
+                 // once they are handed over. A row that is no longer in a list gets nothing.
                  try
                  {
-                     if (values != null)
-                    {                                                      
-                        for (int i = 0; i < values.Length; i++)
-                        {
-                            // These indexes hold 16-bit two's-complement values stored as
-                            // unsigned. Any value above 32767 is read as negative, so 65535
-                            // becomes -1 and 40000 becomes -25536.
-                            if ((i >= 11 && i <= 13) || (i >= 17 && i <= 24) || i == 28 || i == 31)
-                            {
-                                if (values[i] > 32767) values[i] = values[i] - 65536;
-                            }
-                        }                                                      
+                     _row.DataGridView.BeginInvoke(new MethodInvoker(delegate
+                     {
+                         try
+                         {
+                             if (values != null)
+                            {                                                      
+                                for (int i = 0; i < values.Length; i++)
+                                {
+                                    // These indexes hold 16-bit two's-complement values stored as
+                                    // unsigned. Any value above 32767 is read as negative, so 65535
+                                    // becomes -1 and 40000 becomes -25536.
+                                    if ((i >= 11 && i <= 13) || (i >= 17 && i <= 24) || i == 28 || i == 31)
+                                    {
+                                        if (values[i] > 32767) values[i] = values[i] - 65536;
+                                    }
+                                }                                                      
                          
-                        // Multiplying by values[0] comes before the 0.001 scale. For example,
-                        // values[27]=1500 and values[0]=40 give 60.0. The index order 27, 26, 25
-                        // maps in reverse onto cells 13, 14, 15.
-                        _row.Cells[13].Value = Math.Round(values[27] * values[0] * 0.001, 2);
-                        _row.Cells[14].Value = Math.Round(values[26] * values[0] * 0.001, 2);
-                        _row.Cells[15].Value = Math.Round(values[25] * values[0] * 0.001, 2);
-                        _row.Cells[16].Value = Math.Round(values[29] * values[0] * 0.001, 2);
-                        // Cells 17 to 19 use a 0.1 scale with no multiplier, so 2305 shows as
-                        // 230.5.
-                        _row.Cells[17].Value = Math.Round(values[2] * 0.1, 2);
-                        _row.Cells[18].Value = Math.Round(values[3] * 0.1, 2);
-                        _row.Cells[19].Value = Math.Round(values[4] * 0.1, 2);
-                        _row.Cells[20].Value = Math.Round(values[5] * values[0] * 0.001, 2);
-                        _row.Cells[21].Value = Math.Round(values[6] * values[0] * 0.001, 2);
-                        _row.Cells[22].Value = Math.Round(values[7] * values[0] * 0.001, 2);
-                        // Cells 23 to 25 use indexes 17 to 19, which were sign-corrected above, so
-                        // they can show negative values. For example, 65036 becomes -500 and shows
-                        // as -0.5.
-                        _row.Cells[23].Value = Math.Round(values[17] * 0.001, 2);
-                        _row.Cells[24].Value = Math.Round(values[18] * 0.001, 2);
-                        _row.Cells[25].Value = Math.Round(values[19] * 0.001, 2);
-                     }
-                 }
-                 catch (System.Threading.ThreadAbortException e)
-                 {
-                     Logger.getInstance().Warning(_rdd0.Id, "Device2V18", "Run", e.Message);
+                                // Multiplying by values[0] comes before the 0.001 scale. For example,
+                                // values[27]=1500 and values[0]=40 give 60.0. The index order 27, 26, 25
+                                // maps in reverse onto cells 13, 14, 15.
+                                _row.Cells[13].Value = Math.Round(values[27] * values[0] * 0.001, 2);
+                                _row.Cells[14].Value = Math.Round(values[26] * values[0] * 0.001, 2);
+                                _row.Cells[15].Value = Math.Round(values[25] * values[0] * 0.001, 2);
+                                _row.Cells[16].Value = Math.Round(values[29] * values[0] * 0.001, 2);
+                                // Cells 17 to 19 use a 0.1 scale with no multiplier, so 2305 shows as
+                                // 230.5.
+                                _row.Cells[17].Value = Math.Round(values[2] * 0.1, 2);
+                                _row.Cells[18].Value = Math.Round(values[3] * 0.1, 2);
+                                _row.Cells[19].Value = Math.Round(values[4] * 0.1, 2);
+                                _row.Cells[20].Value = Math.Round(values[5] * values[0] * 0.001, 2);
+                                _row.Cells[21].Value = Math.Round(values[6] * values[0] * 0.001, 2);
+                                _row.Cells[22].Value = Math.Round(values[7] * values[0] * 0.001, 2);
+                                // Cells 23 to 25 use indexes 17 to 19, which were sign-corrected above, so
+                                // they can show negative values. For example, 65036 becomes -500 and shows
+                                // as -0.5.
+                                _row.Cells[23].Value = Math.Round(values[17] * 0.001, 2);
+                                _row.Cells[24].Value = Math.Round(values[18] * 0.001, 2);
+                                _row.Cells[25].Value = Math.Round(values[19] * 0.001, 2);
+                             }
+                         }
+                         catch (System.Threading.ThreadAbortException e)
+                         {
+                             Logger.getInstance().Warning(_rdd0.Id, "Device2V18", "Run", e.Message);
+                         }
+                         catch (Exception e)
+                         {
+                             Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
+                         }
+                         finally
+                         {
+                             try
+                             {
+                                 // The connection icon is refreshed even when no values were read, and any
+                                 // failure falls back to the unknown icon.
+                                 _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
+                                 _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
+                             }
+                             catch (Exception e)
+                             {
+                                 Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
+                                 _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionUnknown;
+                             }
+                         }
+                     }));
                  }
                  catch (Exception e)
                  {
-                     Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
+                     Logger.getInstance().Warning(_rdd0.Id, "Device2V18", "Run", e.Message);
                  }
                  finally
                  {
-                     // Set in finally, so IsCompleted becomes true even after an exception or a
-                     // null read.
                      _isCompleted = true;
-                     try
-                     {
-                         // The connection icon is refreshed even when no values were read, and any
-                         // failure falls back to the unknown icon.
-                         _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
-                         _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
-                     }
-                     catch (Exception e)
-                     {
-                         Logger.getInstance().Error(_rdd0.Id, "Device2V18", "Run", e.Message);
-                         _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionUnknown;
-                     }
                  }
             }                        
         }

@@ -65,6 +65,44 @@ namespace Norvavan.Tracking.Tests
             Assert.Equal(2, Utility.GetDeviceCount(0, rootFolder));
             Assert.Equal(2, Utility.GetDeviceCount(1, host));
         }
+
+        [Theory]
+        [InlineData("V18")]
+        [InlineData("V12")]
+        [InlineData("EA")]
+        public void DeviceRowReadOnAThreadOfItsOwnIsFilledOnTheThreadOfItsList(string type)
+        {
+            int id = Add(type, Start(type).Port).Info.rdd0.Id;
+            Poll(id);
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView { ColumnCount = 26 };
+                form.Controls.Add(grid);
+                form.Show();
+                DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                IDevice2 device = Builder.CreateDevice2Object(id, row);
+                Exception error = null;
+                // As DeviceReadThreadController runs each device of a list: on a thread of its own.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    System.Threading.Thread thread = new System.Threading.Thread(() => { try { device.Run(); } catch (Exception e) { error = e; } });
+                    thread.Start();
+                    thread.Join();
+                    for (DateTime end = DateTime.Now.AddSeconds(5); row.Cells[0].Value == null && DateTime.Now < end; )
+                        Application.DoEvents();
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = check;
+                }
+                Assert.Null(error);
+                Assert.True(device.IsCompleted);
+                Assert.NotNull(row.Cells[0].Value);
+                Assert.NotNull(row.Cells[17].Value);
+            }
+        }
     }
 
     /// <summary>
