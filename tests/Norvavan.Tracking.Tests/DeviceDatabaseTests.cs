@@ -163,5 +163,43 @@ namespace Norvavan.Tracking.Tests
             Assert.Contains("E2EA_old", db.GetAllTableNames());
             db.Delete();
         }
+
+        [Fact]
+        public void V18PhaseAlarmsAreFoundByTheTimeOfTheirMeasurement()
+        {
+            DatabaseDeviceV18 db = (DatabaseDeviceV18)YearlyDatabase(88111);
+            DateTime time = new DateTime(2026, 3, 4, 10, 0, 0);
+            int m = db.tableMeasuremnets.AddRecord(new RecordMeasurementsV18(time, new int[90]));
+            TablePhaseAlarmsV18 alarms = (TablePhaseAlarmsV18)db.tablePhaseAlarms;
+            alarms.AddRecord(new RecordPhaseAlarmsV18(1, 2, m, 1));
+
+            // A range within one day, as the alarm report's date and time pickers give it.
+            RecordPhaseAlarmsV18 found = (RecordPhaseAlarmsV18)Assert.Single(alarms.GetRecords(time.AddHours(-1), time.AddHours(1)));
+            Assert.Equal(m, found.MRecordId);
+            Assert.Empty(alarms.GetRecords(time.AddHours(1), time.AddHours(2)));
+            db.Delete();
+        }
+
+        [Fact]
+        public void V12PhaseAlarmsLastRecordIsTheLastStoredAlarm()
+        {
+            DatabaseDeviceV12 db = (DatabaseDeviceV12)YearlyDatabase(88100);
+            TablePhaseAlarmsV12 alarms = (TablePhaseAlarmsV12)db.tablePhaseAlarms;
+            alarms.AddRecord(new RecordPhaseAlarmsV12(1, 2, 10, 1));
+            RecordPhaseAlarmsV12 last = new RecordPhaseAlarmsV12(2, 4, 11, 1);
+            alarms.AddRecord(last);
+
+            Assert.Equal(last.RecordId, Assert.Single(alarms.GetLastRecord()).RecordId);
+            db.Delete();
+        }
+
+        [Fact]
+        public void M01DemandValuesLastRecordOfAnEmptyTableIsNull()
+        {
+            DatabaseDeviceM01 db = (DatabaseDeviceM01)YearlyDatabase(88498);
+
+            Assert.Null(db.TableDemandValues.GetLastRecord());
+            db.Delete();
+        }
     }
 }
