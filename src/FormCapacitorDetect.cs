@@ -666,10 +666,15 @@ namespace Norvavan.Tracking
                     FormMonitoringV12.insertCommand(this.mbpowerselection.Fc6(12294, (ushort)FormCapacitorDetect.processCap));
                     Thread thread = new Thread(new ParameterizedThreadStart(this.iscapoff));
                     thread.Start(FormCapacitorDetect.processCap);
-                    this.kaybolcakforma.Text = Convert.ToString(FormCapacitorDetect.processCap) + ". " + this.msg7[FormCapacitorDetect.lng, 0];
-                    this.form.timer1.Start();
-                    this.form.Text = Convert.ToString(FormCapacitorDetect.processCap) + ". " + this.msg7[FormCapacitorDetect.lng, 0];
-                    this.form.ShowDialog();
+                    // The dialogs belong to the UI thread, which runs kaybolcakforma's modal loop;
+                    // Invoke shows this one there and returns when iscapoff closes it.
+                    this.kaybolcakforma.Invoke(new MethodInvoker(delegate
+                    {
+                        this.kaybolcakforma.Text = Convert.ToString(FormCapacitorDetect.processCap) + ". " + this.msg7[FormCapacitorDetect.lng, 0];
+                        this.form.timer1.Start();
+                        this.form.Text = Convert.ToString(FormCapacitorDetect.processCap) + ". " + this.msg7[FormCapacitorDetect.lng, 0];
+                        this.form.ShowDialog();
+                    }));
                     thread.Abort();
                 }
                 else
@@ -678,7 +683,7 @@ namespace Norvavan.Tracking
             while (((int)FormMonitoringV12.deviceValues[50] & 4095) != 0 && !FormCapacitorDetect.IsCapProcessCancel);
             // Closing this dialog releases the ShowDialog call in button1_Click, which then aborts
             // this thread.
-            this.kaybolcakforma.Close();
+            this.kaybolcakforma.Invoke(new MethodInvoker(this.kaybolcakforma.Close));
         }
 
         private void iscapoff(object d)
@@ -692,7 +697,7 @@ namespace Norvavan.Tracking
             while (this.nextCapacitor((int)FormMonitoringV12.deviceValues[50] & 4095) == FormCapacitorDetect.capno);
             // Set only here, after the device reports the capacitor gone.
             FormCapacitorDetect.capacitoroutStatus = true;
-            this.form.Close();
+            this.kaybolcakforma.Invoke(new MethodInvoker(this.form.Close));
         }
 
         /// <summary>
@@ -719,7 +724,7 @@ namespace Norvavan.Tracking
             this.olcumTamamlandi = true;
             // Closing the wait dialog ends the caller's ShowDialog. The caller then reads
             // fazReaktifOlcumleri, so the averaging above has to finish before this call.
-            this.OlcumBeklemeForm.Close();
+            this.OlcumBeklemeForm.Invoke(new MethodInvoker(this.OlcumBeklemeForm.Close));
         }
 
         private void Kondansator_tespit_Load(object d, EventArgs e)
