@@ -1295,9 +1295,9 @@ namespace Norvavan.Tracking
         /// Builds one row per day and tariff zone, then one total row per zone and a grand total.
         /// T1 runs 06:00 to 17:00 and T2 runs 17:00 to 22:00 on the same date. T3 runs from 22:00
         /// to 06:00 on the next date, so each day's T3 row reaches into the following day. The
-        /// startsInMonth and endsInMonth flags trim the edges of the range. On the start date only
-        /// T3 is produced. On the end date T3 is left out, because it would reach past the chosen
-        /// end date.
+        /// endsInMonth flag trims the end of the range: on the end date T3 is left out, because it
+        /// would reach past the chosen end date. The start date gives all three zones, as its T1
+        /// and T2 fall within the range, so startsInMonth stays false.
         /// </summary>
         private void FillFor3Times()
         {
@@ -1352,7 +1352,7 @@ namespace Norvavan.Tracking
                             startValue = this.dateTimePicker3TStart.Value;
                             firstDay = (year == startValue.Year) ? this.dateTimePicker3TStart.Value.Day : 1;
                             startValue = this.dateTimePicker3TStart.Value;
-                            startsInMonth = year == startValue.Year;
+                            startsInMonth = false;
                         }
                         else
                         {
@@ -1404,8 +1404,7 @@ namespace Norvavan.Tracking
                                 string key = "";
                                 if (zone == 0)
                                 {
-                                    // On the start date, skip T1. The flag stays set so that T2 is
-                                    // skipped too, just below.
+                                    // T1 and T2 are skipped only while startsInMonth is set.
                                     if (startsInMonth)
                                     {
                                         continue;
@@ -1418,10 +1417,8 @@ namespace Norvavan.Tracking
                                 }
                                 else if (zone == 1)
                                 {
-                                    // This is the second zone of the start date. Skip T2 and clear
-                                    // the flag, so every later day produces all three zones.
-                                    // Clearing must happen here and not in the T1 branch, or T2 of
-                                    // the start date would be reported.
+                                    // A set flag is cleared here, after T1 and T2, so every later
+                                    // day produces all three zones.
                                     if (startsInMonth)
                                     {
                                         startsInMonth = false;

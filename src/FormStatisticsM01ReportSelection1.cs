@@ -1215,14 +1215,15 @@ namespace Norvavan.Tracking
                     {
                         int startDay = 0;
                         int endDay = 0;
-                        // isStart marks the month that holds the range's first day. isEnd marks
-                        // the month that holds its last day.
+                        // isEnd marks the month that holds the range's last day. isStart stays
+                        // false in the month of its first day too, as that day's T1 and T2 fall
+                        // within the range.
                         bool isStart = false;
                         bool isEnd = false;
                         if (month == dateTimePicker3TStart.Value.Month && year == dateTimePicker3TStart.Value.Year)
                         {
                             startDay = dateTimePicker3TStart.Value.Day;
-                            isStart = true;
+                            isStart = false;
                         }
                         else
                         {
@@ -1268,8 +1269,7 @@ namespace Norvavan.Tracking
                                 String strRecordDT = "";
                                 if (i == 0)
                                 {
-                                    // On the first day of the range, T1 and T2 are skipped, so the
-                                    // report for that day starts with its T3 period at 22:00.
+                                    // T1 and T2 are skipped only while isStart is set.
                                     if (isStart) 
                                     {
                                         continue;
@@ -1284,9 +1284,8 @@ namespace Norvavan.Tracking
                                 {
                                     if (isStart)
                                     {
-                                        // isStart is cleared here, after both T1 and T2 have been
-                                        // skipped. Every later day of the same month then gets all
-                                        // three tariffs.
+                                        // A set isStart is cleared here, after T1 and T2. Every
+                                        // later day of the same month then gets all three tariffs.
                                         isStart = false;
                                         continue;
                                     }

@@ -847,14 +847,14 @@ namespace Norvavan.Tracking
 					for(int j = startMonth; j <= endMonth; j++)
 					{
 						int startDay = 0, endDay = 0;
-						// startFromT1 is set only for the first month of the range, and endAtT3
-						// only for the last. Together they decide which tariff slots are skipped
-						// on the range's first and last days.
+						// endAtT3 is set only for the last month of the range, and decides that the
+						// range's last day leaves out its T3. startFromT1 stays false on the first
+						// day too, since that day's T1 and T2 fall within the range.
 						bool startFromT1 = false, endAtT3 = false;
 						if(j == dateTimePicker3TStart.Value.Month && i == dateTimePicker3TStart.Value.Year)
 						{
 							startDay = dateTimePicker3TStart.Value.Day;
-							startFromT1 = true;
+							startFromT1 = false;
 						}
 						else
 						{
@@ -901,10 +901,7 @@ namespace Norvavan.Tracking
 								string strdgvPeriod = "";
 								if(m == 0)
 								{
-									// On the first day of the range, the T1 and T2 slots are
-									// skipped and counting starts at T3 of that day. The flag is
-									// cleared inside the T2 branch, so later days include all
-									// three slots.
+									// T1 and T2 are skipped only while startFromT1 is set.
 									if(startFromT1) continue;
 									startTime = 6;
 									endTime = 17;

@@ -247,6 +247,25 @@ namespace Norvavan.Tracking.Tests
                 grid.Rows.Cast<DataGridViewRow>().Select(row => double.Parse(row.Cells[1].Value.ToString())));
         }
 
+        [Theory]
+        [InlineData("V18")]
+        [InlineData("V12")]
+        [InlineData("EA")]
+        public void ThreeTariffReportOfOneDayGivesThatDaysT1(string type)
+        {
+            IDevice device = StoreDay(type);
+            DataGridView grid = Grid();
+            Form form = Selection(device, grid, new EnergyDataEA());
+            Field<ComboBox>(form, "comboBoxReports").SelectedIndex = 2;
+            Field<DateTimePicker>(form, "dateTimePicker3TStart").Value = Day;
+            Field<DateTimePicker>(form, "dateTimePicker3TEnd").Value = Day;
+
+            Call(form, "buttonCreate_Click");
+
+            // The readings from 06:00 to 16:00 all fall in T1 (06:00-17:00).
+            Assert.Equal(Kwh.Last() - Kwh.First(), double.Parse(grid.Rows[0].Cells[1].Value.ToString()));
+        }
+
         [Fact]
         public void EADateReportAfterADayReportIsNoLongerADayReport()
         {
