@@ -136,14 +136,14 @@ namespace Norvavan.Tracking
 
         /// <summary>
         /// This runs once for every preview render and again on every Print, so all amounts are
-        /// recomputed from the current grid and settings each time. It needs the form named
+        /// recomputed from the current grid and settings each time. It needs the owning
         /// FormStatisticsEA_2 to be open.
         /// </summary>
         private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            // The OpenForms name lookup gives null when that form is closed. Every use of frm
-            // below depends on it being found.
-            FormStatisticsEA_2 frm = (FormStatisticsEA_2)System.Windows.Forms.Application.OpenForms[("FormStatisticsEA_2")];
+            // The statistics window whose invoice button opened this dialog owns it. Every use of
+            // frm below reads that window.
+            FormStatisticsEA_2 frm = (FormStatisticsEA_2)this.Owner;
             double ea = 0;//Çarpansız Enerji (Çekilen Enerji)
             double Rdgm = 0;
             double Rd = 0;

@@ -84,7 +84,7 @@ namespace Norvavan.Tracking {
     /// </summary>
     private void buttonFaturaOlustur_Click( object sender, EventArgs e ) {
       var f = new FormStatisticsEAPrint();
-      f.ShowDialog();
+      f.ShowDialog(this);
     }
 
     /// <summary>
