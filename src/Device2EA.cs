@@ -52,105 +52,11 @@ namespace Norvavan.Tracking
         /// </summary>
         public void Run()
         {
-           
-
-            _isExecuted = true;
-            if (_row != null)
-            {
-                Int32[] values = ReadCurrentTable();
-                // The cells and their bitmaps belong to the UI thread of the list that shows the
-                // row, so the values read here are written there; the run counts as completed
-                // once they are handed over. A row that is no longer in a list gets nothing.
-                try
-                {
-                    _row.DataGridView.BeginInvoke(new MethodInvoker(delegate
-                    {
-                        try
-                        {
-                            if (values != null)
-                            {
-                                for (Int32 i = 0; i < values.Length; i++)
-                                {
-                                    // These indices carry signed 16-bit values stored as unsigned. For
-                                    // example, 65535 becomes -1 and 32768 becomes -32768.
-                                    if ((i >= 9 && i <= 14) || (i >= 18 && i <= 25) || (i == 29) || (i == 32))
-                                    {
-                                        if (values[i] > 32767)//eksi değer
-                                        {
-                                            values[i] = values[i] - 65536;
-                                        }
-                                    }
-                                }
-                    
-                                // values[0] is CT in tenths, so 50 means a ratio of 5.0. values[1] is the
-                                // PT ratio as it stands.
-                                Double CT = values[0] * 0.1;
-                                Double PT = values[1];
-                                Double multiplyCTandPT = PT * CT;
-                           
-                                // The powers are scaled by CT times PT and divided by 1000. For example, a
-                                // raw 2000 with CT 5 and PT 1 gives 10.
-                                _row.Cells[13].Value = Math.Round(values[28] * multiplyCTandPT * 0.001, 2);
-                                _row.Cells[14].Value = Math.Round(values[27] * multiplyCTandPT * 0.001, 2);
-                                _row.Cells[15].Value = Math.Round(values[26] * multiplyCTandPT * 0.001, 2);
-                                _row.Cells[16].Value = Math.Round(values[30] * multiplyCTandPT * 0.001, 2);
-
-                                // Currents are scaled by CT alone and voltages by PT alone. For example, a
-                                // raw current of 100 with CT 5 gives 50.
-                                _row.Cells[17].Value = Math.Round(values[3] * CT * 0.1, 2);
-                                _row.Cells[18].Value = Math.Round(values[4] * CT * 0.1, 2);
-                                _row.Cells[19].Value = Math.Round(values[5] * CT * 0.1, 2);
-                                _row.Cells[20].Value = Math.Round(values[6] * PT * 0.001, 2);
-                                _row.Cells[21].Value = Math.Round(values[7] * PT * 0.001, 2);
-                                _row.Cells[22].Value = Math.Round(values[8] * PT * 0.001, 2);
-
-                                // Cells 23-25 take indices 18-20 unscaled, apart from dividing by 1000,
-                                // and they have already been sign-corrected.
-                                _row.Cells[23].Value = Math.Round(values[18] * 0.001, 2);
-                                _row.Cells[24].Value = Math.Round(values[19] * 0.001, 2);
-                                _row.Cells[25].Value = Math.Round(values[20] * 0.001, 2);                                                                           
-                            }
-                        }
-                        catch (System.Threading.ThreadAbortException ee)
-                        {
-                            Logger.getInstance().Warning(_rdd0.Id, "DeviceEA", "Run", ee.Message);
-                        }
-                        catch (Exception ex)
-                        {
-                            Logger.getInstance().Error(_rdd0.Id, "DeviceEA", "Run", ex.Message);
-                        }
-                        finally
-                        {
-                            // The connection image is refreshed even when reading failed or the
-                            // data was stale.
-                            try
-                            {
-                                _rdd2 = DatabaseDeviceMaster.getInstance().tableDevicesDetails2.GetRecord(_rdd0.Id);
-                                _row.Cells[0].Value = Utility.GetDeviceConnectionImage(_rdd2);
-                            }
-                            catch (Exception ex)
-                            {
-                                Logger.getInstance().Error(_rdd0.Id, "DeviceEA", "Run.Finally", ex.Message);
-                                // If the details record cannot be read, the cell falls back to the
-                                // unknown-connection image.
-                                _row.Cells[0].Value = Norvavan.Tracking.Properties.Resources.deviceConnectionUnknown;
-                            }
-                        }
-                    }));
-                }
-                catch (Exception e)
-                {
-                    Logger.getInstance().Warning(_rdd0.Id, "Device2EA", "Run", e.Message);
-                }
-                finally
-                {
-                    _isCompleted = true;
-                }
-            }
+            WaitCallbackRun(null);
         }
         /// <summary>
-        /// Same work as Run, with the signature a thread-pool callback needs; the argument is
-        /// ignored. Any change has to be made in both methods.
+        /// The work of Run, with the signature a thread-pool callback needs; the argument is
+        /// ignored.
         /// </summary>
         public void WaitCallbackRun(Object o)
         {
