@@ -1297,7 +1297,7 @@ namespace Norvavan.Tracking
         /// to 06:00 on the next date, so each day's T3 row reaches into the following day. The
         /// endsInMonth flag trims the end of the range: on the end date T3 is left out, because it
         /// would reach past the chosen end date. The start date gives all three zones, as its T1
-        /// and T2 fall within the range, so startsInMonth stays false.
+        /// and T2 fall within the range.
         /// </summary>
         private void FillFor3Times()
         {
@@ -1342,7 +1342,6 @@ namespace Norvavan.Tracking
                         int firstDay;
                         int lastDay;
                         DateTime day;
-                        bool startsInMonth;
                         bool endsInMonth;
                         // The month comparison ignores the year. The year check inside narrows
                         // firstDay to the picked day only in the start year. In other years a
@@ -1352,12 +1351,10 @@ namespace Norvavan.Tracking
                             startValue = this.dateTimePicker3TStart.Value;
                             firstDay = (year == startValue.Year) ? this.dateTimePicker3TStart.Value.Day : 1;
                             startValue = this.dateTimePicker3TStart.Value;
-                            startsInMonth = false;
                         }
                         else
                         {
                             firstDay = 1;
-                            startsInMonth = false;
                         }
                         // The last day is the picked end day only in the end year. A month with
                         // the same number in an earlier year runs to its full length.
@@ -1404,11 +1401,6 @@ namespace Norvavan.Tracking
                                 string key = "";
                                 if (zone == 0)
                                 {
-                                    // T1 and T2 are skipped only while startsInMonth is set.
-                                    if (startsInMonth)
-                                    {
-                                        continue;
-                                    }
                                     startHour = 6;
                                     endHour = 0x11;
                                     zoneName = "T1";
@@ -1417,13 +1409,6 @@ namespace Norvavan.Tracking
                                 }
                                 else if (zone == 1)
                                 {
-                                    // A set flag is cleared here, after T1 and T2, so every later
-                                    // day produces all three zones.
-                                    if (startsInMonth)
-                                    {
-                                        startsInMonth = false;
-                                        continue;
-                                    }
                                     startHour = 0x11;
                                     endHour = 0x16;
                                     zoneName = "T2";

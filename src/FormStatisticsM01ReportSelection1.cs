@@ -1215,20 +1215,16 @@ namespace Norvavan.Tracking
                     {
                         int startDay = 0;
                         int endDay = 0;
-                        // isEnd marks the month that holds the range's last day. isStart stays
-                        // false in the month of its first day too, as that day's T1 and T2 fall
-                        // within the range.
-                        bool isStart = false;
+                        // isEnd marks the month that holds the range's last day. The first day
+                        // gets all three tariffs, as its T1 and T2 fall within the range.
                         bool isEnd = false;
                         if (month == dateTimePicker3TStart.Value.Month && year == dateTimePicker3TStart.Value.Year)
                         {
                             startDay = dateTimePicker3TStart.Value.Day;
-                            isStart = false;
                         }
                         else
                         {
                             startDay = 1;
-                            isStart = false;
                         }
                         if (month == dateTimePicker3TEnd.Value.Month && year == dateTimePicker3TEnd.Value.Year)
                         {
@@ -1269,11 +1265,6 @@ namespace Norvavan.Tracking
                                 String strRecordDT = "";
                                 if (i == 0)
                                 {
-                                    // T1 and T2 are skipped only while isStart is set.
-                                    if (isStart) 
-                                    {
-                                        continue;
-                                    }
                                     hourStart = 6;
                                     hourEnd = 17;
                                     value = "T1";
@@ -1282,13 +1273,6 @@ namespace Norvavan.Tracking
                                 }
                                 else if (i == 1)
                                 {
-                                    if (isStart)
-                                    {
-                                        // A set isStart is cleared here, after T1 and T2. Every
-                                        // later day of the same month then gets all three tariffs.
-                                        isStart = false;
-                                        continue;
-                                    }
                                     hourStart = 17;
                                     hourEnd = 22;
                                     value = "T2";

@@ -848,18 +848,16 @@ namespace Norvavan.Tracking
 					{
 						int startDay = 0, endDay = 0;
 						// endAtT3 is set only for the last month of the range, and decides that the
-						// range's last day leaves out its T3. startFromT1 stays false on the first
-						// day too, since that day's T1 and T2 fall within the range.
-						bool startFromT1 = false, endAtT3 = false;
+						// range's last day leaves out its T3. The first day keeps all three slots,
+						// since its T1 and T2 fall within the range.
+						bool endAtT3 = false;
 						if(j == dateTimePicker3TStart.Value.Month && i == dateTimePicker3TStart.Value.Year)
 						{
 							startDay = dateTimePicker3TStart.Value.Day;
-							startFromT1 = false;
 						}
 						else
 						{
 							startDay = 1;
-							startFromT1 = false;
 						}
 						if(j == dateTimePicker3TEnd.Value.Month && i == dateTimePicker3TEnd.Value.Year)
 						{
@@ -901,8 +899,6 @@ namespace Norvavan.Tracking
 								string strdgvPeriod = "";
 								if(m == 0)
 								{
-									// T1 and T2 are skipped only while startFromT1 is set.
-									if(startFromT1) continue;
 									startTime = 6;
 									endTime = 17;
 									strTime = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(49314);
@@ -912,11 +908,6 @@ namespace Norvavan.Tracking
 								}
 								else if(m == 1)
 								{
-									if(startFromT1)
-									{
-										startFromT1 = false;
-										continue;
-									}
 									startTime = 17;
 									endTime = 22;
 									strTime = KoWh1av00sH1tT6WOM.g5MAsX4E16bjtuUKn3.oLkPKwsry(49322);
